@@ -1,0 +1,41 @@
+using UnityEngine;
+using disableDemand;
+using Mono.Data.SqliteClient;
+
+public class bgt18_hint_remove : MonoBehaviour {
+		public Texture clicked;
+		public Texture unclicked;
+		public GameObject[] ltr_uncheck = new GameObject[8];
+		// Use this for initialization
+		void Start () {
+		}
+		// Update is called once per frame
+		void Update () {
+		}
+		void OnMouseDown(){
+		
+			renderer.material.mainTexture = clicked;
+		
+		}
+
+		void OnMouseUp(){
+			renderer.material.mainTexture = unclicked;
+		
+			if(bgt18.num_coin >= 4) {
+				for(int i = 0; i <= ltr_uncheck.Length - 1; i++) {
+					if(ltr_uncheck[i].renderer.renderer.enabled) {
+						ltr_uncheck[i].renderer.enabled = false;
+						ltr_uncheck[i].collider.enabled = false;
+						i = ltr_uncheck.Length - 1;
+						dbAccess db = GetComponent<dbAccess>();
+						bgt18.num_coin -= 4;
+						db.OpenDB("bugtong.db");
+						db.BasicQuery("update player_profile set profile_remain_points = " + bgt18.num_coin + " where profile_id = " + bgt18.profile_id + string.Empty);
+						db.CloseDB();
+					}
+				}
+			}
+		
+		}
+
+}

@@ -1,0 +1,43 @@
+using UnityEngine;
+using Mono.Data.SqliteClient;
+
+public class bgt23_ltr_click : MonoBehaviour {
+
+	public static int counter;
+	
+	private GameObject[] ltr = new GameObject[6];
+	
+	// Use this for initialization
+	void Start () {
+		
+		ltr[0] = GameObject.Find("ltr1");
+		ltr[1] = GameObject.Find("ltr2");
+		ltr[2] = GameObject.Find("ltr3");
+		ltr[3] = GameObject.Find("ltr4");
+		ltr[4] = GameObject.Find("ltr5");
+		ltr[5] = GameObject.Find("ltr6");
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+	}
+	
+	void OnMouseUp(){
+		for(int i=0; i<=ltr.Length-1; i++){
+			if((ltr[i].renderer.material.name).Substring(0,9)=="empty_box" ){
+				ltr[i].renderer.material = this.gameObject.renderer.material;
+				this.gameObject.renderer.enabled = false;
+				this.gameObject.collider.enabled = false;
+				i=ltr.Length-1;
+			}
+		}
+		
+		if(counter<4){
+			counter++;	
+		}
+		
+		Debug.Log(counter.ToString());
+	}
+}

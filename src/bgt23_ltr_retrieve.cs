@@ -1,0 +1,44 @@
+using UnityEngine;
+using Mono.Data.SqliteClient;
+
+public class bgt23_ltr_retrieve : MonoBehaviour {
+
+	public Material emptybox;
+	
+	private string obj_mat;
+
+	// Use this for initialization
+	void Start () {
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+	}
+	
+	void OnMouseDown(){
+		obj_mat = (this.gameObject.renderer.material.name).Substring(0,1);
+		if(obj_mat != "empty_box" )
+		{
+			
+			if(obj_mat == "a"){
+				if(GameObject.Find(obj_mat).renderer.enabled == true){
+					GameObject.Find(obj_mat+"1").renderer.enabled = true;
+					GameObject.Find(obj_mat+"1").collider.enabled = true;
+					this.gameObject.renderer.material = emptybox;
+				}else{
+					GameObject.Find(obj_mat).renderer.enabled = true;
+					GameObject.Find(obj_mat).collider.enabled = true;
+					this.gameObject.renderer.material = emptybox;
+				}
+			}else{
+				GameObject.Find(obj_mat).renderer.enabled = true;
+				GameObject.Find(obj_mat).collider.enabled = true;
+				this.gameObject.renderer.material = emptybox;
+			}
+			bgt23.audio_wrong = true;
+		}
+	}
+	
+}

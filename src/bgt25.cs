@@ -1,0 +1,324 @@
+using UnityEngine;
+using System;
+using System.Collections;
+
+/// <summary>
+/// Controller for one riddle scene: loads the riddle and saved time, counts down, checks the three
+/// letter slots against the answer, and saves progress to the local database.
+/// </summary>
+public class bgt25 : MonoBehaviour
+{
+  public TextMesh txtBugtong1;
+
+  public Material empty_box;
+
+  string bugtong1;
+  string word1;
+  string ans;
+
+  public TextMesh txtCoins;
+  public TextMesh txtSeconds;
+  public TextMesh txtSec;
+
+  public GameObject correct_bg;
+  public GameObject[] ltr = new GameObject[3];
+  public GameObject[] coins = new GameObject[5];
+  public ParticleSystem[] conf = new ParticleSystem[3];
+  public GameObject[] ltr_choices = new GameObject[8];
+
+  /// <summary>
+  /// Seconds left on this riddle; Start overwrites it with the time saved for this profile and
+  /// riddle.
+  /// </summary>
+  public static float myTimer = 350;
+  bool timer_start = true;
+
+	public static string profile_id;
+	public static int num_coin;
+	public static int bugtong_id;
+	public static int bugtong_nxt;
+	public static int level;
+
+  public AudioClip narrator;
+  public AudioClip wrong;
+  public AudioClip correct;
+  bool anim_start = true;
+  /// <summary>
+  /// True while a verdict sound may still play; cleared after the right-answer sound so it does not
+  /// repeat.
+  /// </summary>
+  public static bool audio_wrong = true;
+
+  // Use this for initialization
+	void Start ()
+	{
+    Screen.SetResolution(480, 800, true);
+
+    txtCoins.renderer.material.color = Color.black;
+		txtSeconds.renderer.material.color = Color.black;
+		txtSec.renderer.material.color = Color.black;
+
+		level = 1;
+		bugtong_id = 25;
+
+    if(profile_check.narr_audio)
+    {
+      AudioSource.PlayClipAtPoint(narrator, Camera.main.transform.position);
+    }
+
+		dbAccess db = GetComponent<dbAccess>();
+
+    db.OpenDB("bugtong.db");
+		ArrayList val = db.SingleSelectWhere("level"+level+"_bugtong","*","bugtong"+level+"_id","=", bugtong_id.ToString());
+
+    bugtong1 = val[1].ToString();
+    txtBugtong1.text = bugtong1.Replace("LINE","\n");
+    word1 = val[2].ToString();
+
+    val = db.SingleSelectWhere("player_profile","*","profile_status","=","'Active'");
+    num_coin = int.Parse(val[3].ToString());
+    profile_id = val[0].ToString();
+
+    val = db.SingleSelectWhereTwo("level"+level+"_score","*","profile_id","=", profile_id, "bugtong"+level+"_id","=",bugtong_id.ToString());
+    // Needs an existing score row for this profile and riddle, or indexing val fails.
+    myTimer = float.Parse(val[3].ToString());
+
+    db.CloseDB();
+  }
+
+  void Update ()
+  {
+    txtCoins.text = num_coin.ToString();
+
+    audio.volume = 0.5f;
+
+    if(!GameObject.Find("One shot audio"))
+    {
+       audio.volume = 0.5f;
+    }
+
+    if(timer_start)
+    {
+      if(myTimer > 0)
+      {
+        myTimer -= Time.deltaTime;
+        txtSeconds.text = myTimer.ToString("F0");
+      }
+
+      if(myTimer <= 0)
+      {
+        // LoadLevel takes effect after this frame, so the database writes below still run.
+        Application.LoadLevel("timesup");
+        dbAccess db = GetComponent<dbAccess>();
+        db.OpenDB("bugtong.db");
+
+        db.BasicQuery("update level"+level+"_score set score"+level+"_time = (350) where (profile_id = "+profile_id+") and (bugtong"+level+"_id = "+bugtong_id+")");
+        db.BasicQuery("update player_profile set profile_remain_points = (0) where profile_id = "+profile_id);
+        db.CloseDB();
+      }
+    }
+
+    // answer checker
+
+    ans = ltr[0].renderer.material.name.Substring(0, 1) + ltr[1].renderer.material.name.Substring(0, 1) + ltr[2].renderer.material.name.Substring(0, 1);
+
+    if(ans == word1)
+    {
+      correct_bg.transform.position = Vector3.Lerp(correct_bg.transform.position, new Vector3(-0.00000048325f, -0.0000006589573f, -0.5258341f), Time.time * 0.005f);
+      timer_start = false;
+
+      // Runs once per solve: awards 5 coins, stores the time left, marks the riddle Deactive, then
+      // picks the next riddle.
+      if(anim_start)
+      {
+        dbAccess db = GetComponent<dbAccess>();
+        db.OpenDB("bugtong.db");
+
+        db.BasicQuery("update player_profile set profile_total_points = (profile_total_points + 5), profile_remain_points = (profile_remain_points + 5) where profile_id = "+profile_id+"");
+        db.BasicQuery("update level"+level+"_score set score"+level+"_time = "+myTimer.ToString("F0")+", score"+level+"_status = 'Deactive' where (profile_id = "+profile_id+") and (bugtong"+level+"_id = "+bugtong_id+")");
+        db.CloseDB();
+
+        chkBgtNum();
+
+        Invoke("anim1", 1.0f);
+      }
+
+      conf[0].enableEmission = true;
+      conf[1].enableEmission = true;
+      conf[2].enableEmission = true;
+
+      if(audio_wrong)
+      {
+        audio.Stop();
+        AudioSource.PlayClipAtPoint(correct, Camera.main.transform.position);
+        audio_wrong = false;
+      }
+
+      anim_start = false;
+    }
+    else if(audio_wrong && (ltr[0].renderer.material.name.Substring(0, 9) != "empty_box") && (ltr[1].renderer.material.name.Substring(0, 9) != "empty_box") && (ltr[2].renderer.material.name.Substring(0, 9) != "empty_box"))
+    {
+      AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
+
+      // Resets the counter on bgt1_ltr_click, not on this scene's letter script.
+      bgt1_ltr_click.counter = 0;
+
+      for(int i=0;i<=7;i++)
+      {
+        ltr_choices[i].renderer.enabled = true;
+        ltr_choices[i].collider.enabled = true;
+      }
+
+      for(int i=0;i<=2;i++)
+      {
+        if(ltr[i].collider.enabled)
+        {
+          ltr[i].renderer.material = empty_box;
+        }
+      }
+    }
+
+    if(Input.GetKeyDown(KeyCode.Escape))
+    {
+      Application.LoadLevel("main");
+    }
+  }
+
+  /// <summary>
+  /// anim1 to anim6 play five coin animations 0.5 s apart; the last step adds the 5 coins to the
+  /// shown count.
+  /// </summary>
+  void anim1()
+  {
+    coins[0].animation.Play();
+    Invoke("anim2", 0.5f);
+  }
+
+  void anim2()
+  {
+    Destroy(coins[0]);
+    coins[1].animation.Play();
+    Invoke("anim3", 0.5f);
+  }
+
+  void anim3()
+  {
+    Destroy(coins[1]);
+    coins[2].animation.Play();
+    Invoke("anim4", 0.5f);
+  }
+
+  void anim4()
+  {
+    Destroy(coins[2]);
+    coins[3].animation.Play();
+    Invoke("anim5", 0.5f);
+  }
+
+  void anim5()
+  {
+    Destroy(coins[3]);
+    coins[4].animation.Play();
+    Invoke("anim6", 0.5f);
+  }
+
+  void anim6()
+  {
+    Destroy(coins[4]);
+    num_coin = num_coin + 5;
+  }
+
+  /// <summary>
+  /// Saves the time left and displayed coin count when the app is paused.
+  /// </summary>
+  void OnApplicationPause()
+  {
+		dbAccess db = GetComponent<dbAccess>();
+    db.OpenDB("bugtong.db");
+
+		db.BasicQuery("update level"+level+"_score set score"+level+"_time = '"+myTimer.ToString("F0")+"' where (profile_id = "+profile_id+") and (bugtong"+level+"_id = "+bugtong_id+")");
+		db.BasicQuery("update player_profile set profile_remain_points = "+txtCoins.text+" where profile_id = "+profile_id);
+
+    db.CloseDB();
+  }
+
+  void OnApplicationQuit()
+  {
+		dbAccess db = GetComponent<dbAccess>();
+    db.OpenDB("bugtong.db");
+
+		db.BasicQuery("update level"+level+"_score set score"+level+"_time = '"+myTimer.ToString("F0")+"' where (profile_id = "+profile_id+") and (bugtong"+level+"_id = "+bugtong_id+")");
+		db.BasicQuery("update player_profile set profile_remain_points = "+txtCoins.text+" where profile_id = "+profile_id);
+
+    db.CloseDB();
+  }
+
+	void sunod()
+	{
+		rand();
+
+		dbAccess db = GetComponent<dbAccess>();
+		db.OpenDB("bugtong.db");
+
+		ArrayList val = db.SingleSelectWhereTwo("level"+level+"_score","*","profile_id","=", profile_check.user_id.ToString(), "bugtong"+level+"_id","=",bugtong_nxt.ToString());
+
+		if(val.Count < 1)
+		{
+			db.BasicQuery("insert into level"+level+"_score(profile_id,bugtong"+level+"_id,score"+level+"_time,score"+level+"_status)values("+profile_check.user_id+", "+bugtong_nxt+", '"+myTimer.ToString("F0")+"', 'Active')");
+
+			db.CloseDB();
+		}
+		else
+		{
+			db.CloseDB();
+		}
+	}
+
+	/// <summary>
+	/// Draws a random id in 1 up to bgtLast minus 1, redrawing while it is this riddle or one
+	/// already solved.
+	/// </summary>
+	void rand()
+	{
+		bugtong_nxt = UnityEngine.Random.Range(1,btnMaglaro_click.bgtLast);
+
+		if(bugtong_nxt == bugtong_id)
+		{
+			rand();
+		}
+		else
+		{
+			dbAccess db = GetComponent<dbAccess>();
+			db.OpenDB("bugtong.db");
+
+			ArrayList valx = db.SingleSelectWhereThree("level"+level+"_score","*","profile_id","=", profile_check.user_id.ToString(),"score"+level+"_status","=","'Deactive'", "bugtong"+level+"_id","=",bugtong_nxt.ToString());
+
+			db.CloseDB();
+
+			if(valx.Count > 0)
+			{
+				rand();
+			}
+		}
+	}
+
+	/// <summary>
+	/// At 50 or more solved riddles the game moves to BatoPik; sunod still runs afterward.
+	/// </summary>
+	void chkBgtNum()
+	{
+		dbAccess db = GetComponent<dbAccess>();
+		db.OpenDB("bugtong.db");
+
+		ArrayList data1 = db.SingleSelectWhereTwo("level"+level+"_score","*", "profile_id","=",profile_check.user_id.ToString(), "score"+level+"_status","=","'Deactive'");
+
+		db.CloseDB();
+
+		if(data1.Count >= 50)
+		{
+			Application.LoadLevel("BatoPik");
+		}
+
+		sunod();
+	}
+}

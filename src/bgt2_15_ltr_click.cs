@@ -1,0 +1,46 @@
+using UnityEngine;
+
+/// <summary>
+/// Puts the clicked letter choice into the first empty box among ltr1 to ltr7 and hides the choice.
+/// </summary>
+public class bgt2_15_ltr_click : MonoBehaviour {
+
+	private GameObject[] ltr = new GameObject[7];
+	public static int counter;
+
+	// Use this for initialization
+	void Start () {
+
+		ltr[0] = GameObject.Find("ltr1");
+		ltr[1] = GameObject.Find("ltr2");
+		ltr[2] = GameObject.Find("ltr3");
+		ltr[3] = GameObject.Find("ltr4");
+		ltr[4] = GameObject.Find("ltr5");
+		ltr[5] = GameObject.Find("ltr6");
+		ltr[6] = GameObject.Find("ltr7");
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+
+	void OnMouseUp(){
+
+		for(int i=0; i<=ltr.Length-1; i++) {
+			if(ltr[i].renderer.material.name.Substring(0,9) == "empty_box"){
+				ltr[i].renderer.material = this.gameObject.renderer.material;
+				this.gameObject.renderer.enabled = false;
+				this.gameObject.collider.enabled = false;
+				// Ends the scan after the first empty box so one tile fills one box.
+				i = ltr.Length-1;
+			}
+		}
+
+		// The counter stops at 4; it only reaches the debug log here.
+		if (counter < 4){
+			counter++;
+		}
+		Debug.Log(counter.ToString());
+	}
+}

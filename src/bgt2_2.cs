@@ -1,0 +1,288 @@
+using UnityEngine;
+using System.Collections;
+
+/// <summary>
+/// Controller for riddle 2 of level 2, with five letter slots instead of eight.
+/// </summary>
+public class bgt2_2 : MonoBehaviour {
+    public TextMesh txtBugtong1;
+    public Material empty_box;
+    private string bugtong1;
+    private string word1;
+    private string ans;
+    public TextMesh txtCoins;
+    public TextMesh txtSeconds;
+    public TextMesh txtSec;
+    public GameObject correct_bg;
+    public GameObject[] ltr = new GameObject[5];
+    public GameObject[] coins = new GameObject[5];
+    public ParticleSystem[] conf = new ParticleSystem[3];
+    public static float myTimer = 300;
+    private bool timer_start = true;
+    private bool anim_start = true;
+    public static string profile_id;
+    /// <summary>
+    /// Eight letter choices feed five slots, so three choices are always left over.
+    /// </summary>
+    public GameObject[] ltr_choices = new GameObject[8];
+    public static int num_coin;
+    public static int bugtong_id;
+    public static int bugtong_nxt;
+    public AudioClip narrator;
+    public AudioClip wrong;
+    public AudioClip correct;
+    public static bool audio_wrong = true;
+    public static int level;
+
+    // Use this for initialization
+    void Start()
+    {
+        Screen.SetResolution(480,800,true);
+            
+        txtCoins.renderer.material.color = Color.black;
+        txtSeconds.renderer.material.color = Color.black;
+        txtSec.renderer.material.color = Color.black;
+        level = 2;
+        // The id must match this scene, as skip and rand compare against it to avoid re-picking
+        // the current riddle.
+        bugtong_id = 2;
+        if (profile_check.narr_audio)
+        {
+            AudioSource.PlayClipAtPoint(narrator, Camera.main.transform.position);
+        }
+        // execution of query
+        dbAccess db = GetComponent<dbAccess>();
+        db.OpenDB("bugtong.db");
+        ArrayList getBgt = db.SingleSelectWhere("level" + level + "_bugtong", "*", "bugtong" + level + "_id", "=", bugtong_id.ToString());
+        bugtong1 = getBgt[1].ToString();
+        txtBugtong1.text = bugtong1.Replace("LINE", "\n");
+        word1 = getBgt[2].ToString();
+
+        // get player info
+        getBgt = db.SingleSelectWhere("player_profile", "*", "profile_status", "=", "'Active'");
+        num_coin = int.Parse(getBgt[3].ToString());
+        profile_id = getBgt[0].ToString();
+        getBgt = db.SingleSelectWhereTwo("level" + level + "_score", "*", "profile_id", "=", profile_id,
+            "bugtong" + level + "_id", "=", bugtong_id.ToString());
+        // Throws if no score row exists for this profile and riddle; sunod or skip create it
+        // before the scene loads.
+        myTimer = float.Parse(getBgt[3].ToString());
+        db.CloseDB();
+    }
+
+	// Update is called once per frame
+	void Update ()
+	{
+        txtCoins.text = num_coin.ToString();
+        if(!GameObject.Find("One shot audio")){
+            audio.volume = .5f;
+        }
+        if (timer_start)
+        {
+            if (myTimer > 0)
+            {
+                myTimer -= Time.deltaTime;
+                txtSeconds.text = myTimer.ToString("F0");
+            }
+            if (myTimer <= 0)
+            {
+                // LoadLevel takes effect at frame end, so the writes below run first and reset the
+                // saved time to 300.
+                Application.LoadLevel("timesup");
+                dbAccess db = GetComponent<dbAccess>();
+                db.OpenDB("bugtong.db");
+                db.BasicQuery("update level"+ level + "_score set score" + level + "_time = (300)" +
+                " where (profile_id = " + profile_id + ") and (bugtong" + level + "_id = " + bugtong_id + ")");
+                // re-load back initial points
+                db.BasicQuery("update player_profile set profile_remain_points = levelscore1 where profile_id = " + profile_id);
+                db.CloseDB();
+            }
+        }
+
+        // Five slots, so the answer word must be exactly five letters to ever match.
+        ans = ltr[0].renderer.material.name.Substring(0, 1) +
+        ltr[1].renderer.material.name.Substring(0, 1) +
+        ltr[2].renderer.material.name.Substring(0, 1) +
+        ltr[3].renderer.material.name.Substring(0, 1) +
+        ltr[4].renderer.material.name.Substring(0, 1);
+
+        if (ans == word1)
+        {
+        
+            correct_bg.transform.position = Vector3.Lerp(correct_bg.transform.position, new Vector3(0 + -4.8325e-07f, 0 + -6.589573e-07f, 0 + -0.5258341f), Time.time * .005f);
+            timer_start = false;
+            if (anim_start)
+            {
+                dbAccess db = GetComponent<dbAccess>();
+                db.OpenDB("bugtong.db");
+                // Adds five coins to the database now; num_coin catches up in anim6.
+                db.BasicQuery("update player_profile set profile_total_points = (profile_total_points + 5), profile_remain_points = (profile_remain_points + 5) where profile_id = " + profile_id + "");
+                db.BasicQuery("update level"+ level + "_score set score" + level + "_time = " + myTimer.ToString("F0") +
+                ", score" + level + "_status = 'Deactive' where (profile_id = " + profile_id + ") and (bugtong" + level + "_id = " + bugtong_id + ")");
+                db.CloseDB();
+
+                // Runs after the Deactive write so this riddle counts toward the fifty needed to
+                // reach FindTheDiff.
+                chkBgtNum();
+                Invoke("anim1", 1.0f);
+            }
+            conf[0].enableEmission = true;
+            conf[1].enableEmission = true;
+            conf[2].enableEmission = true;
+            if (audio_wrong)
+            {
+                audio.Stop();
+                AudioSource.PlayClipAtPoint(correct, Camera.main.transform.position);
+                audio_wrong = false;
+            }
+            anim_start = false;
+        }
+        else if (audio_wrong && ltr[0].renderer.material.name.Substring(0,9) != "empty_box" &&
+            ltr[1].renderer.material.name.Substring(0, 9) != "empty_box" &&
+            ltr[2].renderer.material.name.Substring(0, 9) != "empty_box" &&
+            ltr[3].renderer.material.name.Substring(0, 9) != "empty_box" &&
+            ltr[4].renderer.material.name.Substring(0, 9) != "empty_box"
+            ){
+            AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
+            bgt1_ltr_click.counter = 0;
+            // Restores all eight choices, including ones hidden by the remove-letter hint.
+            for (int i=0;i<=7;i++){
+                ltr_choices[i].renderer.enabled = true;
+                ltr_choices[i].collider.enabled = true;
+            }
+            for (int i = 0; i <= 4; i++)
+            {
+                // Hint-placed letters have their collider off and stay in place.
+                if (ltr[i].collider.enabled)
+                {
+                    ltr[i].renderer.material = empty_box;
+                }
+            }
+        }
+
+        if (Input.GetKeyDown(KeyCode.Escape))
+		{
+			Application.LoadLevel("main");
+        }
+	}
+
+    void anim1()
+    {
+        coins[0].animation.Play();
+        Invoke("anim2", 0.5f);
+    }
+    void anim2()
+    {
+        Destroy(coins[0]);
+        coins[1].animation.Play();
+        Invoke("anim3", 0.5f);
+    }
+    void anim3()
+    {
+        Destroy(coins[1]);
+        coins[2].animation.Play();
+        Invoke("anim4", 0.5f);
+    }
+    void anim4()
+    {
+        Destroy(coins[2]);
+        coins[3].animation.Play();
+        Invoke("anim5", 0.5f);
+    }
+    void anim5()
+    {
+        Destroy(coins[3]);
+        coins[4].animation.Play();
+        Invoke("anim6", 0.5f);
+    }
+    void anim6()
+    {
+        Destroy(coins[4]);
+        // Brings the displayed total up to the amount already saved by the answer update.
+        num_coin += 5;
+    }
+
+    void OnApplicationPause()
+    {
+        dbAccess db = GetComponent<dbAccess>();
+        db.OpenDB("bugtong.db");
+        db.BasicQuery("update level" + level + "_score set score" + level + "_time = '" +
+            myTimer.ToString("F0") + "' where (profile_id = " + profile_id + ") and (bugtong" + level + "_id = " + bugtong_id + ")");
+        // Saves the displayed coin text, which can lag the database by five during the coin
+        // animation.
+        db.BasicQuery("update player_profile set profile_remain_points = " + txtCoins.text + " where profile_id = " + profile_id);
+        db.CloseDB();
+    }
+
+    void OnApplicationQuit()
+    {
+        dbAccess db = GetComponent<dbAccess>();
+        db.OpenDB("bugtong.db");
+        db.BasicQuery("update level" + level + "_score set score" + level + "_time = '" +
+            myTimer.ToString("F0") + "' where (profile_id = " + profile_id + ") and (bugtong" + level + "_id = " + bugtong_id + ")");
+        db.BasicQuery("update player_profile set profile_remain_points = " + txtCoins.text + " where profile_id = " + profile_id);
+        db.CloseDB();
+    }
+
+    // generate next level
+    void sunod()
+    {
+        rand();
+
+        dbAccess db = GetComponent<dbAccess>();
+        db.OpenDB("bugtong.db");
+        ArrayList getMaxScore = db.SingleSelectWhereTwo("level"+ level + "_score", "*", "profile_id", "=",
+            profile_check.user_id.ToString(), "bugtong" + level + "_id", "=", bugtong_nxt.ToString());
+
+        if (getMaxScore.Count < 1)
+        {
+            db.BasicQuery("insert into level" + level + "_score(profile_id,bugtong" + level + "_id,score" + level + "_time,score" + level + "_status)values(" +
+            profile_check.user_id + ", " + bugtong_nxt + ", '" + myTimer.ToString("F0") + "', 'Active')");
+            db.CloseDB();
+        }
+        else
+        {
+            db.CloseDB();
+        }
+    }
+
+    void rand()
+    {
+        // The upper bound is exclusive; with every other riddle solved this recursion never stops.
+        bugtong_nxt = Random.Range(1, btnMaglaro_click.bgtLast);
+        if (bugtong_nxt == bugtong_id)
+        {
+            rand();
+        }
+        else
+        {
+            dbAccess db = GetComponent<dbAccess>();
+            db.OpenDB("bugtong.db");
+            ArrayList getMaxScore = db.SingleSelectWhereThree("level" + level + "_score", "*", "profile_id", "=",
+                profile_check.user_id.ToString(), "score" + level + "_status", "=", "'Deactive'",
+                "bugtong" + level + "_id", "=", bugtong_nxt.ToString());
+            db.CloseDB();
+            if (getMaxScore.Count > 0)
+            {
+                rand();
+            }
+        }
+    }
+
+    void chkBgtNum()
+    {
+        dbAccess db = GetComponent<dbAccess>();
+        db.OpenDB("bugtong.db");
+        ArrayList getPID = db.SingleSelectWhereTwo("level" + level + "_score", "*", "profile_id", "=", profile_check.user_id.ToString(),
+            "score" + level + "_status", "=", "'Deactive'");
+        db.CloseDB();
+
+        // FindTheDiff is queued at fifty solved riddles, yet sunod still inserts a row for a next
+        // riddle.
+        if (getPID.Count >= 50)
+        {
+            Application.LoadLevel("FindTheDiff");
+        }
+        sunod();
+    }
+}

@@ -1,0 +1,252 @@
+using UnityEngine;
+using System.Collections;
+
+/// <summary>
+/// Same flow as bgt3 for riddle 30 with a four-letter answer. The fields are static and separate
+/// from bgt3's.
+/// </summary>
+public class bgt30 : MonoBehaviour
+{
+	public TextMesh txtBugtong1;
+	public Material empty_box;
+	string bugtong1;
+	string word1;
+	string ans;
+	public TextMesh txtCoins;
+	public TextMesh txtSeconds;
+	public TextMesh txtSec;
+	public GameObject correct_bg;
+	public static string profile_id;
+	public static float myTimer = 350f;
+	public static int num_coin;
+	public static int bugtong_id;
+	public static int bugtong_nxt;
+	public static int level;
+	public static bool audio_wrong = true;
+	public AudioClip narrator;
+	public AudioClip wrong;
+	public AudioClip correct;
+	private bool timer_start = true;
+	private bool anim_start = true;
+
+	public GameObject[] ltr = new GameObject[4];
+	public GameObject[] coins = new GameObject[5];
+	public  ParticleSystem[] conf = new ParticleSystem[3];
+	public GameObject[] ltr_choices = new GameObject[8];
+
+	// Use this for initialization
+	void Start () {
+		Screen.SetResolution(480, 800, true);
+		txtCoins.renderer.material.color = Color.black;
+		txtSeconds.renderer.material.color = Color.black;
+		txtSec.renderer.material.color = Color.black;
+		level = 1;
+		bugtong_id = 30;
+		if (profile_check.narr_audio) {
+			AudioSource.PlayClipAtPoint (narrator, Camera.main.transform.position);
+		}
+		dbAccess db = GetComponent<dbAccess>();
+		db.OpenDB("bugtong.db");
+		ArrayList bugtong = db.SingleSelectWhere("level" + level + "_bugtong", "*", "bugtong"+level+"_id", "=", bugtong_id.ToString());
+		bugtong1 = bugtong[1].ToString ();
+		txtBugtong1.text = bugtong1.Replace ("LINE", "\n");
+		word1 = bugtong[2].ToString();
+		bugtong = db.SingleSelectWhere ("player_profile", "*", "profile_status", "=", "'Active'");
+		num_coin = int.Parse (bugtong [3].ToString());
+		profile_id = bugtong [0].ToString();
+		bugtong = db.SingleSelectWhereTwo ("level" + level + "_score", "*", "profile_id", "=", profile_id, "bugtong" + level + "_id", "=", bugtong_id.ToString());
+		// Column 3 of this riddle's score row holds the saved remaining time; the row must exist
+		// before the scene loads.
+		myTimer= float.Parse (bugtong [3].ToString ());
+		db.CloseDB();
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		txtCoins.text = num_coin.ToString ();
+
+		audio.volume = 0.5f;
+		if (!GameObject.Find ("One shot audio")) {
+			audio.volume = 0.5f;
+		}
+
+		if (timer_start) {
+			if (myTimer>0){
+				myTimer -= Time.deltaTime;
+				txtSeconds.text = myTimer.ToString ("F0");
+			}
+			if (myTimer <= 0) {
+				Application.LoadLevel("timesup");
+				dbAccess db = GetComponent<dbAccess>();
+				db.OpenDB("bugtong.db");
+				db.BasicQuery("update level"+level+"_score set score"+level+"_time = (350) where (profile_id = " + profile_id + ") and (bugtong"+level+"_id = "+bugtong_id+")");
+				db.BasicQuery("update player_profile set profile_remain_points = (0) where profile_id = "+profile_id);
+				db.CloseDB();
+			}
+		}
+
+		// The answer is the first letter of each of the four tile material names; an empty tile
+		// gives "e".
+		ans = ltr[0].renderer.material.name.Substring(0,1)+
+					ltr[1].renderer.material.name.Substring(0,1)+
+					ltr[2].renderer.material.name.Substring(0,1)+
+					ltr[3].renderer.material.name.Substring(0,1);
+		
+		if (ans == word1) {
+			correct_bg.transform.position = Vector3.Lerp (correct_bg.transform.position, new Vector3 (-4.8325E-07f,-6.589573E-07f, -0.5258341f), Time.time * 0.005f);
+			timer_start = false;
+			// anim_start makes the 5-coin award and the choice of the next riddle happen once,
+			// though this branch runs every frame after solving.
+			if (anim_start) {
+				dbAccess db = GetComponent<dbAccess>();
+				db.OpenDB("bugtong.db");
+				db.BasicQuery ("update player_profile set profile_total_points = (profile_total_points + 5), profile_remain_points = (profile_remain_points + 5) where profile_id = " + profile_id + "");
+				db.BasicQuery ("update level"+level+"_score set score"+level+"_time = " + myTimer.ToString ("F0") + ", score"+level+"_status = 'Deactive' where (profile_id = " + profile_id + ") and (bugtong"+level+"_id = " + bugtong_id + ")");
+				db.CloseDB ();
+				chkBgtNum ();
+				
+				Invoke("anim1",1f);
+			}
+			conf[0].enableEmission = true;
+			conf[1].enableEmission = true;
+			conf[2].enableEmission = true;
+			
+			if (audio_wrong) {
+				audio.Stop ();
+				AudioSource.PlayClipAtPoint (correct, Camera.main.transform.position);
+				audio_wrong = false;
+			}
+			anim_start = false;
+			
+		} else {
+			
+			if (audio_wrong) {
+				if (ltr[0].renderer.material.name.Substring(0,9) != "empty_box"&&
+				    ltr[1].renderer.material.name.Substring(0,9) != "empty_box"&&
+				    ltr[2].renderer.material.name.Substring(0,9) != "empty_box"&&
+				    ltr[3].renderer.material.name.Substring(0,9) != "empty_box"){
+					AudioSource.PlayClipAtPoint (wrong, Camera.main.transform.position);
+					// This resets bgt1_ltr_click.counter; this scene's letter clicks may use
+					// another class's counter.
+					bgt1_ltr_click.counter = 0;
+					for (int i=0 ; i<=ltr_choices.Length-1 ; i++){
+						ltr_choices[i].renderer.enabled = true;
+						ltr_choices[i].collider.enabled = true;
+					}
+					for (int i=0 ; i<=ltr.Length-1 ; i++){
+						// Tiles locked by a hint keep their letter; only the player's own letters
+						// are cleared.
+						if (ltr[i].collider.enabled == true){
+							ltr[i].renderer.material = empty_box;
+						}
+					}
+				}
+			}
+			
+		}
+		if (Input.GetKeyDown(KeyCode.Escape)){
+			Application.LoadLevel("main");
+		}
+	}
+	
+	void anim1(){
+		coins [0].animation.Play ();
+		Invoke ("anim2", 0.5f);
+	}
+	
+	void anim2(){
+		Destroy (coins [0]);
+		coins [1].animation.Play ();
+		Invoke ("anim3", 0.5f);
+	}
+	
+	void anim3(){
+		Destroy (coins [1]);
+		coins [2].animation.Play ();
+		Invoke ("anim4", 0.5f);
+	}
+	
+	void anim4(){
+		Destroy (coins [2]);
+		coins [3].animation.Play ();
+		Invoke ("anim5", 0.5f);
+	}
+	
+	void anim5(){
+		Destroy (coins [3]);
+		coins [4].animation.Play ();
+		Invoke ("anim6", 0.5f);
+	}
+	
+	/// <summary>
+	/// The coins are added here only after the animation ends; the database already added them when
+	/// the riddle was solved.
+	/// </summary>
+	void anim6(){
+		Destroy (coins [4]);
+		num_coin = num_coin + 5;
+	}
+
+	void OnApplicationPause(){
+		dbAccess db = GetComponent<dbAccess>();
+		db.OpenDB("bugtong.db");
+		db.BasicQuery("update level"+level+"_score set score"+level+"_time = '" + myTimer.ToString ("F0") + "' where (profile_id = " + profile_id + ") and (bugtong"+level+"_id = " + bugtong_id + ")");
+		// The coin value is taken from the displayed text, which can trail the database until
+		// anim6 runs.
+		db.BasicQuery("update player_profile set profile_remain_points = " + txtCoins.text + " where profile_id = " + profile_id);
+		db.CloseDB();
+	}
+
+	void OnApplicationQuit(){
+		dbAccess db = GetComponent<dbAccess>();
+		db.OpenDB("bugtong.db");
+		db.BasicQuery("update level"+level+"_score set score"+level+"_time = '" + myTimer.ToString ("F0") + "' where (profile_id = " + profile_id + ") and (bugtong"+level+"_id = " + bugtong_id + ")");
+		db.BasicQuery("update player_profile set profile_remain_points = " + txtCoins.text + " where profile_id = " + profile_id);
+		db.CloseDB();
+	}
+
+	void sunod(){
+		rand ();
+		dbAccess db = GetComponent<dbAccess>();
+		db.OpenDB("bugtong.db");
+		ArrayList check = db.SingleSelectWhereTwo("level"+level+"_score", "*", "profile_id", "=", profile_check.user_id.ToString(), "bugtong"+level+"_id", "=",bugtong_nxt.ToString());
+		if (check.Count < 1) {
+			db.BasicQuery ("insert into level"+level+"_score(profile_id,bugtong"+level+"_id,score"+level+"_time,score"+level+"_status)" + 
+			               "values(" + profile_check.user_id + ", " + bugtong_nxt + ", '" + myTimer.ToString ("F0") + "', 'Active')");
+			db.CloseDB();
+		} else {
+			db.CloseDB();
+		}
+	}
+	
+	/// <summary>
+	/// Retries until it finds an id other than 30 that is not solved; with every riddle solved this
+	/// recursion never ends.
+	/// </summary>
+	void rand(){
+		bugtong_nxt = UnityEngine.Random.Range(1,btnMaglaro_click.bgtLast);
+		if (bugtong_nxt == bugtong_id){
+			rand ();
+		}else{
+			dbAccess db = GetComponent<dbAccess>();
+			db.OpenDB("bugtong.db");
+			ArrayList check = db.SingleSelectWhereThree("level"+level+"_score", "*", "profile_id", "=", profile_check.user_id.ToString(), "score"+level+"_status", "=", "'Deactive'", "bugtong"+level+"_id", "=",bugtong_nxt.ToString());
+			db.CloseDB();
+			if (check.Count > 0) {
+				rand ();
+			}
+		}
+	}
+	
+	void chkBgtNum(){
+		dbAccess db = GetComponent<dbAccess>();
+		db.OpenDB("bugtong.db");
+		ArrayList check = db.SingleSelectWhereTwo("level"+level+"_score", "*", "profile_id", "=", profile_check.user_id.ToString(), "score"+level+"_status", "=","'Deactive'");
+		db.CloseDB();
+		// 50 solved riddles on the level sends the player to "BatoPik", but sunod still runs.
+		if (check.Count >= 50) {
+			Application.LoadLevel("BatoPik");
+		}
+		sunod ();
+	}
+}

@@ -1,0 +1,288 @@
+using UnityEngine;
+using System.Collections;
+
+/// <summary>
+/// One riddle screen: loads the riddle, answer and the active profile's coins and saved time, runs
+/// the countdown, checks the seven tiles each frame and records a solve.
+/// </summary>
+public class bgt3_18 : MonoBehaviour {
+	public TextMesh txtBugtong1;
+	
+	public Material empty_box;
+	private string bugtong1;
+	private string word1;
+	private string ans;
+	
+	public TextMesh txtCoins, txtSeconds, txtSec;
+	
+	public GameObject correct_bg;
+	/// <summary>
+	/// Static, so the skip button can read the remaining time; Start overwrites it from the saved
+	/// score row.
+	/// </summary>
+	public static float myTimer = 250f;
+	
+	public static string profile_id;
+	public static int num_coin;
+	/// <summary>
+	/// Static so the skip and next buttons can read which riddle this is and which one comes next.
+	/// </summary>
+	public static int bugtong_id, bugtong_nxt;
+	public static int level;
+	
+	private bool timer_start = true;
+	private bool anim_start = true;
+	
+	public static bool audio_wrong = true;
+	
+	public GameObject[] ltr = new GameObject[7];
+	public GameObject[] coins = new GameObject[5];
+	public ParticleSystem[] conf = new ParticleSystem[3];
+	public GameObject[] ltr_choices = new GameObject[8];
+	
+	public AudioClip narrator; public AudioClip wrong; public AudioClip correct;
+	
+	void Start () {
+		// Sets a fixed 480x800 full screen every time the scene opens.
+		Screen.SetResolution(480, 800, true);
+		level = 3;
+		bugtong_id = 18;
+		if(profile_check.narr_audio == true) AudioSource.PlayClipAtPoint(narrator, Camera.main.transform.position);//narrator
+		
+		dbAccess db = GetComponent< dbAccess >();
+		db.OpenDB("bugtong.db");
+		// The answer row is picked by id from the level table; column 1 is the riddle text, column
+		// 2 is the answer word.
+		ArrayList u = db.SingleSelectWhere("level"+level+"_bugtong","*",
+		"bugtong"+level+"_id","=",bugtong_id.ToString());
+		bugtong1 = u[1].ToString();
+		// The stored riddle marks line breaks with the word LINE, so "Isang LINE bahay" becomes
+		// two lines on screen.
+		txtBugtong1.text = bugtong1.Replace("LINE","\n");
+		word1 = u[2].ToString();
+		
+		// Only the profile marked 'Active' is read; column 0 is its id and column 3 its coin
+		// count.
+		u = db.SingleSelectWhere("player_profile","*","profile_status","=","'Active'");
+		num_coin = int.Parse(u[3].ToString());
+		profile_id = u[0].ToString();
+		// A score row for this profile and riddle must already exist, because its column 3 is
+		// parsed as the saved time and an empty result cannot be indexed.
+		u = db.SingleSelectWhereTwo("level"+level+"_score","*",
+		"profile_id","=",profile_id,
+		"bugtong"+level+"_id","=",bugtong_id.ToString());
+		myTimer = float.Parse(u[3].ToString());
+		db.CloseDB();
+	}
+	
+	void Update () {
+		txtCoins.text = num_coin.ToString();
+		// Keeps background music at half volume whenever no one-shot clip is playing.
+		if(GameObject.Find("One shot audio")==false) audio.volume = .5f;
+		
+		if(timer_start == true){
+			if(myTimer > 0){
+				myTimer -= Time.deltaTime;
+				txtSeconds.text = myTimer.ToString("F0");
+			}
+			// Runs on the frame the timer reaches zero; the saved time is put back to 250 so the
+			// riddle starts full next time.
+			if(myTimer <= 0){
+				Application.LoadLevel("timesup");
+				dbAccess db = GetComponent< dbAccess >();
+				db.OpenDB("bugtong.db");
+				db.BasicQuery("update level"+level+"_score set score"+level+"_time = (250)"+" where (profile_id = "+profile_id+") and (bugtong"+level+"_id = "+bugtong_id+")" );
+				db.BasicQuery("update player_profile set profile_remain_points = levelscore2 where profile_id = "+profile_id);
+				db.CloseDB();
+			}
+		}
+		
+		// The answer is rebuilt from the first letter of each tile's material name, so material
+		// names must begin with their letter; an empty tile adds an "e" from "empty_box".
+		ans = ltr[0].renderer.material.name.Substring(0,1)+ltr[1].renderer.material.name.Substring(0,1)+ltr[2].renderer.material.name.Substring(0,1)+
+		ltr[3].renderer.material.name.Substring(0,1)+ltr[4].renderer.material.name.Substring(0,1)+ltr[5].renderer.material.name.Substring(0,1)+
+		ltr[6].renderer.material.name.Substring(0,1);
+		
+		// With seven tiles the answer word must have exactly seven letters to ever match.
+		if(ans == word1){
+			// Time.time grows every frame, so the blend factor climbs and the banner settles on
+			// its target within a few seconds.
+			correct_bg.transform.position = Vector3.Lerp(correct_bg.transform.position, new Vector3(-4.8325e-07f,-6.589573e-07f,-0.5258341f), Time.time * .005f);
+			timer_start = false;
+			
+			// anim_start is cleared below, so rewards, the score update and the choice of the next
+			// riddle happen once per solve, not every frame.
+			if(anim_start == true){
+				dbAccess db = this.GetComponent("dbAccess") as dbAccess;
+				db.OpenDB("bugtong.db");
+				// The database gets the 5 coins now, while num_coin only gains them in anim6 once
+				// the coin animation ends.
+				db.BasicQuery("update player_profile set profile_total_points = (profile_total_points + 5), profile_remain_points = (profile_remain_points + 5)"+" where profile_id = "+profile_id+"" );
+				// Marking the row 'Deactive' is what keeps this riddle out of later random picks
+				// and counts it as solved.
+				db.BasicQuery("update level"+level+"_score set score"+level+"_time = "+myTimer.ToString("F0")+",score"+level+"_status = 'Deactive'" +" where (profile_id = "+profile_id+") and (bugtong"+level+"_id = "+bugtong_id+")" );
+				db.CloseDB();
+				chkBgtNum();
+				Invoke("anim1",1f);
+			}
+			conf[0].enableEmission = true;
+			conf[1].enableEmission = true;
+			conf[2].enableEmission = true;
+			// audio_wrong doubles as a once-only guard for the success sound.
+			if(audio_wrong == true){audio.Stop();AudioSource.PlayClipAtPoint(correct, Camera.main.transform.position);audio_wrong = false;}
+			anim_start = false;
+		} else{
+			// All seven tiles are filled yet the answer is wrong: play the wrong sound, then show
+			// all eight choices again.
+			if(audio_wrong == true && 
+			ltr[0].renderer.material.name.Substring(0,9) != "empty_box" && ltr[1].renderer.material.name.Substring(0,9) != "empty_box" &&
+			ltr[2].renderer.material.name.Substring(0,9) != "empty_box" && ltr[3].renderer.material.name.Substring(0,9) != "empty_box" &&
+			ltr[4].renderer.material.name.Substring(0,9) != "empty_box" && ltr[5].renderer.material.name.Substring(0,9) != "empty_box"&&
+			ltr[6].renderer.material.name.Substring(0,9) != "empty_box"){
+				AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
+				bgt1_ltr_click.counter=0;
+				
+				for(int i = 0; i <= 7; i++){
+					ltr_choices[i].renderer.enabled = true;
+					ltr_choices[i].collider.enabled = true;
+				}
+				
+				// Only tiles whose collider is still on are cleared, so letters placed by a hint
+				// stay.
+				for(int i = 0; i <= 6; i++){
+					if(ltr[i].collider.enabled == true){
+						ltr[i].renderer.material = empty_box;
+					}
+				}
+			}
+		}
+		
+		if(Input.GetKeyDown(KeyCode.Escape)){
+			Application.LoadLevel("main");
+		}
+	}
+
+	/// <summary>
+	/// anim1 to anim6 play the five coins one after another half a second apart, then add the 5
+	/// coins to the on-screen count.
+	/// </summary>
+	void anim1(){
+		coins[0].animation.Play();
+		Invoke("anim2",.5f);
+	}
+	
+	void anim2(){
+		Destroy(coins[0]);
+		coins[1].animation.Play();
+		Invoke("anim3",.5f);
+	}
+	
+	void anim3(){
+		Destroy(coins[1]);
+		coins[2].animation.Play();
+		Invoke("anim4",.5f);
+	}
+	
+	void anim4(){
+		Destroy(coins[2]);
+		coins[3].animation.Play();
+		Invoke("anim5",.5f);
+	}
+	
+	void anim5(){
+		Destroy(coins[3]);
+		coins[4].animation.Play();
+		Invoke("anim6",.5f);
+	}
+	
+	void anim6(){
+		Destroy(coins[4]);
+		num_coin += 5;
+	}
+	
+	/// <summary>
+	/// Saves the remaining time and the displayed coin count so a paused game resumes where it
+	/// stopped.
+	/// </summary>
+	void OnApplicationPause(){
+		dbAccess db = this.GetComponent("dbAccess") as dbAccess;
+		db.OpenDB("bugtong.db");
+		db.BasicQuery("update level"+level+"_score set score"+level+"_time = '"+myTimer.ToString("F0")+"'"+
+		" where (profile_id = "+profile_id+") and (bugtong"+level+"_id = "+bugtong_id+")");
+		// Coins are saved from the on-screen text, which trails num_coin by up to one frame.
+		db.BasicQuery("update player_profile set profile_remain_points = "+txtCoins.text+" where profile_id = "+profile_id);
+		db.CloseDB();
+	}
+	
+	void OnApplicationQuit(){
+		dbAccess db = this.GetComponent("dbAccess") as dbAccess;
+		db.OpenDB("bugtong.db");
+		db.BasicQuery("update level"+level+"_score set score"+level+"_time = '"+myTimer.ToString("F0")+"'"+
+		" where (profile_id = "+profile_id+") and (bugtong"+level+"_id = "+bugtong_id+")");
+		db.BasicQuery("update player_profile set profile_remain_points = "+txtCoins.text+" where profile_id = "+profile_id);
+		db.CloseDB();
+	}
+	
+	/// <summary>
+	/// Picks the next riddle and makes sure it has a score row, starting with the current time
+	/// left.
+	/// </summary>
+	void sunod(){
+		rand();
+		dbAccess db = this.GetComponent("dbAccess") as dbAccess;
+		db.OpenDB("bugtong.db");
+		ArrayList u = db.SingleSelectWhereTwo("level"+level+"_score","*","profile_id","=",profile_check.user_id.ToString(),"bugtong"+level+"_id","=",bugtong_nxt.ToString());
+		// A new row is only inserted when none exists, so a profile never has two rows for one
+		// riddle.
+		if(u.Count <1){
+			db.BasicQuery("insert into level"+level+"_score(profile_id,bugtong"+level+"_id,score"+level+"_time,score"+level+"_status)"+
+			"values("+profile_check.user_id+", "+bugtong_nxt+", '"+myTimer.ToString("F0")+"', 'Active')");
+			db.CloseDB();
+		} else{
+			db.CloseDB();
+		}
+	}
+	
+	/// <summary>
+	/// Draws a riddle id other than this one and not yet solved, redrawing by recursion until one
+	/// fits.
+	/// </summary>
+	private void rand(){
+		// Random.Range with ints leaves out its upper bound, so ids run from 1 to bgtLast minus 1.
+		bugtong_nxt = Random.Range(1, btnMaglaro_click.bgtLast);
+		// The recursion only ends when an unsolved riddle other than the current one is left in
+		// the range.
+		if(bugtong_nxt == bugtong_id){
+			rand();
+		} else{
+		dbAccess db = this.GetComponent("dbAccess") as dbAccess;
+		db.OpenDB("bugtong.db");
+		ArrayList u = db.SingleSelectWhereThree("level"+level+"_score","*",
+			"profile_id","=",profile_check.user_id.ToString(),
+			"score"+level+"_status","=","'Deactive'",
+			"bugtong"+level+"_id","=",bugtong_nxt.ToString());
+		
+		db.CloseDB();
+		if(u.Count >0){
+			rand();
+		}
+		}
+	}
+	
+	/// <summary>
+	/// Once the profile has 50 solved riddles on this level the ClickTimes scene is loaded; sunod
+	/// still runs afterwards.
+	/// </summary>
+	void chkBgtNum(){
+		dbAccess db = this.GetComponent("dbAccess") as dbAccess;
+		db.OpenDB("bugtong.db");
+		ArrayList u = db.SingleSelectWhereTwo("level"+level+"_score","*",
+			"profile_id","=",profile_check.user_id.ToString(),
+			"score"+level+"_status","=","'Deactive'");
+		db.CloseDB();
+		if(u.Count >= 50){
+			Application.LoadLevel("ClickTimes");
+		}
+		sunod();
+	}
+}

@@ -1,0 +1,49 @@
+using UnityEngine;
+
+/// <summary>
+/// A letter choice tile. Clicking it moves its letter into the first empty answer tile and hides
+/// the choice.
+/// </summary>
+public class bgt4_19_ltr_click : MonoBehaviour
+{
+	public static int counter;
+	
+	GameObject[] ltr = new GameObject[7];
+	
+	// Use this for initialization
+	void Start ()
+	{
+		// Answer tiles are looked up by scene name, so ltr1 to ltr7 must exist and be uniquely
+		// named.
+		ltr[0] = GameObject.Find ("ltr1");
+		ltr[1] = GameObject.Find ("ltr2");
+		ltr[2] = GameObject.Find ("ltr3");
+		ltr[3] = GameObject.Find ("ltr4");
+		ltr[4] = GameObject.Find ("ltr5");
+		ltr[5] = GameObject.Find ("ltr6");
+		ltr[6] = GameObject.Find ("ltr7");
+	}
+	
+	// Update is called once per frame
+	void Update ()
+	{
+		
+	}
+	
+	void OnMouseUp()
+	{
+		for (int i = 0; i <= ltr.Length - 1; i++) {
+			if (ltr [i].renderer.material.name.Substring (0, 9) == "empty_box") {
+				ltr [i].renderer.material = gameObject.renderer.material;
+				gameObject.renderer.enabled = false;
+				gameObject.collider.enabled = false;
+				i = ltr.Length + 1;
+			} else {}
+		}
+		// The counter is capped at 4.
+		if (counter < 4) {
+			counter = counter + 1;
+		} else {}
+		Debug.Log(counter.ToString());
+	}
+}

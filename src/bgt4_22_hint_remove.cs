@@ -1,0 +1,39 @@
+using UnityEngine;
+using Mono.Data.SqliteClient;
+
+public class bgt4_22_hint_remove : MonoBehaviour {
+		public Texture clicked;
+		public Texture unclicked;
+		public GameObject[] ltr_uncheck = new GameObject[6];
+		// Use this for initialization
+		void Start () {
+		}
+		
+		// Update is called once per frame
+		void Update () {
+		}
+		void OnMouseDown(){
+				gameObject.renderer.material.mainTexture = clicked;
+		}
+		
+		void OnMouseUp(){
+				gameObject.renderer.material.mainTexture = unclicked;
+				if (bgt4_22.num_coin >= 4){
+						for (int i = 0; i <= ltr_uncheck.Length - 1; i++) {
+								if (ltr_uncheck[i].renderer.enabled){
+										ltr_uncheck[i].renderer.enabled = false;
+										ltr_uncheck[i].collider.enabled = false;
+									
+										i = ltr_uncheck.Length - 1;
+										
+									  	dbAccess db = gameObject.GetComponent<dbAccess>();
+										bgt4_22.num_coin -= int.Parse("4");	
+									
+										db.OpenDB("bugtong.db");
+										db.BasicQuery("update player_profile set profile_remain_points = " + bgt4_22.num_coin + " where profile_id = " + bgt4_22.profile_id + "");
+                                    	db.CloseDB();
+								}
+						}
+				}
+		}
+}

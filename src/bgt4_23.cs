@@ -1,0 +1,261 @@
+using UnityEngine;
+using System.Collections;
+using Mono.Data.SqliteClient;
+
+public class bgt4_23 : MonoBehaviour {
+		public GameObject[] ltr = new GameObject[6];
+		public GameObject[] coins = new GameObject[5];
+		public ParticleSystem[] conf = new ParticleSystem[3];
+		public GameObject[] ltr_choices = new GameObject[8];
+		
+		public TextMesh txtBugtong1;
+		
+		public Material empty_box;
+		
+		private string bugtong1;
+		private string word1;
+		private string ans;
+		
+		public static string profile_id;
+		public static int num_coin;
+		
+		public TextMesh txtCoins;
+		public TextMesh txtSeconds;
+		public TextMesh txtSec;
+		
+		private bool timer_start = true;
+		
+		private bool anim_start = true;
+		
+		public GameObject correct_bg;
+		
+		public static int bugtong_id;
+		public static int bugtong_nxt;
+		
+		public static int level;
+		
+		public AudioClip narrator;
+		public AudioClip wrong;
+		public AudioClip correct;
+		
+		public static float myTimer = 200f;
+		public static bool audio_wrong = true;
+		
+		// Use this for initialization
+		void Start () {
+			    Screen.SetResolution (480, 800, true);
+			
+				txtCoins.renderer.material.color = Color.black;
+				txtSeconds.renderer.material.color = Color.black;
+				txtSec.renderer.material.color = Color.black;
+				
+				level = 4;
+				bugtong_id = 23;
+			
+				if (profile_check.narr_audio){
+						AudioSource.PlayClipAtPoint(narrator,Camera.main.transform.position);
+				}
+			
+				dbAccess db = gameObject.GetComponent<dbAccess>();
+				
+				db.OpenDB("bugtong.db");
+                ArrayList arrList = db.SingleSelectWhere("level" + level + "_bugtong","*","bugtong" + level + "_id","=",bugtong_id.ToString());
+				
+				bugtong1 = arrList[1].ToString();
+				txtBugtong1.text = bugtong1.Replace("LINE", "\n");
+				
+				word1 = arrList[2].ToString();
+				
+				arrList = db.SingleSelectWhere("player_profile","*","profile_status","=", "'Active'");
+				
+				num_coin = int.Parse(arrList[3].ToString());
+				profile_id = arrList[0].ToString();
+				
+				arrList = db.SingleSelectWhereTwo("level"+ level + "_score","*","profile_id","=",profile_id,"bugtong" + level + "_id","=",bugtong_id.ToString());
+				
+				myTimer = float.Parse(arrList[3].ToString());	
+				
+				db.CloseDB();
+		}
+
+		// Update is called once per frame
+		void Update () {		
+				txtCoins.text = num_coin.ToString();
+			
+				if (GameObject.Find("One shot audio") == null){
+						audio.volume = 0.5f;
+				}
+			
+				if (timer_start){
+						if (myTimer > 0){
+								myTimer -= Time.deltaTime;
+								txtSeconds.text = myTimer.ToString("F0");
+						}
+
+						if (myTimer <= 0){
+								Application.LoadLevel("timesup");
+							
+								dbAccess db = gameObject.GetComponent<dbAccess>();
+								
+								db.OpenDB("bugtong.db");
+								db.BasicQuery("update level" + level + "_score set score" + level + "_time = (200) where (profile_id = " + profile_id + ") and (bugtong" + level + "_id = " + bugtong_id + ")");
+								db.BasicQuery("update player_profile set profile_remain_points = levelscore3 where profile_id = " + profile_id);
+								db.CloseDB();
+						}
+				}
+				
+				ans = ltr[0].renderer.material.name.Substring(0, 1) + ltr[1].renderer.material.name.Substring(0, 1) + ltr[2].renderer.material.name.Substring(0, 1) + ltr[3].renderer.material.name.Substring(0, 1) + ltr[4].renderer.material.name.Substring(0, 1) + ltr[5].renderer.material.name.Substring(0, 1);
+				
+				if (ans == word1){
+						correct_bg.transform.position = Vector3.Lerp(correct_bg.transform.position, new Vector3(-0.0000004832500f,-0.0000006589573f,-0.5258341f), Time.time *0.005f	);
+					
+						timer_start = false;
+						
+						if (anim_start){
+								dbAccess db = gameObject.GetComponent<dbAccess>();
+								
+								db.OpenDB("bugtong.db");
+								db.BasicQuery("update player_profile set profile_total_points = (profile_total_points + 5), profile_remain_points = (profile_remain_points + 5) where profile_id = " + profile_id + "");
+								db.BasicQuery("update level" + level + "_score set score" + level + "_time = " + myTimer.ToString("F0") + ", score" + level + "_status = 'Deactive' where (profile_id = " + profile_id + ") and (bugtong" + level + "_id = " + bugtong_id + ")");	
+								db.CloseDB();
+								
+								chkBgtNum();
+
+								Invoke("anim1",1f);
+						}
+						
+						conf[0].enableEmission = true;
+						conf[1].enableEmission = true;
+						conf[2].enableEmission = true;
+						
+						if (audio_wrong){
+								audio.Stop();
+				                AudioSource.PlayClipAtPoint(correct, Camera.main.transform.position);
+				                audio_wrong = false;
+						}
+						
+						anim_start = false;
+				}else{
+						if (audio_wrong && ltr[0].renderer.material.name.Substring(0, 9) != "empty_box" && ltr[1].renderer.material.name.Substring(0, 9) != "empty_box" && ltr[2].renderer.material.name.Substring(0, 9) != "empty_box" && ltr[3].renderer.material.name.Substring(0, 9) != "empty_box" && ltr[4].renderer.material.name.Substring(0, 9) != "empty_box" && ltr[5].renderer.material.name.Substring(0, 9) != "empty_box"){
+								AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
+							
+								bgt1_ltr_click.counter = 0;
+								
+								for (int i = 0; i <= 7; i++) {
+										ltr_choices[i].renderer.enabled = true;
+										ltr_choices[i].collider.enabled = true;
+								}
+								
+								for (int i = 0; i <= 5; i++) {
+										if (ltr[i].collider.enabled){
+												ltr[i].renderer.material = empty_box;
+										}
+								}
+						}
+				}
+				
+				if (Input.GetKeyDown (KeyCode.Escape)) {
+			    	Application.LoadLevel("main");
+				}
+		}
+		
+		void anim1(){
+			coins[0].animation.Play();
+			Invoke("anim2",0.5f);
+		}
+		
+		void anim2(){
+			Destroy(coins[0]);
+			coins[1].animation.Play();
+			Invoke("anim3",0.5f);
+		}
+		
+		void anim3(){
+			Destroy(coins[1]);
+			coins[2].animation.Play();
+			Invoke("anim4",0.5f);
+		}
+		
+		void anim4(){
+			Destroy(coins[2]);
+			coins[3].animation.Play();
+			Invoke("anim5",0.5f);
+		}
+		
+		void anim5(){
+			Destroy(coins[3]);
+			coins[4].animation.Play();
+			Invoke("anim6",0.5f);
+		}
+		
+		void anim6(){
+			Destroy(coins[4]);
+			num_coin += 5;
+		}
+		
+		void OnApplicationPause (){
+				dbAccess db = gameObject.GetComponent<dbAccess>();
+				
+				db.OpenDB("bugtong.db");
+				db.BasicQuery("update level" + level + "_score set score" + level + "_time = '" + myTimer.ToString("F0") + "' where (profile_id = " + profile_id + ") and (bugtong" + level + "_id = " + bugtong_id + ")");
+				db.BasicQuery("update player_profile set profile_remain_points = " + txtCoins.text + " where profile_id = " + profile_id + "");	
+				db.CloseDB();
+		}
+		
+		void OnApplicationQuit(){
+				dbAccess db = gameObject.GetComponent<dbAccess>();
+				
+				db.OpenDB("bugtong.db");
+				db.BasicQuery("update level" + level + "_score set score" + level + "_time = '" + myTimer.ToString("F0") + "' where (profile_id = " + profile_id + ") and (bugtong" + level + "_id = " + bugtong_id + ")");
+				db.BasicQuery("update player_profile set profile_remain_points = " + txtCoins.text + " where profile_id = " + profile_id + "");	
+				db.CloseDB();
+		}
+	
+		void sunod(){
+				rand();
+				dbAccess db = gameObject.GetComponent<dbAccess>();
+				
+				db.OpenDB("bugtong.db");
+				ArrayList arrList = db.SingleSelectWhereTwo("level" + bgt4_23.level + "_score","*","profile_id","=",profile_check.user_id.ToString(),"bugtong" + bgt4_23.level + "_id", "=", bgt4_23.bugtong_nxt.ToString());
+				
+				if (arrList.Count < 1){
+						db.BasicQuery("insert into level" + bgt4_23.level + "_score(profile_id,bugtong" + bgt4_23.level + "_id,score" + bgt4_23.level + "_time,score" + bgt4_23.level + "_status)values(" + profile_check.user_id + ", " + bugtong_nxt + ", '" + bgt4_23.myTimer.ToString("F0") + "', 'Active')");	
+						db.CloseDB();	
+				}else{
+						db.CloseDB();
+				}
+		}	
+		
+		void rand(){
+				bugtong_nxt = Random.Range(1, btnMaglaro_click.bgtLast);
+				
+				if (bugtong_nxt == bugtong_id){
+						rand();
+				}else{
+						dbAccess db = gameObject.GetComponent<dbAccess>();
+						
+						db.OpenDB("bugtong.db");
+		                ArrayList arrList = db.SingleSelectWhereThree("level" + bgt4_23.level + "_score","*","profile_id","=",profile_check.user_id.ToString(),"score" + bgt4_23.level + "_status","=","'Deactive'","bugtong" + bgt4_23.level + "_id","=",bugtong_nxt.ToString());										
+							db.CloseDB();
+							
+						if(arrList.Count > 0){
+								rand();
+						}
+				}	
+		}
+		
+		void chkBgtNum(){
+				dbAccess db = gameObject.GetComponent<dbAccess>();
+				
+				db.OpenDB("bugtong.db");
+                ArrayList arrList = db.SingleSelectWhereTwo("level" + level + "_score","*","profile_id","=",profile_check.user_id.ToString(), "score" + level + "_status","=", "'Deactive'");
+				
+				db.CloseDB();
+				
+				if(arrList.Count >= 50){
+						Application.LoadLevel ("ChooseOne");
+				}
+				
+				sunod();
+		}
+}

@@ -1,0 +1,279 @@
+using UnityEngine;
+using System.Collections;
+using Mono.Data.SqliteClient;
+
+/// <summary>
+/// Same controller as bgt4_3 for riddle 30, which has six answer boxes.
+/// </summary>
+public class bgt4_30 : MonoBehaviour {
+	public TextMesh txtBugtong1;
+	public Material empty_box;
+	string bugtong1;
+	string word1;
+	string ans;
+	public TextMesh txtCoins;
+	public TextMesh txtSeconds;
+	public TextMesh txtSec;
+	public GameObject correct_bg;
+	
+	public static string profile_id;
+	public static float myTimer = 200f;
+	public static int num_coin;
+	public static int bugtong_id;
+	public static int bugtong_nxt;
+	public static int level;
+	
+	public AudioClip narrator;
+	public AudioClip wrong;
+	public AudioClip correct;
+	public static bool audio_wrong = true;
+	
+	bool timer_start = true;
+	bool anim_start = true;
+	
+	public GameObject[] ltr = new GameObject[6];
+	public GameObject[] coins = new GameObject[5];
+	public ParticleSystem[] conf = new ParticleSystem[3];
+	public GameObject[] ltr_choices = new GameObject[8];
+
+	void Start () {
+		Screen.SetResolution(480,800, true);
+		txtCoins.renderer.material.color = Color.black;
+		txtSeconds.renderer.material.color = Color.black;
+		txtSec.renderer.material.color = Color.black;
+		level = 4; //PLAYER ON WHAT LEVEL
+		bugtong_id = 30; //WHAT BUGTONG
+		
+		if(profile_check.narr_audio == true){
+			AudioSource.PlayClipAtPoint(narrator, Camera.main.transform.position);
+		}
+		
+		//TEXT FROM DATABASE
+		dbAccess dbAccess = GetComponent<dbAccess>();
+		dbAccess.OpenDB("bugtong.db");
+		ArrayList lvl_bugtong = dbAccess.SingleSelectWhere("level"+level+"_bugtong","*","bugtong"+level+"_id","=",bugtong_id.ToString());
+		bugtong1 = lvl_bugtong[1].ToString();
+		txtBugtong1.text = bugtong1.Replace("LINE","\n");
+		word1 = lvl_bugtong[2].ToString();
+	
+		//GET REMAINING POINTS
+		lvl_bugtong = dbAccess.SingleSelectWhere("player_profile","*","profile_status","=","'Active'");
+		num_coin = int.Parse(lvl_bugtong[3].ToString());
+		profile_id = lvl_bugtong[0].ToString();
+		
+		//GET LAST SAVE TIMER
+		lvl_bugtong = dbAccess.SingleSelectWhereTwo("level"+level+"_score","*","profile_id","=",profile_id,"bugtong"+level+"_id","=",bugtong_id.ToString());
+		myTimer = float.Parse(lvl_bugtong[3].ToString());
+		dbAccess.CloseDB();
+		
+		
+	}
+	
+	void Update () {
+		txtCoins.text = num_coin.ToString();
+		if(GameObject.Find("One shot audio") == null){
+			audio.volume = 0.5f;
+		}
+		
+		//TIMER
+		if(timer_start == true){
+			if(myTimer > 0){
+				myTimer -= Time.deltaTime;
+				txtSeconds.text = myTimer.ToString("F0");
+			}
+			// This block repeats on every frame until the scene changes, and resets the saved time
+			// to a full 200.
+			if(myTimer <= 0){
+				Application.LoadLevel("timesup");
+				dbAccess dbAccess = GetComponent<dbAccess>();
+				dbAccess.OpenDB("bugtong.db");
+				dbAccess.BasicQuery("update level"+level+"_score set score"+level+"_time = (200) where (profile_id = "+profile_id+") and (bugtong"+level+"_id = "+bugtong_id+")"); //DB TIMER SAVER
+				dbAccess.BasicQuery("update player_profile set profile_remain_points = levelscore3 where profile_id = "+profile_id);
+				dbAccess.CloseDB();
+			}
+		}
+		
+		// The answer is built from six first letters, with "e" coming from any empty box, so it
+		// must match a six-letter word.
+		ans = ltr[0].renderer.material.name.Substring(0,1) + ltr[1].renderer.material.name.Substring(0,1)
+			+ ltr[2].renderer.material.name.Substring(0,1) + ltr[3].renderer.material.name.Substring(0,1)
+			+ ltr[4].renderer.material.name.Substring(0,1) + ltr[5].renderer.material.name.Substring(0,1);
+		
+		
+		
+		//COMPARE TO ANSWER
+		if(ans == word1){
+			correct_bg.transform.position = Vector3.Lerp(
+				correct_bg.transform.position, new Vector3(-0.0000004832494f,-0.0000006589573f,-0.5258341f),Time.time*0.005f);
+			timer_start = false;//TIMER STOP
+			// The solve is saved once: plus five points, the time is stored, and the row is marked
+			// 'Deactive' so this riddle is excluded from future picks.
+			if(anim_start == true){
+				//NUMBER OF SOLVED BUGTONG
+				dbAccess dbAccess = GetComponent<dbAccess>();
+				dbAccess.OpenDB("bugtong.db");
+				dbAccess.BasicQuery("update player_profile set profile_total_points = (profile_total_points + 5), profile_remain_points = (profile_remain_points + 5) where profile_id = "+profile_id+"");
+				dbAccess.BasicQuery("update level"+level+"_score set score"+level+"_time = "+myTimer.ToString("F0")+", score"+level+"_status = 'Deactive' where (profile_id = "+profile_id+") and (bugtong"+level+"_id = "+bugtong_id+")");
+				dbAccess.CloseDB();
+				// The next riddle and its score row are chosen here so that the next button can
+				// load it.
+				chkBgtNum ();
+				
+				//PARTICLE AND COINS
+				Invoke ("anim1",1);
+			}
+			conf[0].enableEmission = true;
+			conf[1].enableEmission = true;
+			conf[2].enableEmission = true;
+			
+			if(audio_wrong == true){
+				audio.Stop();//STOP NARRATOR
+				AudioSource.PlayClipAtPoint(correct, Camera.main.transform.position);
+				audio_wrong = false;
+			}
+			anim_start = false;
+		}
+		// A wrong answer is taken when all six boxes are filled and the word does not match. Boxes
+		// with disabled colliders, which are hint letters, are kept.
+		if(ans != word1 && 
+			audio_wrong == true &&
+			ltr[0].renderer.material.name.Substring(0,9)!="empty_box" && ltr[1].renderer.material.name.Substring(0,9)!="empty_box" && 
+			ltr[2].renderer.material.name.Substring(0,9)!="empty_box" && ltr[3].renderer.material.name.Substring(0,9)!="empty_box" && 
+			ltr[4].renderer.material.name.Substring(0,9)!="empty_box" && ltr[5].renderer.material.name.Substring(0,9)!="empty_box"){
+			
+			AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
+			bgt1_ltr_click.counter = 0;
+			//ENALBE CHOICES
+			for(int i=0; i<=7; i++){
+				ltr_choices[i].renderer.enabled = true;
+				ltr_choices[i].collider.enabled = true;
+			}
+			//EMPTY BEHIND PARELLOGRAM
+			for(int j=0; j<=5; j++){
+				if(ltr[j].collider.enabled==true){
+					ltr[j].renderer.material = empty_box;
+				}
+			}
+		}
+		
+		if(Input.GetKeyDown(KeyCode.Escape)){
+			Application.LoadLevel("main");	
+		}
+	}
+	
+	
+	/// <summary>
+	/// Timed chain of coin animations; the five coins are added to the balance only at the end.
+	/// </summary>
+	void anim1(){ //FIRST PARTICLE
+		coins[0].animation.Play();
+		Invoke ("anim2",0.5f);
+	}
+	void anim2(){ //SECOND PARTICLE
+		Destroy(coins[0]);
+		coins[1].animation.Play();
+		Invoke ("anim3",0.5f);
+	}
+	void anim3(){ //THIRD PARTICLE
+		Destroy(coins[1]);
+		coins[2].animation.Play();
+		Invoke ("anim4",0.5f);
+	}
+	void anim4(){ //FOURTH PARTICLE
+		Destroy(coins[2]);
+		coins[3].animation.Play();
+		Invoke ("anim5",0.5f);
+	}
+	void anim5(){ //FIFTH PARTICLE
+		Destroy(coins[3]);
+		coins[4].animation.Play();
+		Invoke ("anim6",0.5f);
+	}
+	void anim6(){ //END PARTICLE ANIMATION
+		Destroy(coins[4]);
+		num_coin = num_coin + 5;
+	}
+	
+	/// <summary>
+	/// Saves the remaining time and the displayed coins on pause, so the countdown resumes from the
+	/// saved time.
+	/// </summary>
+	void OnApplicationPause(){
+		//TIMER SAVER
+		dbAccess dbAccess = GetComponent<dbAccess>();
+		dbAccess.OpenDB("bugtong.db");
+		dbAccess.BasicQuery("update level"+level+"_score set score"+level+"_time = '"+myTimer.ToString("F0")
+			+"' where (profile_id = "+profile_id+") and (bugtong"+level+"_id = "+bugtong_id+")");
+		dbAccess.BasicQuery("update player_profile set profile_remain_points = "+txtCoins.text+
+			" where profile_id = "+profile_id);
+		dbAccess.CloseDB();		
+	}
+	void OnApplicationQuit(){
+		//TIMER SAVER
+		dbAccess dbAccess = GetComponent<dbAccess>();
+		dbAccess.OpenDB("bugtong.db");
+		dbAccess.BasicQuery("update level"+level+"_score set score"+level+"_time = '"+myTimer.ToString("F0")
+			+"' where (profile_id = "+profile_id+") and (bugtong"+level+"_id = "+bugtong_id+")");
+		dbAccess.BasicQuery("update player_profile set profile_remain_points = "+txtCoins.text+
+			" where profile_id = "+profile_id);
+		dbAccess.CloseDB();	
+	}
+	
+	/// <summary>
+	/// Chooses the next riddle and inserts its score row if it is missing, seeded with the current
+	/// time.
+	/// </summary>
+	void sunod(){
+		rand();
+		dbAccess dbAccess = GetComponent<dbAccess>();
+		dbAccess.OpenDB("bugtong.db");
+		ArrayList rand_bgt = dbAccess.SingleSelectWhereTwo("level"+level+"_score","*","profile_id","=",profile_check.user_id.ToString(),
+			"bugtong"+level+"_id","=",bugtong_nxt.ToString());
+		if(rand_bgt.Count<1){
+			//INSERT TO LEVEL SCORE
+			dbAccess.BasicQuery("insert into level"+level+"_score(profile_id,bugtong"+level+"_id,score"+level+"_time,score"+level+"_status)"+
+				"values("+profile_check.user_id+", "+bugtong_nxt+", '"+myTimer.ToString("F0")+"', 'Active')");
+			dbAccess.CloseDB();
+		}
+		else{
+			dbAccess.CloseDB();
+		}
+	}
+	
+	/// <summary>
+	/// The drawn id is from 1 to bgtLast minus 1. A repeat of the current id or a solved id
+	/// triggers another draw, which never ends if every other riddle is solved.
+	/// </summary>
+	void rand(){
+		bugtong_nxt = UnityEngine.Random.Range(1,(int)btnMaglaro_click.bgtLast);
+		if(bugtong_nxt == bugtong_id){
+			rand ();
+		}
+		else{
+			dbAccess dbAccess = GetComponent<dbAccess>();
+			dbAccess.OpenDB("bugtong.db");
+			ArrayList rand_bgt = dbAccess.SingleSelectWhereThree("level"+level+"_score","*","profile_id","=",profile_check.user_id.ToString(),
+				"score"+level+"_status","=","'Deactive'","bugtong"+level+"_id","=",bugtong_nxt.ToString());
+			dbAccess.CloseDB();
+			if(rand_bgt.Count>0){
+				rand ();
+			}
+
+		}
+	}
+	
+	/// <summary>
+	/// At 50 or more solved riddles, the game moves to ChooseOne. sunod still runs afterward.
+	/// </summary>
+	void chkBgtNum(){
+		dbAccess dbAccess = GetComponent<dbAccess>();
+		dbAccess.OpenDB("bugtong.db");
+		ArrayList rand_bgt = dbAccess.SingleSelectWhereTwo("level"+level+"_score","*","profile_id","=",profile_check.user_id.ToString(),
+			"score"+level+"_status","=","'Deactive'");
+		dbAccess.CloseDB();
+		if(rand_bgt.Count>=50){
+			Application.LoadLevel("ChooseOne");
+		}
+		sunod();
+	}
+}

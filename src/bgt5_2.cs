@@ -1,0 +1,311 @@
+using UnityEngine;
+using System.Collections;
+
+/// <summary>
+/// Same riddle screen as bgt5_19 but with a four-letter answer and eight choice tiles.
+/// </summary>
+public class bgt5_2 : MonoBehaviour 
+{
+	public TextMesh txtBugtong1;
+	public Material empty_box;
+	
+	private string bugtong1;
+	private string word1;
+	
+	private string ans;
+	
+	public TextMesh txtCoins;
+	public TextMesh txtSeconds;
+	public TextMesh txtSec;
+	
+	public GameObject correct_bg;
+	public static string profile_id;
+	public static int num_coin;
+	public static int bugtong_id;
+	public static int bugtong_nxt;
+	public static int level;
+	
+	private bool timer_start = true;
+	private bool anim_start = true;
+	
+	public static float myTimer = 150f;
+	public static bool audio_wrong = true;
+	
+	public AudioClip narrator;
+	public AudioClip wrong;
+	public AudioClip correct;
+	
+	/// <summary>
+	/// Four slots, so word1 must be four letters for the answer to match.
+	/// </summary>
+	public GameObject[] ltr = new GameObject[4];
+	public GameObject[] coins = new GameObject[5];
+	public ParticleSystem[] conf = new ParticleSystem[3];
+	public GameObject[] ltr_choices = new GameObject[8];
+	
+	void Start() 
+	{
+		Screen.SetResolution(480, 800, true);
+		txtCoins.renderer.material.color = Color.black;
+		txtSeconds.renderer.material.color = Color.black;
+		txtSec.renderer.material.color = Color.black;
+		
+		level = 5;
+		bugtong_id = 2;
+		
+		if (profile_check.narr_audio)
+		{
+			AudioSource.PlayClipAtPoint(narrator, Camera.main.transform.position);
+		}
+		
+		dbAccess db = GetComponent<dbAccess>();
+		db.OpenDB("bugtong.db");
+		// Column 1 is the riddle text and column 2 the answer.
+		ArrayList dr = db.SingleSelectWhere("level" + level + "_bugtong", "*", "bugtong" + level + "_id", "=", bugtong_id.ToString());
+		bugtong1 = dr[1].ToString();
+		
+		txtBugtong1.text = bugtong1.Replace("LINE","\n");
+		
+		word1 = dr[2].ToString();
+		
+		dr = db.SingleSelectWhere("player_profile", "*", "profile_status", "=", "'Active'");
+		num_coin = int.Parse(dr[3].ToString());
+		
+		profile_id = dr[0].ToString();  
+
+		dr = db.SingleSelectWhereTwo("level" + level + "_score", "*", "profile_id", "=", profile_id,"bugtong" + level + "_id", "=", bugtong_id.ToString());
+		myTimer = float.Parse(dr[3].ToString());
+		
+		db.CloseDB();
+	}
+	
+	void Update() 
+	{
+		txtCoins.text = num_coin.ToString();
+		
+		if (!GameObject.Find("One shot audio"))
+		{
+			audio.volume = 0.5f;
+		}
+		
+		if (timer_start)
+		{
+			if(myTimer > 0f)
+	        {
+	            myTimer = myTimer - Time.deltaTime;
+	            txtSeconds.text = myTimer.ToString("F0");
+	        }
+		 
+		    // Scene change happens after this frame, so the writes below still run.
+		    if (myTimer <= 0f) 
+		    {
+				Application.LoadLevel("timesup");
+				
+				dbAccess db = GetComponent<dbAccess>();
+				db.OpenDB("bugtong.db");
+				db.BasicQuery("update level" + level + "_score set score" + level + "_time = (150) where (profile_id = " + profile_id + ") and (bugtong" + level + "_id = " + bugtong_id + ")");
+				db.BasicQuery("update player_profile set profile_remain_points = levelscore4 where profile_id = " + profile_id);
+				db.CloseDB();
+			}
+		}
+		
+		// Each letter is the first character of the slot's material name.
+		ans = ltr[0].renderer.material.name.Substring(0,1) +
+			  ltr[1].renderer.material.name.Substring(0,1) +
+			  ltr[2].renderer.material.name.Substring(0,1) +
+			  ltr[3].renderer.material.name.Substring(0,1);
+		
+		if (ans == word1)
+		{
+			// The Lerp factor rises with time since startup, so the banner moves faster later in
+			// the session.
+			correct_bg.transform.position = Vector3.Lerp(correct_bg.transform.position, new Vector3(-4.8325E-07f , -6.589573E-07f , -0.5258341f), Time.time * 0.005f);
+			timer_start = false;
+			
+			// Without this guard the reward and writes would repeat every frame.
+			if (anim_start)
+			{
+				dbAccess db = GetComponent<dbAccess>();
+				db.OpenDB("bugtong.db");
+				db.BasicQuery("update player_profile set profile_total_points = (profile_total_points + 5), profile_remain_points = (profile_remain_points + 5) where profile_id = " + profile_id + "");
+				// 'Deactive' marks the riddle solved for rand and chkBgtNum.
+				db.BasicQuery("update level" + level + "_score set score" + level + "_time = " + myTimer.ToString("F0") + ", score" + level + "_status = 'Deactive' where (profile_id = " + profile_id + ") and (bugtong" + level + "_id = " + bugtong_id + ")");
+				db.CloseDB();
+				chkBgtNum();
+				Invoke("anim1", 1f);
+			}
+			
+			conf[0].enableEmission = true;
+			conf[1].enableEmission = true;
+			conf[2].enableEmission = true;
+			
+			if (audio_wrong)
+			{
+				audio.Stop();
+				AudioSource.PlayClipAtPoint(correct, Camera.main.transform.position);
+				audio_wrong = false;
+			}
+			
+			anim_start = false;
+		}
+		
+		else if (audio_wrong && ltr[0].renderer.material.name.Substring(0,9) != "empty_box" &&
+							   ltr[1].renderer.material.name.Substring(0,9) != "empty_box" &&
+							   ltr[2].renderer.material.name.Substring(0,9) != "empty_box" &&
+							   ltr[3].renderer.material.name.Substring(0,9) != "empty_box")
+		{
+			AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
+			bgt1_ltr_click.counter = 0;
+			
+			for (int i = 0; i <= 7; i++)
+			{
+				ltr_choices[i].renderer.enabled = true;
+				ltr_choices[i].collider.enabled = true;
+			}
+			
+			// Hint-filled slots have disabled colliders and keep their letter.
+			for (int j = 0; j <= 3; j++)
+			{
+				if (ltr[j].collider.enabled)
+				{
+					ltr[j].renderer.material = empty_box;
+				}
+			}
+		}
+
+		if (Input.GetKeyDown(KeyCode.Escape))
+		{
+			Application.LoadLevel("main");
+		}
+	}
+	
+	void anim1()
+	{
+		coins[0].animation.Play();
+		Invoke("anim2", 0.5f);
+	}
+	
+	void anim2()
+	{
+		Destroy(coins[0]);
+		coins[1].animation.Play();
+		Invoke("anim3", 0.5f);
+	}
+	
+	void anim3()
+	{
+		Destroy(coins[1]);
+		coins[2].animation.Play();
+		Invoke("anim4", 0.5f);
+	}
+	
+	void anim4()
+	{
+		Destroy(coins[2]);
+		coins[3].animation.Play();
+		Invoke("anim5", 0.5f);
+	}
+	
+	void anim5()
+	{
+		Destroy(coins[3]);
+		coins[4].animation.Play();
+		Invoke("anim6", 0.5f);
+	}
+	
+	/// <summary>
+	/// Coins shown rise here, after the five-step animation, though the database was updated
+	/// earlier.
+	/// </summary>
+	void anim6()
+	{
+		Destroy(coins[4]);
+		num_coin = (num_coin) + 5;
+	}
+	
+	void OnApplicationPause()
+	{
+		dbAccess db = GetComponent<dbAccess>();
+		db.OpenDB("bugtong.db");
+		db.BasicQuery("update level" + level + "_score set score" + level + "_time = '" + myTimer.ToString("F0") + "' where (profile_id = " + profile_id + ") and (bugtong" + level + "_id = " + bugtong_id + ")");
+		db.BasicQuery("update player_profile set profile_remain_points = " + txtCoins.text + " where profile_id = " + profile_id);
+		db.CloseDB();
+	}
+	
+	void OnApplicationQuit()
+	{
+		dbAccess db = GetComponent<dbAccess>();
+		db.OpenDB("bugtong.db");
+		db.BasicQuery("update level" + level + "_score set score" + level + "_time = '" + myTimer.ToString("F0") + "' where (profile_id = " + profile_id + ") and (bugtong" + level + "_id = " + bugtong_id + ")");
+		db.BasicQuery("update player_profile set profile_remain_points = " + txtCoins.text + " where profile_id = " + profile_id);
+		db.CloseDB();
+	}
+	
+	void sunod()
+	{
+		rand();
+		
+		dbAccess db = GetComponent<dbAccess>();
+		db.OpenDB("bugtong.db");
+		ArrayList dr;
+		
+		dr = db.SingleSelectWhereTwo("level" + level + "_score", "*", "profile_id", "=", profile_check.user_id.ToString(), "bugtong" + level + "_id", "=", bugtong_nxt.ToString());
+		
+		if (dr.Count < 1)
+		{
+			db.BasicQuery("insert into " +
+				"level" + level + "_score(profile_id,bugtong" + level + "_id,score" + level + "_time,score" + level + "_status)" +
+				"values(" + profile_check.user_id + ", " + bugtong_nxt + ", '" + myTimer.ToString("F0") + "', 'Active')");
+			db.CloseDB();
+		}
+		
+		else
+		{
+			db.CloseDB();
+		}
+	}
+	
+	void rand()
+	{
+		// The upper bound is excluded, giving ids 1 to bgtLast - 1; recursion never ends if none
+		// are unsolved.
+		bugtong_nxt = Random.Range(1, btnMaglaro_click.bgtLast);  
+		
+		if (bugtong_nxt == bugtong_id)
+		{
+			rand();
+		}
+		
+		else
+		{
+			dbAccess db = GetComponent<dbAccess>();
+			db.OpenDB("bugtong.db");
+			ArrayList dr;
+			
+			dr = db.SingleSelectWhereThree("level" + level + "_score", "*", "profile_id", "=", profile_check.user_id.ToString(), "score" + level + "_status", "=", "'Deactive'", "bugtong" + level + "_id", "=", bugtong_nxt.ToString());
+			db.CloseDB();
+			
+			if (dr.Count > 0)
+			{
+				rand();
+			}
+		}
+	}
+	
+	void chkBgtNum()
+	{
+		dbAccess db = GetComponent<dbAccess>();
+		db.OpenDB("bugtong.db");
+		ArrayList dr;
+		
+		dr = db.SingleSelectWhereTwo("level" + level + "_score", "*", "profile_id", "=", profile_check.user_id.ToString(), "score" + level + "_status", "=", "'Deactive'");
+		db.CloseDB();
+		
+		// At 50 solved riddles the Finish scene loads, but sunod still runs afterwards.
+		if (dr.Count >= 50)
+		{
+			Application.LoadLevel("Finish");
+		}
+		sunod();
+	}
+}

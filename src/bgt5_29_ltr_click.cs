@@ -1,0 +1,43 @@
+using UnityEngine;
+
+public class bgt5_29_ltr_click : MonoBehaviour {
+	
+	public static int counter;
+	GameObject[] ltr = new GameObject[4];
+
+	// Use this for initialization
+	void Start () {
+		ltr[0] = GameObject.Find("ltr1");
+		ltr[1] = GameObject.Find("ltr2");
+		ltr[2] = GameObject.Find("ltr3");
+		ltr[3] = GameObject.Find("ltr4");
+	}
+	
+	// Update is called once per frame
+	void Update () {
+
+	}
+
+	void OnMouseUp()
+	{
+		// Puts the clicked letter into the first empty answer box, then hides and disables this
+		// tile.
+		for (int i=0; i<=ltr.Length-1; i++)
+		{
+			if (ltr[i].renderer.material.name.Substring(0,9) == "empty_box")
+			{
+				ltr[i].renderer.material = gameObject.renderer.material;
+				gameObject.renderer.enabled = false;
+				gameObject.collider.enabled = false;
+				i = ltr.Length-1;
+			}
+		}
+
+		// Capped at 4, the number of answer boxes here.
+		if (counter < 4)
+		{
+			counter++;
+		}
+		Debug.Log(counter.ToString());
+	}
+}

@@ -1,0 +1,40 @@
+using UnityEngine;
+
+/// <summary>
+/// Click on a choice tile: moves its letter into the first empty slot and hides the tile.
+/// </summary>
+public class bgt5_3_ltr_click : MonoBehaviour {
+	public static int counter;
+	private GameObject[] ltr = new GameObject[9];
+	// Use this for initialization
+	void Start () {
+		ltr [0] = GameObject.Find ("ltr1");
+		ltr [1] = GameObject.Find ("ltr2");
+		ltr [2] = GameObject.Find ("ltr3");
+		ltr [3] = GameObject.Find ("ltr4");
+		ltr [4] = GameObject.Find ("ltr5");
+		ltr [5] = GameObject.Find ("ltr6");
+		ltr [6] = GameObject.Find ("ltr7");
+		ltr [7] = GameObject.Find ("ltr8");
+		ltr [8] = GameObject.Find ("ltr9");
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	}
+	void OnMouseUp(){
+		for (int i = 0; i <= (ltr.Length) - 1; i++) {
+			if (ltr [i].renderer.material.name.Substring (0, 9) == "empty_box") {
+				ltr [i].renderer.material = gameObject.renderer.material;
+				gameObject.renderer.enabled = false;
+				gameObject.collider.enabled = false;
+				i = ltr.Length - 1;
+			}
+		}
+		// counter stops at 4. If no slot is empty, the tile stays but the counter still goes up.
+		if (counter < 4) {
+			counter++;
+		}
+		Debug.Log (counter.ToString ());
+	}
+}

@@ -1,0 +1,230 @@
+using UnityEngine;
+using System.Collections;
+ 
+/// <summary>
+/// Same flow as bgt5_6 but for riddle 7, with eight letter boxes.
+/// </summary>
+public class bgt5_7 : MonoBehaviour {
+	public TextMesh txtBugtong1;
+	private string bugtong1;
+	private string word1;
+	private string ans;	
+	public static string profile_id;
+	public TextMesh txtCoins;
+	public TextMesh txtSeconds, txtSec;
+	public Material empty_box;
+	public GameObject[] ltr = new GameObject[8];
+	public GameObject correct_bg;
+	public static int num_coin;
+	public GameObject[] coins = new GameObject[5];
+	public ParticleSystem[] conf = new ParticleSystem[3];
+	public static float myTimer = 150f;
+	private bool timer_start = true;	
+	private bool anim_start = true;
+	public static int bugtong_id;
+	public static int bugtong_nxt; 
+	public GameObject[] ltr_choices = new GameObject[8];
+	public static bool audio_wrong = true;
+	public static int level;
+	public AudioClip narrator, wrong, correct;
+
+	void Start () {
+		Screen.SetResolution(480, 800, true);
+		txtCoins.renderer.material.color = Color.black;
+		txtSeconds.renderer.material.color = Color.black;
+		txtSec.renderer.material.color = Color.black;
+	
+		level = 5; bugtong_id = 7;
+		if (profile_check.narr_audio == true)
+		AudioSource.PlayClipAtPoint (narrator, Camera.main.transform.position);
+		dbAccess dbquery = GetComponent<dbAccess>();
+		dbquery.OpenDB("bugtong.db");
+		ArrayList bugtong1_arr = new ArrayList();
+		bugtong1_arr = dbquery.SingleSelectWhere("level"+level+"_bugtong", "*", "bugtong"+level+"_id", "=", bugtong_id.ToString());
+		bugtong1 = bugtong1_arr[1].ToString();
+		txtBugtong1.text = bugtong1.Replace("LINE","\n");
+		word1 = bugtong1_arr[2].ToString();
+		ArrayList profile_id_arr = new ArrayList();
+		
+		profile_id_arr = dbquery.SingleSelectWhere("player_profile", "*", "profile_status", "=", "'Active'");
+		num_coin = int.Parse(profile_id_arr[3].ToString()); 
+		profile_id = profile_id_arr[0].ToString();
+		ArrayList timer_arr = new ArrayList();
+		// The score row for this profile and riddle must already exist; column 3 holds the saved
+		// seconds.
+		timer_arr = dbquery.SingleSelectWhereTwo("level"+level+"_score", "*", "profile_id", "=", profile_id, "bugtong"+level+"_id", "=", bugtong_id.ToString());
+		myTimer = float.Parse(timer_arr[3].ToString());
+		dbquery.CloseDB();	
+	}
+	 
+	void Update () {
+		txtCoins.text = num_coin.ToString();
+		// Music is at half volume only while no one-shot clip object exists.
+		if (GameObject.Find ("One shot audio") == null) 
+		GetComponent<AudioSource>().volume = 0.5f;
+		if (timer_start == true){
+			if (myTimer > 0) {
+				myTimer -= Time.deltaTime;
+				txtSeconds.text = myTimer.ToString("F0");
+			}
+			// Repeats each frame until the scene loads; the saved time is reset to 150.
+			if (myTimer <= 0) {
+				Application.LoadLevel("timesup");
+				dbAccess dbquery = GetComponent<dbAccess>();
+				dbquery.OpenDB("bugtong.db");
+				dbquery.BasicQuery("update level"+level+"_score set score"+level+"_time = (150) where (profile_id = "+profile_id+") and (bugtong"+level+"_id = "+bugtong_id+")");
+				dbquery.BasicQuery("update player_profile set profile_remain_points = levelscore4 where profile_id = "+profile_id);
+		 		dbquery.CloseDB();
+			}
+		}
+		// The first character of each of the eight box material names forms the guess.
+		ans = ltr[0].renderer.material.name.Substring(0,1) + ltr[1].renderer.material.name.Substring(0,1) + ltr[2].renderer.material.name.Substring(0,1) + ltr[3].renderer.material.name.Substring(0,1) + ltr[4].renderer.material.name.Substring(0,1) + ltr[5].renderer.material.name.Substring(0,1) + ltr[6].renderer.material.name.Substring(0,1) + ltr[7].renderer.material.name.Substring(0,1);
+		if (ans == word1) {			
+			// Lerp factor Time.time*0.005 reaches 1 after 200 seconds.
+			correct_bg.transform.position = Vector3.Lerp (correct_bg.transform.position, new Vector3(-4.8325e-007f, -6.589573e-007f, -0.5258341f), Time.time * 0.005f);
+			timer_start = false;
+			// The award and the 'Deactive' mark happen only on the first matching frame.
+			if (anim_start == true) {
+				dbAccess dbquery = GetComponent<dbAccess>();
+				dbquery.OpenDB("bugtong.db");
+				dbquery.BasicQuery("update player_profile set profile_total_points = (profile_total_points + 5), profile_remain_points = (profile_remain_points + 5) where profile_id = "+profile_id+"");
+				dbquery.BasicQuery("update level"+level+"_score set score"+level+"_time = "+myTimer.ToString("F0")+", score"+level+"_status = 'Deactive' where (profile_id = "+profile_id+") and (bugtong"+level+"_id = "+bugtong_id+")");
+				dbquery.CloseDB();
+				chkBgtNum();
+				Invoke ("anim1", 1.0f);
+			}
+			conf[0].enableEmission = true;
+			conf[1].enableEmission = true;
+			conf[2].enableEmission = true;
+			if (audio_wrong == true)
+			{
+				audio.Stop();
+				AudioSource.PlayClipAtPoint (correct, Camera.main.transform.position);
+				audio_wrong = false;
+			}
+			anim_start = false;
+		}
+		else if (audio_wrong == true) {		
+			// A wrong answer is checked only when all eight boxes are filled; boxes locked by a
+			// hint keep their letter.
+			if(ltr[0].renderer.material.name.Substring(0,9) != "empty_box" && ltr[1].renderer.material.name.Substring(0,9) != "empty_box" && ltr[2].renderer.material.name.Substring(0,9) != "empty_box" && ltr[3].renderer.material.name.Substring(0,9) != "empty_box" && ltr[4].renderer.material.name.Substring(0,9) != "empty_box" && ltr[5].renderer.material.name.Substring(0,9) != "empty_box" && ltr[6].renderer.material.name.Substring(0,9) != "empty_box" && ltr[7].renderer.material.name.Substring(0,9) != "empty_box")
+			{
+				AudioSource.PlayClipAtPoint (wrong, Camera.main.transform.position);
+				// This resets another class's counter.
+				bgt1_ltr_click.counter=0;
+				for(int i = 0; i <= 7;i++)
+				{
+					ltr_choices[i].renderer.enabled = true;
+					ltr_choices[i].collider.enabled = true;
+				}
+				for(int i = 0; i <= 7; i++)
+				{
+					if(ltr[i].collider.enabled==true)
+					ltr[i].renderer.material = empty_box;
+				}
+			}
+		}
+		if (Input.GetKeyDown(KeyCode.Escape))
+		Application.LoadLevel ("main");
+	}
+
+	/// <summary>
+	/// Coin chain 0.5 s apart; 5 coins are added only at the end.
+	/// </summary>
+	private void anim1(){
+		coins[0].animation.Play();
+		Invoke ("anim2", 0.5f);
+		}
+	private void anim2(){
+		Destroy (coins[0]);
+		coins[1].animation.Play();
+		Invoke ("anim3", 0.5f);
+		}
+	private void anim3(){
+		Destroy (coins[1]);
+		coins[2].animation.Play();
+		Invoke ("anim4", 0.5f);
+		}
+	private void anim4(){
+		Destroy (coins[2]);
+		coins[3].animation.Play();
+		Invoke ("anim5", 0.5f);
+		}
+	private void anim5(){
+		Destroy (coins[3]);
+		coins[4].animation.Play();
+		Invoke ("anim6", 0.5f);
+		}
+	private void anim6(){
+		Destroy (coins[4]);
+		num_coin += 5;
+		}	
+	/// <summary>
+	/// Saves the remaining time and the shown coin text.
+	/// </summary>
+	void OnApplicationPause(){
+			dbAccess dbquery = GetComponent<dbAccess>();
+			dbquery.OpenDB("bugtong.db");
+			dbquery.BasicQuery("update level"+level+"_score set score"+level+"_time = '"+myTimer.ToString("F0")+"' where (profile_id = "+profile_id+") and (bugtong"+level+"_id = "+bugtong_id+")");
+			dbquery.BasicQuery("update player_profile set profile_remain_points = "+txtCoins.text+" where profile_id = "+profile_id);
+			dbquery.CloseDB();
+		}
+	void OnApplicationQuit(){
+			dbAccess dbquery = GetComponent<dbAccess>();
+			dbquery.OpenDB("bugtong.db");
+			dbquery.BasicQuery("update level"+level+"_score set score"+level+"_time = '"+myTimer.ToString("F0")+"' where (profile_id = "+profile_id+") and (bugtong"+level+"_id = "+bugtong_id+")");
+			dbquery.BasicQuery("update player_profile set profile_remain_points = "+txtCoins.text+" where profile_id = "+profile_id);
+			dbquery.CloseDB();
+		}
+	/// <summary>
+	/// Creates a score row for the picked next riddle if missing.
+	/// </summary>
+	void sunod(){
+		rand ();
+		ArrayList arr_score_exist = new ArrayList();
+		dbAccess dbquery = GetComponent<dbAccess>();
+		dbquery.OpenDB("bugtong.db");
+		arr_score_exist = dbquery.SingleSelectWhereTwo("level"+level+"_score", "*", "profile_id", "=", profile_check.user_id.ToString(),"bugtong"+level+"_id", "=", bugtong_nxt.ToString());
+			if(arr_score_exist.Count<1)
+			{
+				dbquery.BasicQuery("insert into level"+level+"_score(profile_id,bugtong"+level+"_id,score"+level+"_time,score"+level+"_status)values("+profile_check.user_id+", "+bugtong_nxt+", '"+myTimer.ToString("F0")+"', 'Active')");
+			 	dbquery.CloseDB();
+			}
+			else
+			dbquery.CloseDB();
+	}
+
+	/// <summary>
+	/// Picks from 1 to bgtLast-1, never this id or a solved riddle.
+	/// </summary>
+	void rand(){
+		bugtong_nxt = Random.Range(1, btnMaglaro_click.bgtLast);
+		if (bugtong_nxt == bugtong_id)
+		rand();
+		else
+		{
+			ArrayList arr_score_exist = new ArrayList();
+			dbAccess dbquery = GetComponent<dbAccess>();
+			dbquery.OpenDB("bugtong.db");
+			arr_score_exist = dbquery.SingleSelectWhereThree("level"+level+"_score", "*", "profile_id", "=", profile_check.user_id.ToString(),"score"+level+"_status", "=", "'Deactive'","bugtong"+level+"_id", "=", bugtong_nxt.ToString());
+			dbquery.CloseDB();
+			if (arr_score_exist.Count>0)
+			rand ();
+		}
+	}
+
+	/// <summary>
+	/// Fifty solved riddles load Finish; the next riddle is still picked afterwards.
+	/// </summary>
+	private void chkBgtNum()
+	{
+		ArrayList arr_score_pass = new ArrayList();
+		dbAccess dbquery = GetComponent<dbAccess>();
+		dbquery.OpenDB("bugtong.db");
+		arr_score_pass = dbquery.SingleSelectWhereTwo("level"+level+"_score", "*", "profile_id", "=", profile_check.user_id.ToString(),"score"+level+"_status", "=", "'Deactive'");
+			dbquery.CloseDB();
+			if(arr_score_pass.Count>=50)
+			Application.LoadLevel("Finish");
+		sunod ();
+	}
+}

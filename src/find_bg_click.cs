@@ -1,0 +1,41 @@
+using UnityEngine;
+
+/// <summary>
+/// Same slide-away and back-to-map behaviour as bato_bg_click.
+/// </summary>
+public class find_bg_click : MonoBehaviour {
+
+	
+	bool playNow;
+
+	// Use this for initialization
+	void Start () {
+	}
+	
+	// Update is called once per frame
+	void Update () {
+
+		if (playNow) {
+			transform.position = Vector3.Lerp(transform.position, new Vector3 (7.752898E-08f, 11.88106f, -0.9149705f), Time.time * 0.01f);
+		}
+	}
+
+	void OnMouseDown () {
+		
+		if(this.gameObject.name == "result_bg") {
+			playNow = false;
+			Invoke ("end", 2f);
+		}
+
+		Invoke ("play", 2f);
+	}
+
+	void play() {
+		playNow = true;
+	}
+
+	void end () {
+		Application.LoadLevel ("map");
+	}
+
+}
