@@ -123,10 +123,10 @@ public static class Scenes
     {
         Bonus(typeof(main_batopik), null, typeof(bato_bg_click));
         GameObject player = Obj("batoplayer", typeof(batoplayer_click));
-        player.renderer.material = player.GetComponent<batoplayer_click>().bato1;
         Obj("comp");
         Obj("batomaglaro", typeof(batomaglaro_click)).GetComponent<batomaglaro_click>().player = player;
         Scene();
+        player.renderer.material = player.GetComponent<batoplayer_click>().bato1;
     }
 
     /// <summary>A bonus game: its intro panel "bg", the result panel off-screen, and three boxes or a tap area.</summary>
@@ -178,7 +178,9 @@ public static class Scenes
         {
             int before = letters.Substring(0, i).Split(letters[i]).Length - 1;
             GameObject tile = Obj(letters[i] + (before == 0 ? "" : before.ToString()), game.GetType(name + "_ltr_click"));
-            tile.renderer.material = new Material { name = letters[i].ToString() };
+            // The l material is named "l1", so that it isn't taken for an i: riddles that end in l
+            // read two letters of it and compare with the answer and "1".
+            tile.renderer.material = new Material { name = letters[i] == 'l' ? "l1" : letters[i].ToString() };
             (i < answer.Length ? check : uncheck).Add(tile);
             tiles.Add(tile);
         }

@@ -22,12 +22,12 @@ public class choose_click : MonoBehaviour {
 	
 	/// <summary>
 	/// Any object name other than box1 or box2 is treated as box3. The winning box comes from
-	/// main_finddiff's static flags.
+	/// main_chooseone's static flags.
 	/// </summary>
 	void OnMouseDown () {
 
 		if (this.gameObject.name == "box1") {
-			if(main_finddiff.box1) {
+			if(main_chooseone.box1) {
 				// Only the winning box turns into a coin. Either way, the result appears one
 				// second later.
 				this.gameObject.renderer.material = coin;
@@ -36,14 +36,14 @@ public class choose_click : MonoBehaviour {
 				Invoke("lose", 1f);
 			}
 		} else if (this.gameObject.name == "box2") {
-			if(main_finddiff.box2) {
+			if(main_chooseone.box2) {
 				this.gameObject.renderer.material = coin;
 				Invoke("win", 1f);
 			} else {
 				Invoke("lose", 1f);
 			}
 		} else {
-			if(main_finddiff.box3) {
+			if(main_chooseone.box3) {
 				this.gameObject.renderer.material = coin;
 				Invoke("win", 1f);
 			} else {

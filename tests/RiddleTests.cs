@@ -1,0 +1,174 @@
+// Jobs 9 to 16 on a riddle scene, and every riddle scene solved by its answer.
+using System.Collections.Generic;
+using System.Linq;
+using Xunit;
+
+public class RiddleTests
+{
+    static Game Riddle(int coins = 0, int time = 300)
+    {
+        Game game = new Game().Profile("Maria");
+        game.Sql("update player_profile set profile_remain_points = $0", coins);
+        Riddles.Enter(game, 1, 1, time: time);
+        return game;
+    }
+
+    static object Points(Game game)
+    {
+        return game.Value("select profile_remain_points from player_profile");
+    }
+
+    [Fact]
+    public void TheRightAnswerPaysFiveCoinsAndMarksTheRiddleSolved()
+    {
+        using (Game game = Riddle(coins: 3))
+        {
+            Assert.Contains("sound: correct", Riddles.Solve(game, 1, 1));
+            Assert.Equal(new object[] { 5L, 8L }, game.Rows("select profile_total_points, profile_remain_points from player_profile")[0]);
+            Assert.Equal("Deactive", game.Value("select score1_status from level1_score where bugtong1_id = 1"));
+            object next = Assert.Single(game.Rows("select bugtong1_id from level1_score where score1_status = 'Active'"))[0];
+            Assert.NotEqual(1L, next);
+            game.Do("wait 4");
+            Assert.Contains("text=\"8\"", game.Shown("txtCoins"));
+        }
+    }
+
+    [Fact]
+    public void AFullWrongAnswerSoundsAndClearsTheSlots()
+    {
+        using (Game game = Riddle(coins: 3))
+        {
+            List<string> tiles = Riddles.Tiles(Riddles.Answer(game, 1, 1));
+            tiles.Reverse();
+            string printed = game.Do(tiles.Select(t => "click " + t).ToArray());
+            Assert.Contains("sound: wrong", printed);
+            Assert.DoesNotContain("sound: correct", printed);
+            Assert.Contains("material=empty_box", game.Shown("ltr1"));
+            Assert.Contains("shown clickable", game.Shown(tiles[0]));
+            Assert.Equal(3L, Points(game));
+            Assert.Equal("Active", game.Value("select score1_status from level1_score where bugtong1_id = 1"));
+        }
+    }
+
+    [Fact]
+    public void APlacedLetterIsTakenBack()
+    {
+        using (Game game = Riddle())
+        {
+            string tile = Riddles.Tiles(Riddles.Answer(game, 1, 1))[0];
+            game.Do("click " + tile);
+            Assert.Contains("material=" + tile[0] + " (Instance)", game.Shown("ltr1"));
+            Assert.Contains("hidden not clickable", game.Shown(tile));
+            game.Do("click ltr1");
+            Assert.Contains("material=empty_box", game.Shown("ltr1"));
+            Assert.Contains("shown clickable", game.Shown(tile));
+        }
+    }
+
+    [Fact]
+    public void HintRevealsALetterForFourCoins()
+    {
+        using (Game game = Riddle(coins: 3))
+        {
+            game.Do("click hint_add");
+            Assert.Contains("material=empty_box", game.Shown("ltr1"));
+            Assert.Equal(3L, Points(game));
+            game.Sql("update player_profile set profile_remain_points = 10");
+            game.Do("key escape", "click btnMaglaro", "click btnLvl1", "wait 0.5", "click hint_add");
+            Assert.Contains("material=" + Riddles.Answer(game, 1, 1)[0] + " (Instance)", game.Shown("ltr1"));
+            Assert.Contains("not clickable", game.Shown("ltr1"));
+            Assert.Equal(6L, Points(game));
+        }
+    }
+
+    [Fact]
+    public void HintRemovesAWrongLetterForFourCoins()
+    {
+        using (Game game = Riddle(coins: 10))
+        {
+            string answer = Riddles.Answer(game, 1, 1);
+            game.Do("click hint_remove");
+            string[] hidden = game.Do("show").Split('\n').Where(l => l.Contains(" hidden not clickable")).ToArray();
+            string removed = Assert.Single(hidden);
+            Assert.DoesNotContain(removed[0], answer);
+            Assert.Equal(6L, Points(game));
+        }
+    }
+
+    [Fact]
+    public void SkipLoadsAnotherUnsolvedRiddle()
+    {
+        using (Game game = Riddle())
+        {
+            game.Sql("insert into level1_score(profile_id, bugtong1_id, score1_time, score1_status) values (1, 2, 0, 'Deactive')");
+            string printed = game.Do("click skip", "wait 0.5");
+            object[] active = Assert.Single(game.Rows("select bugtong1_id from level1_score where score1_status = 'Active'"));
+            Assert.DoesNotContain(active[0], new object[] { 1L, 2L });
+            Assert.Contains("scene: lvl1_bugtong" + active[0], printed);
+        }
+    }
+
+    [Fact]
+    public void NextLoadsTheRiddlePreparedAfterASolve()
+    {
+        using (Game game = Riddle())
+        {
+            Riddles.Solve(game, 1, 1);
+            object next = game.Value("select bugtong1_id from level1_score where score1_status = 'Active'");
+            Assert.Contains("scene: lvl1_bugtong" + next + "\n", game.Do("click susunod", "wait 0.5"));
+        }
+    }
+
+    [Fact]
+    public void WhenTimeRunsOutThePointsAreLostAndTheButtonGoesToTheMap()
+    {
+        using (Game game = Riddle(coins: 12, time: 3))
+        {
+            Assert.Contains("scene: timesup", game.Do("wait 4"));
+            Assert.Equal(0L, Points(game));
+            Assert.Equal(350L, game.Value("select score1_time from level1_score where bugtong1_id = 1"));
+            Assert.Contains("scene: map", game.Do("click btnEnd"));
+        }
+    }
+
+    [Fact]
+    public void PauseAndQuitKeepTheTimeLeftAndTheCoins()
+    {
+        string folder;
+        using (Game game = Riddle(coins: 7, time: 100))
+        {
+            folder = game.Folder;
+            game.Do("wait 10", "pause");
+            Assert.Equal(90L, game.Value("select score1_time from level1_score where bugtong1_id = 1"));
+            game.Sql("update player_profile set profile_remain_points = 0");
+            game.Do("wait 20", "quit");
+            Assert.Equal(70L, game.Value("select score1_time from level1_score where bugtong1_id = 1"));
+            Assert.Equal(7L, Points(game));
+        }
+        using (Game game = new Game(folder))
+        {
+            Assert.Contains("scene: lvl1_bugtong1", game.Do("click btnMaglaro", "click btnLvl1", "wait 0.2"));
+            Assert.Contains("text=\"70\"", game.Shown("txtSeconds"));
+        }
+    }
+
+    public static IEnumerable<object[]> All()
+    {
+        for (int level = 1; level <= 5; level++)
+            for (int n = 1; n <= 30; n++) yield return new object[] { level, n };
+    }
+
+    [Theory]
+    [MemberData(nameof(All))]
+    public void EveryRiddleIsSolvedByItsAnswer(int level, int n)
+    {
+        using (Game game = new Game().Profile("Maria"))
+        {
+            string printed = Riddles.Enter(game, level, n) + Riddles.Solve(game, level, n);
+            Assert.Contains("sound: correct", printed);
+            Assert.DoesNotContain("Exception", printed);
+            Assert.Equal(5L, Points(game));
+            Assert.Equal("Deactive", game.Value("select score" + level + "_status from level" + level + "_score where bugtong" + level + "_id = " + n));
+        }
+    }
+}
