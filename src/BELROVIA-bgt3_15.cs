@@ -128,7 +128,7 @@ public class bgt3_15 : MonoBehaviour
 			   && ltr[2].renderer.material.name.Substring(0,9) != "empty_box" && ltr[3].renderer.material.name.Substring(0,9) != "empty_box"
 			   && ltr[4].renderer.material.name.Substring(0,9) != "empty_box"){
 				AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
-				bgt1_ltr_click.counter = 0;
+				bgt3_15_ltr_click.counter = 0;
 				for(int i = 0; i <= 7; i++){
 					ltr_choices[i].renderer.enabled = true;
 					ltr_choices[i].collider.enabled = true;

@@ -497,9 +497,7 @@ public class bgt7 : MonoBehaviour {
 			{
 				AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
 
-				// This resets the click counter held on bgt1_ltr_click, not the one on
-				// bgt7_ltr_click.
-				bgt1_ltr_click.counter = 0;
+				bgt7_ltr_click.counter = 0;
 
 				for(int cnt = 0; cnt <= 7; cnt++)
 				{

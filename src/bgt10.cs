@@ -119,7 +119,7 @@ public class bgt10 : MonoBehaviour {
 			// All four boxes are full but the answer is wrong: replay the letter choices and clear
 			// every box whose collider is still on.
 			AudioSource.PlayClipAtPoint (wrong, Camera.main.transform.position);
-			bgt1_ltr_click.counter = 0;
+			bgt10_ltr_click.counter = 0;
 			for (int z = 0; z <= 7; z++) {
 				ltr_choices[z].renderer.enabled = true;
 				ltr_choices[z].collider.enabled = true;

@@ -110,8 +110,7 @@ public class bgt11 : MonoBehaviour {
 		{
 			// All six boxes are full and wrong: restore the choices and clear non-hint boxes.
 			AudioSource.PlayClipAtPoint (wrong, Camera.main.transform.position);
-			// This resets a different class's counter than the bgt11 hint and letter scripts use.
-			bgt1_ltr_click.counter = 0;
+			bgt11_ltr_click.counter = 0;
 			for (int z = 0; z <= 7; z++) {
 				ltr_choices[z].renderer.enabled = true;
 				ltr_choices[z].collider.enabled = true;

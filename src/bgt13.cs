@@ -156,9 +156,7 @@ public class bgt13 : MonoBehaviour {
 		   && ltr[3].renderer.material.name.Substring(0,9)!="empty_box")
 		{
 			AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
-			// Resets a counter on another class's letter script, not this scene's
-			// bgt13_ltr_click.counter.
-			bgt1_ltr_click.counter=0;
+			bgt13_ltr_click.counter=0;
 			for(int x=0; x<=7; x++)
 			{
 				ltr_choices[x].renderer.enabled=true;

@@ -141,8 +141,7 @@ public class bgt14 : MonoBehaviour {
 		   && ltr[5].renderer.material.name.Substring(0,9)!="empty_box")
 		{
 			AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
-			// Resets bgt1_ltr_click's counter, not bgt14_ltr_click.counter.
-			bgt1_ltr_click.counter=0;
+			bgt14_ltr_click.counter=0;
 			for(int x=0; x<=7; x++)
 			{
 				ltr_choices[x].renderer.enabled=true;

@@ -162,8 +162,7 @@ public class bgt15 : MonoBehaviour
 		         && ltr[4].renderer.material.name.Substring(0,9) != "empty_box") {
 			
 			AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
-			// Resets a counter belonging to a different class, not bgt15_ltr_click.counter.
-			bgt1_ltr_click.counter = 0;
+			bgt15_ltr_click.counter = 0;
 			for(int i = 0 ; i <= 7; i++){
 				ltr_choices[i].renderer.enabled = true;
 				ltr_choices[i].collider.enabled = true;

@@ -160,8 +160,7 @@ public class bgt16 : MonoBehaviour
 					&& ltr [4].renderer.material.name.Substring (0, 9) != "empty_box") {				
 				AudioSource.PlayClipAtPoint (wrong, Camera.main.transform.position);
 				
-				// This resets the counter on bgt1_ltr_click, not bgt16_ltr_click.
-				bgt1_ltr_click.counter = 0;
+				bgt16_ltr_click.counter = 0;
 				
 				for (int h = 0; h <= 7; h++) {
 					ltr_choices [h].renderer.enabled = true;

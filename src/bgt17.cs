@@ -159,8 +159,7 @@ public class bgt17 : MonoBehaviour
 					&& ltr [9].renderer.material.name.Substring (0, 9) != "empty_box") {				
 				AudioSource.PlayClipAtPoint (wrong, Camera.main.transform.position);
 				
-				// This resets bgt1_ltr_click.counter, not bgt17_ltr_click.counter.
-				bgt1_ltr_click.counter = 0;
+				bgt17_ltr_click.counter = 0;
 				
 				for (int h = 0; h <= 9; h++) {
 					ltr_choices [h].renderer.enabled = true;

@@ -149,7 +149,7 @@ public class bgt18 : MonoBehaviour {
 				&& (ltr[7].renderer.material).name.Substring(0,9) != "empty_box"
 			) {
 				AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
-				bgt1_ltr_click.counter = 0;
+				bgt18_ltr_click.counter = 0;
 				
 				for(int i = 0; i <= 7; i++) {
 					ltr_choices[i].renderer.enabled = true;

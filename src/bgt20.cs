@@ -181,8 +181,7 @@ public class bgt20 : MonoBehaviour
 			(ltr[5].renderer.material.name).Substring(0,9)!="empty_box")
 			{
 				AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
-				// Resets bgt1_ltr_click.counter.
-				bgt1_ltr_click.counter=0;
+				bgt20_ltr_click.counter=0;
 				// Loops over indices 0 to 7 and so needs all eight ltr_choices entries.
 				for (int y = 0; y <=7 ; y++ )
 				{

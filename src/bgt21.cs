@@ -155,7 +155,7 @@ public class bgt21 : MonoBehaviour {
 			&& ltr[4].renderer.material.name.Substring(0, 9) != "empty_box")
 		{
 			AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
-			bgt1_ltr_click.counter = 0;
+			bgt21_ltr_click.counter = 0;
 			
 			 for(int x = 0; x <= 7; x++){
 				ltr_choices[x].renderer.enabled = true;

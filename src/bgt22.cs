@@ -151,7 +151,7 @@ public class bgt22 : MonoBehaviour {
 			&& ltr[6].renderer.material.name.Substring(0, 9) != "empty_box" && ltr[7].renderer.material.name.Substring(0, 9) != "empty_box")
 		{
 			AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
-			bgt1_ltr_click.counter = 0;
+			bgt22_ltr_click.counter = 0;
 			
 			 for(int x = 0; x <= 7; x++){
 				ltr_choices[x].renderer.enabled = true;

@@ -182,7 +182,7 @@ public class bgt23 : MonoBehaviour {
 			AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
 			
 			
-			bgt1_ltr_click.counter = 0;
+			bgt23_ltr_click.counter = 0;
 			
 			for(int a=0; a<=7; a++){
 				ltr_choices[a].renderer.enabled = true;

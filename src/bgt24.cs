@@ -174,8 +174,7 @@ public class bgt24 : MonoBehaviour
     {
       AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
 
-      // Resets the counter on bgt1_ltr_click, not on this scene's letter script.
-      bgt1_ltr_click.counter = 0;
+      bgt24_ltr_click.counter = 0;
 
       for(int i=0;i<=7;i++)
       {

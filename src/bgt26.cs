@@ -153,7 +153,7 @@ public class bgt26 : MonoBehaviour {
 						// come back. Only slots with an enabled collider are cleared, so letters
 						// placed by a hint stay.
 						AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
-						bgt1_ltr_click.counter=0;
+						bgt26_ltr_click.counter=0;
 						for(int i=0;i<=7;i++){
 							ltr_choices[i].renderer.enabled=true;
 							ltr_choices[i].collider.enabled=true;

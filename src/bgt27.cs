@@ -164,9 +164,7 @@ public class bgt27 : MonoBehaviour {
 		//audio wrong
 		else if (audio_wrong == true && ltr[0].renderer.material.name.Substring(0,9) != "empty_box" && ltr[1].renderer.material.name.Substring(0,9) != "empty_box" && ltr[2].renderer.material.name.Substring(0,9) != "empty_box" && ltr[3].renderer.material.name.Substring(0,9) != "empty_box" && ltr[4].renderer.material.name.Substring(0,9) != "empty_box"){
 			AudioSource.PlayClipAtPoint(wrong,Camera.main.transform.position);
-			// The counter reset targets the riddle-1 click class, not this scene's
-			// bgt27_ltr_click.counter.
-			bgt1_ltr_click.counter = 0;
+			bgt27_ltr_click.counter = 0;
 			
 			for(int a = 0;a <= 7;a ++){
 				ltr_choices[a].renderer.enabled = true;

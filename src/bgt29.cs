@@ -189,8 +189,7 @@ public class bgt29 : MonoBehaviour {
 				&& ltr[3].renderer.material.name.Substring(0, 9) != "empty_box")
 				{
 					AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
-					// This resets the counter of bgt1_ltr_click, not bgt29_ltr_click.
-					bgt1_ltr_click.counter = 0;
+					bgt29_ltr_click.counter = 0;
 					
 					//answer is wrong then auto reset the game
 					for (int i=0; i<=7; i++)

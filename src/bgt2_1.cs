@@ -159,7 +159,7 @@ public class bgt2_1 : MonoBehaviour {
 				 ltr[5].renderer.material.name.Substring(0,9) != "empty_box") {
 			AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
 			
-			bgt1_ltr_click.counter = 0;
+			bgt2_1_ltr_click.counter = 0;
 			
 			for (int x = 0; x <= 7; x++) {
 				ltr_choices[x].renderer.enabled = true;

@@ -136,7 +136,7 @@ public class bgt2_10 : MonoBehaviour {
 				// All boxes are filled but the word is wrong: play the buzz, restore all eight
 				// choices and clear the boxes that are not hint-locked.
 				AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
-				bgt1_ltr_click.counter = 0;
+				bgt2_10_ltr_click.counter = 0;
 				for (int i = 0; i<=7; i++){
 					ltr_choices[i].renderer.enabled = true;
 					ltr_choices[i].collider.enabled = true;				

@@ -168,7 +168,7 @@ public class bgt2_14 : MonoBehaviour {
 			ltr[4].renderer.material.name.Substring(0,9) != "empty_box"){
 			AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
 
-			bgt1_ltr_click.counter = 0;
+			bgt2_14_ltr_click.counter = 0;
 			
 			for(int i = 0; i <= 7; i++){
 				ltr_choices[i].renderer.enabled = true;

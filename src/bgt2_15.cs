@@ -202,7 +202,7 @@ public class bgt2_15 : MonoBehaviour {
 						AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
 					
 					//reset click counter
-					bgt1_ltr_click.counter = 0;
+					bgt2_15_ltr_click.counter = 0;
 					
 					// With all boxes full and wrong, every choice is shown again and each box
 					// still clickable is emptied; hinted boxes keep their letter because hint_add

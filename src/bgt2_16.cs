@@ -130,7 +130,7 @@ public class bgt2_16 : MonoBehaviour {
 		}
 		else if(audio_wrong == true && ltr[0].renderer.material.name.Substring(0,9)!="empty_box" && ltr[1].renderer.material.name.Substring(0,9)!="empty_box" && ltr[2].renderer.material.name.Substring(0,9)!="empty_box" && ltr[3].renderer.material.name.Substring(0,9)!="empty_box"){
 			AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
-			bgt1_ltr_click.counter = 0;
+			bgt2_16_ltr_click.counter = 0;
 			for(int x=0; x<=7; x++){
 				ltr_choices[x].renderer.enabled = true;
 				ltr_choices[x].collider.enabled = true;

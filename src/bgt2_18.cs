@@ -158,7 +158,7 @@ public class bgt2_18 : MonoBehaviour {
 			ltr[7].renderer.material.name.Substring(0,9) != "empty_box" )){
 			//wrong sound effect
 			AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
-			bgt1_ltr_click.counter=0;
+			bgt2_18_ltr_click.counter=0;
 			// All choices are shown again, and boxes whose collider is still on are emptied. Boxes
 			// filled by a hint have their collider off, so they keep their letter.
 			for (int x = 0; x <=7; x++){

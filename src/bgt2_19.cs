@@ -167,9 +167,7 @@ public class bgt2_19 : MonoBehaviour {
             )
         {
             AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
-            // Resets the counter of the level-1 letter click script, not
-            // bgt2_19_ltr_click.counter.
-            bgt1_ltr_click.counter = 0;
+            bgt2_19_ltr_click.counter = 0;
             for (int i=0;i<=7;i++){
                 ltr_choices[i].renderer.enabled = true;
                 ltr_choices[i].collider.enabled = true;

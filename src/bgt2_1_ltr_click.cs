@@ -35,7 +35,7 @@ public class bgt2_1_ltr_click : MonoBehaviour {
 			}
 		}
 		
-		// The counter is capped at 4; the main script resets bgt1_ltr_click.counter, not this one.
+		// The counter is capped at 4; the main script resets it after a wrong full answer.
 		if (counter < 4) {
 			counter++;
 		}

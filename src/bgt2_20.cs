@@ -118,7 +118,7 @@ public class bgt2_20 : MonoBehaviour {
 			anim_start = false;
 		}else if((audio_wrong == true) && (ltr[0].renderer.material.name.Substring(0,9) != "empty_box") && (ltr[1].renderer.material.name.Substring(0,9) != "empty_box") && (ltr[2].renderer.material.name.Substring(0,9) != "empty_box") && (ltr[3].renderer.material.name.Substring(0,9) != "empty_box") && (ltr[4].renderer.material.name.Substring(0,9) != "empty_box")){
 				AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
-				bgt1_ltr_click.counter = 0;
+				bgt2_20_ltr_click.counter = 0;
 				for(int a=0; a<=7; a++){
 					ltr_choices[a].renderer.enabled = true;
 					ltr_choices[a].collider.enabled = true;

@@ -118,7 +118,7 @@ public class bgt2_21 : MonoBehaviour {
 				// with their collider off were filled by a hint and are kept.
 				if(ltr[0].renderer.material.name.Substring(0,9) != "empty_box" && ltr[1].renderer.material.name.Substring(0,9) != "empty_box" &&  ltr[2].renderer.material.name.Substring(0,9) != "empty_box" && ltr[3].renderer.material.name.Substring(0,9) != "empty_box" && ltr[4].renderer.material.name.Substring(0,9) != "empty_box" && ltr[5].renderer.material.name.Substring(0,9) != "empty_box" && ltr[6].renderer.material.name.Substring(0,9) != "empty_box"){
 					AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
-					bgt1_ltr_click.counter = 0;
+					bgt2_21_ltr_click.counter = 0;
 					for(int x = 0; x <= 7; x++){
 						ltr_choices[x].renderer.enabled = true;
 						ltr_choices[x].collider.enabled = true;

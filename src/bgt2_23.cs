@@ -162,8 +162,7 @@ public class bgt2_23 : MonoBehaviour {
 		else if(audio_wrong && ltr[0].renderer.material.name.Substring(0,9) != "empty_box" && ltr[1].renderer.material.name.Substring(0,9) != "empty_box" && ltr[2].renderer.material.name.Substring(0,9) != "empty_box" && ltr[3].renderer.material.name.Substring(0,9) != "empty_box")
 		{
 			AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
-			// This resets bgt1_ltr_click.counter, not this scene's counter.
-			bgt1_ltr_click.counter = 0;
+			bgt2_23_ltr_click.counter = 0;
 			for(int l = 0; l <= 7; l++){
 				ltr_choices[l].renderer.enabled = true;
 				ltr_choices[l].collider.enabled = true;

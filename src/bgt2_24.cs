@@ -187,9 +187,7 @@ public class bgt2_24 : MonoBehaviour {
 				   ltr[2].renderer.material.name.Substring(0,9) != "empty_box" &&
 				   ltr[3].renderer.material.name.Substring(0,9) != "empty_box") {
 					AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);	
-					// This resets the letter counter of the bgt1_ltr_click class, not
-					// bgt2_24_ltr_click.
-					bgt1_ltr_click.counter = 0;
+					bgt2_24_ltr_click.counter = 0;
 					
 					for(int x=0;x<=7;x++) {
 						ltr_choices[x].renderer.enabled=true;

@@ -182,8 +182,7 @@ public class bgt2_25 : MonoBehaviour {
 				   ltr[6].renderer.material.name.Substring(0,9) != "empty_box" &&
 				   ltr[7].renderer.material.name.Substring(0,9) != "empty_box") {
 					AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);	
-					// Resets bgt1_ltr_click's counter, not one belonging to this riddle.
-					bgt1_ltr_click.counter = 0;
+					bgt2_25_ltr_click.counter = 0;
 					
 					for(int x=0;x<=7;x++) {
 						ltr_choices[x].renderer.enabled=true;

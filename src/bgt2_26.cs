@@ -156,8 +156,7 @@ public class bgt2_26 : MonoBehaviour {
 		ltr[5].renderer.material.name.Substring(0, 9) != "empty_box" &&
 		ltr[6].renderer.material.name.Substring(0, 9) != "empty_box" ){
 			AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
-			// Resets the counter used by bgt1_ltr_click, not bgt2_26_ltr_click.
-			bgt1_ltr_click.counter = 0;
+			bgt2_26_ltr_click.counter = 0;
 			for(int y=0; y <= 7; y++){
 				ltr_choices[y].renderer.enabled = true;
 				ltr_choices[y].collider.enabled = true;

@@ -200,8 +200,7 @@ public class bgt2_29 : MonoBehaviour {
 		        ltr[3].renderer.material.name.Substring(0,9)!="empty_box")
 		{
 			AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position); 
-			// Resets the tile counter kept on another class.
-			bgt1_ltr_click.counter=0;
+			bgt2_29_ltr_click.counter=0;
 			
 			for(int j=0;j<=7;j++)
 			{

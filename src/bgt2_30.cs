@@ -142,8 +142,7 @@ public class bgt2_30 : MonoBehaviour {
 		else if (audio_wrong == true && this.ltr [0].renderer.material.name.Substring(0, 9) != "empty_box" && this.ltr [1].renderer.material.name.Substring(0, 9) != "empty_box" && this.ltr [2].renderer.material.name.Substring(0, 9) != "empty_box" && this.ltr [3].renderer.material.name.Substring(0, 9) != "empty_box" && this.ltr [4].renderer.material.name.Substring(0, 9) != "empty_box") {
 			AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
 
-			// Resets a counter on another class.
-			bgt1_ltr_click.counter = 0;
+			bgt2_30_ltr_click.counter = 0;
 			for (int a=0; a<=7; a++) {
 				ltr_choices[a].renderer.enabled = true;
 				ltr_choices[a].collider.enabled = true;

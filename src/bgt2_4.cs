@@ -166,7 +166,7 @@ public class bgt2_4 : MonoBehaviour {
 			if(audio_wrong == true)
 			{
 				AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
-				bgt1_ltr_click.counter = 0;
+				bgt2_4_ltr_click.counter = 0;
 				for(int a = 0; a <= 7; a++)
 				{
 					ltr_choices[a].renderer.enabled = true;

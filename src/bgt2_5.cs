@@ -142,7 +142,7 @@ public class bgt2_5 : MonoBehaviour
         else if (audio_wrong && (ltr[0].renderer.material.name.Substring(0, 9) != "empty_box" && ltr[1].renderer.material.name.Substring(0, 9) != "empty_box" && ltr[2].renderer.material.name.Substring(0, 9) != "empty_box" && ltr[3].renderer.material.name.Substring(0, 9) != "empty_box" && ltr[4].renderer.material.name.Substring(0, 9) != "empty_box" && ltr[5].renderer.material.name.Substring(0, 9) != "empty_box" && ltr[6].renderer.material.name.Substring(0, 9) != "empty_box") )
         {
             AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
-            bgt1_ltr_click.counter = 0;
+            bgt2_5_ltr_click.counter = 0;
             for (int new_ltr = 0; new_ltr <= ltr.Length; new_ltr++)
             {
                 ltr_choices[new_ltr].renderer.enabled = true;

@@ -128,7 +128,7 @@ public class bgt2_6 : MonoBehaviour
         else if (audio_wrong && (ltr[0].renderer.material.name.Substring(0, 9) != "empty_box" && ltr[1].renderer.material.name.Substring(0, 9) != "empty_box" && ltr[2].renderer.material.name.Substring(0, 9) != "empty_box" && ltr[3].renderer.material.name.Substring(0, 9) != "empty_box" && ltr[4].renderer.material.name.Substring(0, 9) != "empty_box" && ltr[5].renderer.material.name.Substring(0, 9) != "empty_box" && ltr[6].renderer.material.name.Substring(0, 9) != "empty_box" && ltr[7].renderer.material.name.Substring(0, 9) != "empty_box" && ltr[8].renderer.material.name.Substring(0, 9) != "empty_box"))
         {
             AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
-            for (int new_ltr = 0; new_ltr <= ltr.Length - 1; new_ltr++)
+            for (int new_ltr = 0; new_ltr <= ltr_choices.Length - 1; new_ltr++)
             {
                 ltr_choices[new_ltr].renderer.enabled = true;
                 ltr_choices[new_ltr].collider.enabled = true;

@@ -171,7 +171,7 @@ public class bgt2_8 : MonoBehaviour {
 			    ltr[5].renderer.material.name.Substring(0,9) != "empty_box" &&
 			    ltr[6].renderer.material.name.Substring(0,9) != "empty_box" ) {
 				AudioSource.PlayClipAtPoint(wrong,Camera.main.transform.position);
-				bgt1_ltr_click.counter = 0;
+				bgt2_8_ltr_click.counter = 0;
 				// Runs from 0 to 7, which covers all 8 letter tiles.
 				for (int ctr=0; ctr<=7; ctr++) {
 					ltr_choices[ctr].renderer.enabled = true;

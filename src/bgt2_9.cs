@@ -155,7 +155,7 @@ public class bgt2_9 : MonoBehaviour {
 			    ltr[4].renderer.material.name.Substring(0,9) != "empty_box" &&
 			    ltr[5].renderer.material.name.Substring(0,9) != "empty_box" ) {
 				AudioSource.PlayClipAtPoint(wrong,Camera.main.transform.position);
-				bgt1_ltr_click.counter = 0;
+				bgt2_9_ltr_click.counter = 0;
 				// Shows all 8 letter tiles again after a wrong answer.
 				for (int ctr=0; ctr<=7; ctr++) {
 					ltr_choices[ctr].renderer.enabled = true;

@@ -148,8 +148,7 @@ public class bgt3 : MonoBehaviour
 				    ltr[4].renderer.material.name.Substring(0,9) != "empty_box"&&
 				        ltr[5].renderer.material.name.Substring(0,9) != "empty_box"){
 					AudioSource.PlayClipAtPoint (wrong, Camera.main.transform.position);
-					// This resets the counter of bgt1_ltr_click, not bgt3_ltr_click.
-					bgt1_ltr_click.counter = 0;
+					bgt3_ltr_click.counter = 0;
 					for (int i=0 ; i<=ltr_choices.Length-1 ; i++){
 						ltr_choices[i].renderer.enabled = true;
 						ltr_choices[i].collider.enabled = true;

@@ -126,9 +126,7 @@ public class bgt30 : MonoBehaviour
 				    ltr[2].renderer.material.name.Substring(0,9) != "empty_box"&&
 				    ltr[3].renderer.material.name.Substring(0,9) != "empty_box"){
 					AudioSource.PlayClipAtPoint (wrong, Camera.main.transform.position);
-					// This resets bgt1_ltr_click.counter; this scene's letter clicks may use
-					// another class's counter.
-					bgt1_ltr_click.counter = 0;
+					bgt30_ltr_click.counter = 0;
 					for (int i=0 ; i<=ltr_choices.Length-1 ; i++){
 						ltr_choices[i].renderer.enabled = true;
 						ltr_choices[i].collider.enabled = true;

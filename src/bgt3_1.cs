@@ -133,8 +133,7 @@ public class bgt3_1 : MonoBehaviour {
 			ltr[3].renderer.material.name.Substring(0,9) != "empty_box")
 		{
 			AudioSource.PlayClipAtPoint(wrong,Camera.main.transform.position);
-			// This resets bgt1_ltr_click's counter rather than bgt3_1_ltr_click's.
-			bgt1_ltr_click.counter = 0;
+			bgt3_1_ltr_click.counter = 0;
 			// The bounds 7 and 3 are hard-coded to match the eight choices and four boxes.
 			for(int x = 0; x <= 7; x++)
 			{

@@ -156,8 +156,7 @@ public class bgt3_10 : MonoBehaviour {
 								&& ltr[8].renderer.material.name.Substring(0,9) != "empty_box" 
 				){
 			AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
-			// Resets the counter of another class, not this scene's letter click counter.
-			bgt1_ltr_click.counter = 0;
+			bgt3_10_ltr_click.counter = 0;
 			// Brings back all ten offered letters.
 			for(int i = 0; i <= 9; i++){
 				ltr_choices[i].renderer.enabled = true;

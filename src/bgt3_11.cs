@@ -121,7 +121,7 @@ public class bgt3_11 : MonoBehaviour {
 								&& ltr[3].renderer.material.name.Substring(0,9) != "empty_box"
 				){
 			AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
-			bgt1_ltr_click.counter = 0;
+			bgt3_11_ltr_click.counter = 0;
 			// Brings back all eight offered letters.
 			for(int i = 0; i <= 7; i++){
 				ltr_choices[i].renderer.enabled = true;

@@ -142,7 +142,7 @@ public class bgt3_12 : MonoBehaviour {
 			
 			AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
 			
-			bgt1_ltr_click.counter = 0;
+			bgt3_12_ltr_click.counter = 0;
 
 			for (int i=0;i<=ltr_choices.Length-1;i++){
 				ltr_choices[i].renderer.enabled = true;

@@ -126,8 +126,7 @@ public class bgt3_13 : MonoBehaviour {
 			if(ltr[0].renderer.material.name.Substring(0, 9) != "empty_box" && ltr[1].renderer.material.name.Substring(0, 9) != "empty_box" && ltr[2].renderer.material.name.Substring(0, 9) != "empty_box" && ltr[3].renderer.material.name.Substring(0, 9) != "empty_box"){
                          AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
                          
-                         // This resets a counter on bgt1_ltr_click, not on bgt3_13_ltr_click.
-                         bgt1_ltr_click.counter = 0;
+                         bgt3_13_ltr_click.counter = 0;
                          for(int x = 0 ; x <= 7; x++){
                               ltr_choices[x].renderer.enabled = true;
                               ltr_choices[x].collider.enabled = true;

@@ -182,7 +182,7 @@ public class bgt3_16 : MonoBehaviour {
 			AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
 			
 			//Reset
-			bgt1_ltr_click.counter=0;
+			bgt3_16_ltr_click.counter=0;
 			// Tiles are reset whether or not they were used.
 			for (int i = 0; i<=7; i++){
 			ltr_choices[i].renderer.enabled = true;

@@ -169,7 +169,7 @@ public class bgt3_17 : MonoBehaviour {
 			AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
 			
 			//Reset
-			bgt1_ltr_click.counter=0;
+			bgt3_17_ltr_click.counter=0;
 			for (int i = 0; i<=7; i++){
 			ltr_choices[i].renderer.enabled = true;
 			ltr_choices[i].collider.enabled = true;}

@@ -204,8 +204,7 @@ public class bgt3_18: MonoBehaviour
 			   	{
 					AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
 				
-					// This resets bgt1_ltr_click.counter.
-					bgt1_ltr_click.counter = 0;
+					bgt3_18_ltr_click.counter = 0;
 
 					for(int j=0;j<=7;j++)
 					{

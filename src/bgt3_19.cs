@@ -131,7 +131,7 @@ public class bgt3_19 : MonoBehaviour {
 			ltr[4].renderer.material.name.Substring(0,9) != "empty_box" && ltr[5].renderer.material.name.Substring(0,9) != "empty_box"&&
 			ltr[6].renderer.material.name.Substring(0,9) != "empty_box"){
 				AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
-				bgt1_ltr_click.counter=0;
+				bgt3_19_ltr_click.counter=0;
 				
 				for(int i = 0; i <= 7; i++){
 					ltr_choices[i].renderer.enabled = true;

@@ -140,8 +140,7 @@ public class bgt3_20 : MonoBehaviour {
 			//INCORRECT
 			AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
 			
-			// Resets bgt1_ltr_click.counter, not bgt3_20_ltr_click.counter.
-			bgt1_ltr_click.counter = 0;
+			bgt3_20_ltr_click.counter = 0;
 			// Indices 0 to 7 assume eight choice tiles.
 			for(int i = 0; i <= 7 ; i++)
 			{

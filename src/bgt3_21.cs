@@ -194,9 +194,7 @@ public class bgt3_21 : MonoBehaviour {
 						{
 					AudioSource.PlayClipAtPoint(wrong,Camera.main.transform.position);
 					
-					// Resets the counter of a different script class, not
-					// bgt3_21_ltr_click.counter.
-					bgt1_ltr_click.counter = 0;
+					bgt3_21_ltr_click.counter = 0;
 					
 					for(int i = 0; i <= 7; i++)
 					{

@@ -180,8 +180,7 @@ public class bgt3_22 : MonoBehaviour {
 						{
 					AudioSource.PlayClipAtPoint(wrong,Camera.main.transform.position);
 					
-					// Resets bgt1_ltr_click's counter, not a counter belonging to this riddle.
-					bgt1_ltr_click.counter = 0;
+					bgt3_22_ltr_click.counter = 0;
 					
 					// All eight choice tiles come back, even ones removed by a hint.
 					for(int i = 0; i <= 7; i++)

@@ -134,7 +134,7 @@ public class bgt3_24 : MonoBehaviour {
 			// than that would throw here.
 			if(ltr[0].renderer.material.name.Substring(0,9) != "empty_box" && ltr[1].renderer.material.name.Substring(0,9) != "empty_box" && ltr[2].renderer.material.name.Substring(0,9) != "empty_box" && ltr[3].renderer.material.name.Substring(0,9) != "empty_box" && ltr[4].renderer.material.name.Substring(0,9) != "empty_box"){
 				AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
-				bgt1_ltr_click.counter = 0;
+				bgt3_24_ltr_click.counter = 0;
 				
 				for(int y = 0; y <= 7; y++){
 					ltr_choices[y].renderer.enabled = true;

@@ -123,11 +123,9 @@ public class bgt3_25 : MonoBehaviour {
 			// letters are cleared.
 			if(ltr[0].renderer.material.name.Substring(0,9) != "empty_box" && ltr[1].renderer.material.name.Substring(0,9) != "empty_box" && ltr[2].renderer.material.name.Substring(0,9) != "empty_box" && ltr[3].renderer.material.name.Substring(0,9) != "empty_box" && ltr[4].renderer.material.name.Substring(0,9) != "empty_box" && ltr[5].renderer.material.name.Substring(0,9) != "empty_box" && ltr[6].renderer.material.name.Substring(0,9) != "empty_box" && ltr[7].renderer.material.name.Substring(0,9) != "empty_box" && ltr[8].renderer.material.name.Substring(0,9) != "empty_box"){
 				AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
-				bgt1_ltr_click.counter = 0;
+				bgt3_25_ltr_click.counter = 0;
 				
-				// Only indices 0 to 8 are re-enabled, so ltr_choices[9] stays hidden after a wrong
-				// answer.
-				for(int y = 0; y <= 8; y++){
+				for(int y = 0; y <= 9; y++){
 					ltr_choices[y].renderer.enabled = true;
 					ltr_choices[y].collider.enabled = true;
 				}

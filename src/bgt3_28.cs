@@ -129,7 +129,7 @@ public class bgt3_28 : MonoBehaviour {
 		        && ltr[3].renderer.material.name.Substring(0,9) != "empty_box")
 		{
 			AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
-			bgt1_ltr_click.counter = 0;
+			bgt3_28_ltr_click.counter = 0;
 			
 			//display all choices		
 			for(int j = 0; j <= 7; j++){

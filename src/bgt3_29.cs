@@ -134,8 +134,7 @@ public class bgt3_29 : MonoBehaviour {
 				 ltr[4].renderer.material.name.Substring (0,9) != "empty_box" && ltr[5].renderer.material.name.Substring (0,9) != "empty_box" && 
 				 ltr[6].renderer.material.name.Substring (0,9) != "empty_box"){
 			AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
-			// Resets bgt1_ltr_click's counter, not this riddle's.
-			bgt1_ltr_click.counter = 0;
+			bgt3_29_ltr_click.counter = 0;
 			for (int a = 0; a <= 7; a++){
 				ltr_choices[a].renderer.enabled = true;
 				ltr_choices[a].collider.enabled = true;		

@@ -122,8 +122,7 @@ public class bgt3_3 : MonoBehaviour {
 		}
 		else if(audio_wrong && ltr[0].renderer.material.name.Substring(0,9) != "empty_box" && ltr[1].renderer.material.name.Substring(0,9) != "empty_box" && ltr[2].renderer.material.name.Substring(0,9) != "empty_box" && ltr[3].renderer.material.name.Substring(0,9) != "empty_box" && ltr[4].renderer.material.name.Substring(0,9) != "empty_box" && ltr[5].renderer.material.name.Substring(0,9) != "empty_box" && ltr[6].renderer.material.name.Substring(0,9) != "empty_box" && ltr[7].renderer.material.name.Substring(0,9) != "empty_box"){
 				AudioSource.PlayClipAtPoint(wrong,Camera.main.transform.position);
-				// This resets the counter on bgt1_ltr_click, not on bgt3_3_ltr_click.
-				bgt1_ltr_click.counter=0;
+				bgt3_3_ltr_click.counter=0;
 
 				for(int j=0;j<=7;j++){
 					ltr_choices[j].renderer.enabled=true;

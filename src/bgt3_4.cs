@@ -151,10 +151,9 @@ public class bgt3_4 : MonoBehaviour {
 							&& ltr[7].renderer.material.name.Substring(0,9) != "empty_box" && ltr[8].renderer.material.name.Substring(0,9) != "empty_box")
 			{
 				AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
-                // This resets bgt1_ltr_click.counter, not this level's counter.
-                bgt1_ltr_click.counter=0;
+                bgt3_4_ltr_click.counter=0;
                 
-				for (int x=0;x<=8;x++)
+				for (int x=0;x<=9;x++)
 				{
 					ltr_choices[x].renderer.enabled = true;
 					ltr_choices[x].collider.enabled = true;				

@@ -131,8 +131,7 @@ public class bgt3_5 : MonoBehaviour {
             anim_start = false;
         } else if (audio_wrong && ltr[0].renderer.material.name.Substring(0,9) != "empty_box" && ltr[1].renderer.material.name.Substring(0,9) != "empty_box" && ltr[2].renderer.material.name.Substring(0,9) != "empty_box" && ltr[3].renderer.material.name.Substring(0,9) != "empty_box" && ltr[4].renderer.material.name.Substring(0,9) != "empty_box" && ltr[5].renderer.material.name.Substring(0,9) != "empty_box") {//wrong
             AudioSource.PlayClipAtPoint (wrong, Camera.main.transform.position);
-            // This resets the counter on bgt1_ltr_click, not on this scene's bgt3_5_ltr_click.
-            bgt1_ltr_click.counter = 0;
+            bgt3_5_ltr_click.counter = 0;
         
             for(int x=0; x<=7; x++){
                 ltr_choices[x].renderer.enabled = true;
@@ -263,7 +262,7 @@ public class bgt3_5 : MonoBehaviour {
         db1.CloseDB();
         // LoadLevel is deferred, so sunod still runs after 50 or more solved riddles.
         if (sqlQuery.Count >= 50) {
-            Application.LoadLevel ("WelreNex");
+            Application.LoadLevel ("ClickTimes");
         }
         sunod ();
     }

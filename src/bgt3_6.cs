@@ -121,8 +121,7 @@ public class bgt3_6 : MonoBehaviour {
             anim_start = false;
         } else if (audio_wrong && ltr[0].renderer.material.name.Substring(0,9) != "empty_box" && ltr[1].renderer.material.name.Substring(0,9) != "empty_box" && ltr[2].renderer.material.name.Substring(0,9) != "empty_box" && ltr[3].renderer.material.name.Substring(0,9) != "empty_box") {//wrong
             AudioSource.PlayClipAtPoint (wrong, Camera.main.transform.position);
-            // This resets bgt1_ltr_click's counter, not bgt3_6_ltr_click's.
-            bgt1_ltr_click.counter = 0;
+            bgt3_6_ltr_click.counter = 0;
             for(int x=0; x<=7; x++){
                 ltr_choices[x].renderer.enabled = true;
                 ltr_choices[x].collider.enabled = true;
@@ -244,7 +243,7 @@ public class bgt3_6 : MonoBehaviour {
         db1.CloseDB();
         // The deferred load means sunod still runs after it.
         if (sqlQuery.Count >= 50) {
-            Application.LoadLevel ("WelreNex");
+            Application.LoadLevel ("ClickTimes");
         }
         sunod ();
     }

@@ -144,8 +144,7 @@ public class bgt3_7 : MonoBehaviour {
 			//------------------------- Wrong answer -------------------------//
 			if(audio_wrong && ltr[0].renderer.material.name.Substring(0,9)!= "empty_box" && ltr[1].renderer.material.name.Substring(0,9)!= "empty_box" && ltr[2].renderer.material.name.Substring(0,9)!= "empty_box"  && ltr[3].renderer.material.name.Substring(0,9)!= "empty_box" && ltr[4].renderer.material.name.Substring(0,9)!= "empty_box" ){
 				AudioSource.PlayClipAtPoint (wrong, Camera.main.transform.position);
-				// Resets the counter of the level 1 click script, not the bgt3_7 one.
-				bgt1_ltr_click.counter = 0;
+				bgt3_7_ltr_click.counter = 0;
 				for(int x=0; x<=7; x++){
 					ltr_choices[x].renderer.enabled = true;
 					ltr_choices[x].collider.enabled = true;

@@ -160,7 +160,7 @@ public class bgt3_8 : MonoBehaviour {
 			if (audio_wrong == true && ltr[0].renderer.material.name.Substring(0, 9) != "empty_box" && ltr[1].renderer.material.name.Substring(0, 9) != "empty_box" && ltr[2].renderer.material.name.Substring(0, 9) != "empty_box" && ltr[3].renderer.material.name.Substring(0, 9) != "empty_box" && ltr[4].renderer.material.name.Substring(0, 9) != "empty_box" && ltr[5].renderer.material.name.Substring(0, 9) != "empty_box" && ltr[6].renderer.material.name.Substring(0, 9) != "empty_box" && ltr[7].renderer.material.name.Substring(0, 9) != "empty_box")
             {
                 AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
-				bgt1_ltr_click.counter = 0;
+				bgt3_8_ltr_click.counter = 0;
 				
 				// Brings back all letter choices so the player can fill the cleared slots again.
 				for(int i = 0; i <= ltr_choices.Length - 1; i++)

@@ -142,7 +142,7 @@ public class bgt3_9 : MonoBehaviour {
 			if (audio_wrong == true && ltr[0].renderer.material.name.Substring(0, 9) != "empty_box" && ltr[1].renderer.material.name.Substring(0, 9) != "empty_box" && ltr[2].renderer.material.name.Substring(0, 9) != "empty_box" && ltr[3].renderer.material.name.Substring(0, 9) != "empty_box")
             {
                 AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
-				bgt1_ltr_click.counter = 0;
+				bgt3_9_ltr_click.counter = 0;
 				
 				for(int i = 0; i <= ltr_choices.Length - 1; i++)
 				{

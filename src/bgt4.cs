@@ -147,8 +147,7 @@ public class bgt4: MonoBehaviour {
 				// tiles and clear the slots that are not locked hints.
 				if(ltr[0].renderer.material.name.Substring(0,9) != "empty_box" && ltr[1].renderer.material.name.Substring(0,9) != "empty_box" && ltr[2].renderer.material.name.Substring(0,9) != "empty_box" && ltr[3].renderer.material.name.Substring(0,9) != "empty_box"){
 					AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
-					// This resets bgt1_ltr_click's counter, not bgt4_ltr_click's.
-					bgt1_ltr_click.counter = 0;
+					bgt4_ltr_click.counter = 0;
 					for(int x=0; x<=7; x++){
 						ltr_choices[x].renderer.enabled=true;
 						ltr_choices[x].collider.enabled = true;

@@ -217,7 +217,7 @@ public class bgt4_10 : MonoBehaviour
 		        && ltr[6].renderer.material.name.Substring(0,9) != "empty_box")
 		{
 			AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
-			bgt1_ltr_click.counter = 0;
+			bgt4_10_ltr_click.counter = 0;
 			// The loops go to 7 and 6, so they rely on ltr_choices having 8 entries and ltr having
 			// 7.
 			for(int i = 0; i <= 7;i++)

@@ -189,7 +189,7 @@ public class bgt4_11 : MonoBehaviour
 		        && ltr[4].renderer.material.name.Substring(0,9) != "empty_box")
 		{
 			AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
-			bgt1_ltr_click.counter = 0;
+			bgt4_11_ltr_click.counter = 0;
 			// ltr_choices still has 8 choices, even though there are only 5 boxes.
 			for(int i = 0; i <= 7;i++)
 			{

@@ -148,7 +148,7 @@ public class bgt4_12 : MonoBehaviour {
 				
 				AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
 
-				bgt1_ltr_click.counter = 0;
+				bgt4_12_ltr_click.counter = 0;
 
 				for (int i = 0; i <= 7; i++) {
 					ltr_choices[i].renderer.enabled = true;

@@ -179,8 +179,7 @@ public class bgt4_13 : MonoBehaviour
 			AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
 			
 			
-			// This resets the counter of a different class than this level's letter-click script.
-			bgt1_ltr_click.counter = 0;
+			bgt4_13_ltr_click.counter = 0;
 			
 			for (int i = 0; i <= 7; i++)
 			{

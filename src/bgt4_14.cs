@@ -170,8 +170,7 @@ public class bgt4_14 : MonoBehaviour
 			AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
 			
 			
-			// This resets another class's counter, not this level's letter-click script.
-			bgt1_ltr_click.counter = 0;
+			bgt4_14_ltr_click.counter = 0;
 			
 			for (int i = 0; i <= 7; i++)
 			{

@@ -183,7 +183,7 @@ public class bgt4_18 : MonoBehaviour {
 			AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
 			
 			//retrieve
-			bgt1_ltr_click.counter = 0;
+			bgt4_18_ltr_click.counter = 0;
 			
 			for(int i=0; i<=7; i++)
 			{

@@ -144,9 +144,9 @@ public class bgt4_2 : MonoBehaviour
 			    ltr[8].renderer.material.name.Substring (0, 9) != "empty_box") {
 				
 				AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
-				bgt1_ltr_click.counter = 0;
+				bgt4_2_ltr_click.counter = 0;
 
-				for (int i = 0; i <= 8; i++) {
+				for (int i = 0; i <= 9; i++) {
 					ltr_choices[i].renderer.enabled = true;
 					ltr_choices[i].collider.enabled = true;
 				}

@@ -158,9 +158,7 @@ public class bgt4_20 : MonoBehaviour
 		{
 			AudioSource.PlayClipAtPoint(wrong,Camera.main.transform.position);
 			
-			// This resets the counter of a different script, not this level's
-			// bgt4_20_ltr_click.counter.
-			bgt1_ltr_click.counter = 0;
+			bgt4_20_ltr_click.counter = 0;
 			
 			for(int l = 0;l<=7;l++)
 			{

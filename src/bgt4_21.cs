@@ -155,7 +155,7 @@ public class bgt4_21 : MonoBehaviour {
 			
 			else if (audio_wrong == true && (ltr[0].renderer.material.name).Substring(0,9) != "empty_box" && (ltr[1].renderer.material.name).Substring(0,9) != "empty_box" && (ltr[2].renderer.material.name).Substring(0,9) != "empty_box" && (ltr[3].renderer.material.name).Substring(0,9) != "empty_box" && (ltr[4].renderer.material.name).Substring(0,9) != "empty_box"){
 				AudioSource.PlayClipAtPoint(wrong,Camera.main.transform.position);
-				bgt1_ltr_click.counter = 0;
+				bgt4_21_ltr_click.counter = 0;
 				for (int c= 0; c <= 7; c++){
 					ltr_choices[c].renderer.enabled = true;
 					ltr_choices[c].collider.enabled = true;

@@ -118,7 +118,7 @@ public class bgt4_24 : MonoBehaviour {
 		}
 		else if (audio_wrong && ltr[0].renderer.material.name.Substring(0,9) != "empty_box" && ltr[1].renderer.material.name.Substring(0,9) != "empty_box" && ltr[2].renderer.material.name.Substring(0,9) != "empty_box" && ltr[3].renderer.material.name.Substring(0,9) != "empty_box" && ltr[4].renderer.material.name.Substring(0,9) != "empty_box" && ltr[5].renderer.material.name.Substring(0,9) != "empty_box" && ltr[6].renderer.material.name.Substring(0,9) != "empty_box" && ltr[7].renderer.material.name.Substring(0,9) != "empty_box") {
 			AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
-			bgt1_ltr_click.counter = 0;
+			bgt4_24_ltr_click.counter = 0;
 			for (int i = 0; i <= ltr_choices.Length - 1; i++) {
 				ltr_choices[i].renderer.enabled = true;
 				ltr_choices[i].collider.enabled = true;

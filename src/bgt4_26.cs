@@ -192,7 +192,7 @@ public class bgt4_26 : MonoBehaviour {
 			   )
 			{
 				AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
-				bgt1_ltr_click.counter = 0;
+				bgt4_26_ltr_click.counter = 0;
 				
 				// All eight choice tiles are shown again.
 				for (int i=0; i <= 7; i++)

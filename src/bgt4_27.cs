@@ -163,9 +163,7 @@ public class bgt4_27 : MonoBehaviour {
 				
 			AudioSource.PlayClipAtPoint(wrong,Camera.main.transform.position);
 					
-				// This resets the counter on bgt1_ltr_click, not on this screen's
-				// bgt4_27_ltr_click.
-				bgt1_ltr_click.counter=0;
+				bgt4_27_ltr_click.counter=0;
 			
 				for(int i=0;i<=7;i++){
 					ltr_choices[i].renderer.enabled=true;

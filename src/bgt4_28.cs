@@ -150,8 +150,7 @@ public class bgt4_28 : MonoBehaviour {
 				
 			AudioSource.PlayClipAtPoint(wrong,Camera.main.transform.position);
 					
-				// Resets bgt1_ltr_click's counter, not the one for this screen.
-				bgt1_ltr_click.counter=0;
+				bgt4_28_ltr_click.counter=0;
 			
 				for(int i=0;i<=7;i++){
 					ltr_choices[i].renderer.enabled=true;

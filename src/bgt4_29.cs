@@ -136,7 +136,7 @@ public class bgt4_29 : MonoBehaviour {
 				ltr[9].renderer.material.name.Substring(0,9) != "empty_box")
 		{
 			AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
-			bgt1_ltr_click.counter = 0;
+			bgt4_29_ltr_click.counter = 0;
 			for(int i = 0; i <= 9; i++)
 			{
 				ltr_choices[i].renderer.enabled = true;

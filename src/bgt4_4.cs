@@ -181,8 +181,7 @@ public class bgt4_4 : MonoBehaviour {
 		{
 			AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
 			
-			// Resets the counter of another class, not bgt4_4_ltr_click.counter.
-			bgt1_ltr_click.counter = 0;
+			bgt4_4_ltr_click.counter = 0;
 			for(int i = 0; i <= 7; i++)
 			{
 				ltr_choices[i].renderer.enabled = true;

@@ -146,7 +146,7 @@ public class bgt4_5 : MonoBehaviour {
 				 ltr [6].renderer.material.name.Substring (0, 9) != "empty_box") {
 			AudioSource.PlayClipAtPoint (wrong, Camera.main.transform.position);
 
-			bgt1_ltr_click.counter = 0;
+			bgt4_5_ltr_click.counter = 0;
 
 			// All eight choices are shown again and only slots still clickable are cleared, so
 			// letters placed by a hint, whose colliders were disabled, stay.

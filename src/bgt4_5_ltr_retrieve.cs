@@ -40,10 +40,10 @@ public class bgt4_5_ltr_retrieve : MonoBehaviour {
 				GameObject.Find(obj_mat).renderer.enabled = true;
 				GameObject.Find(obj_mat).collider.enabled = true;
 				gameObject.renderer.material = emptybox;
-				
-				// Re-arms the wrong-answer check after a letter is taken back.
-				bgt4_5.audio_wrong = true;
 			}
+			
+			// Re-arms the wrong-answer check after a letter is taken back.
+			bgt4_5.audio_wrong = true;
 		}
 	}
 }

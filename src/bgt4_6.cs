@@ -133,7 +133,7 @@ public class bgt4_6 : MonoBehaviour {
 				 ltr [6].renderer.material.name.Substring (0, 9) != "empty_box") {
 			AudioSource.PlayClipAtPoint (wrong, Camera.main.transform.position);
 
-			bgt1_ltr_click.counter = 0;
+			bgt4_6_ltr_click.counter = 0;
 
 			// Hint-placed slots have disabled colliders and so are not cleared.
 			for(int i = 0; i <= 7; i++){

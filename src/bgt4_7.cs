@@ -142,7 +142,7 @@ public class bgt4_7 : MonoBehaviour
 				} 
 				else if(ltr[0].renderer .material .name .Substring (0, 9) != "empty_box" && ((ltr[1].renderer .material .name .Substring (0, 9) != "empty_box") && (audio_wrong == true) && ((ltr[2].renderer .material .name .Substring (0, 9) != "empty_box") && ((ltr[3].renderer .material .name .Substring (0, 9) != "empty_box") && (ltr[4].renderer .material .name .Substring (0, 9) != "empty_box" ))))){
 				AudioSource.PlayClipAtPoint (wrong, Camera.main.transform.position);
-				bgt1_ltr_click.counter = 0;
+				bgt4_7_ltr_click.counter = 0;
 				for(int x = 0; x<=7;x++)
 				{
 						ltr_choices[x].renderer.enabled = true;

@@ -164,8 +164,7 @@ public class bgt4_8 : MonoBehaviour {
 			ltr[2].renderer.material.name.Substring(0, 9) != "empty_box"  &&
 			ltr[3].renderer.material.name.Substring(0, 9) != "empty_box"){
 			AudioSource.PlayClipAtPoint(wrong,Camera.main.transform.position);
-			// Resets a counter on another class, not bgt4_8_ltr_click.counter.
-			bgt1_ltr_click.counter = 0;
+			bgt4_8_ltr_click.counter = 0;
 			
 			for(int i=0 ; i<= 7 ; i++){
 				ltr_choices[i].renderer.enabled = true;

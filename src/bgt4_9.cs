@@ -157,8 +157,7 @@ public class bgt4_9 : MonoBehaviour {
 			ltr[3].renderer.material.name.Substring(0, 9) != "empty_box" &&
 			ltr[4].renderer.material.name.Substring(0, 9) != "empty_box"){
 			AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
-			// Clears a counter that belongs to a different class.
-			bgt1_ltr_click.counter = 0;
+			bgt4_9_ltr_click.counter = 0;
 			
 			for(int i=0 ; i<= 7 ; i++){
 				ltr_choices[i].renderer.enabled = true;

@@ -157,8 +157,7 @@ public class bgt5 : MonoBehaviour
 				&& ltr[7].renderer.material.name.Substring(0, 9) != "empty_box"
 				) {
 			AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
-			// This resets the counter on bgt1_ltr_click, not on bgt5_ltr_click.
-			bgt1_ltr_click.counter = 0;
+			bgt5_ltr_click.counter = 0;
 			for (int j = 0; j<=7;j++) {
 				ltr_choices[j].renderer.enabled = true;
 				ltr_choices[j].collider.enabled = true;

@@ -132,7 +132,7 @@ public class bgt5_11 : MonoBehaviour
 		else if ((audio_wrong == true) && (ltr[0].renderer.material.name.Substring(0,9) != "empty_box") && (ltr[1].renderer.material.name.Substring(0,9) != "empty_box") && (ltr[2].renderer.material.name.Substring(0,9) != "empty_box") && (ltr[3].renderer.material.name.Substring(0,9) != "empty_box"))
 			{
 			AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
-			bgt1_ltr_click.counter = 0;
+			bgt5_11_ltr_click.counter = 0;
 			//Para ibalik yung mga letra na chinichoose na sa gitna ng panel
 			for (int i = 0; i <= 7; i++)
 				{

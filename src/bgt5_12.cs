@@ -121,7 +121,7 @@ public class bgt5_12 : MonoBehaviour {
 						ltr[5].renderer.material.name.Substring(0,9) != "empty_box" &&
 						ltr[6].renderer.material.name.Substring(0,9) != "empty_box"){
 						AudioSource.PlayClipAtPoint(wrong,Camera.main.transform.position);
-						bgt1_ltr_click.counter = 0;
+						bgt5_12_ltr_click.counter = 0;
 						// Eight choices but seven tiles, so one choice is always left over.
 						for (int count = 0; count <= 7; count++)
 						{

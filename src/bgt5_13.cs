@@ -257,8 +257,7 @@ public class bgt5_13 : MonoBehaviour
 				//to play wrong audio
 				AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
 				
-				// This resets the shared counter of another class, not bgt5_13_ltr_click.counter.
-				bgt1_ltr_click.counter = 0;
+				bgt5_13_ltr_click.counter = 0;
 				//to automate displaying new hints
 				for(int i = 0; i <= ltr_choices.Length-1; i++)
 				{

@@ -52,8 +52,7 @@ public class bgt5_13_ltr_click : MonoBehaviour {
 			}
 		}
 		
-		// Held at a maximum of 4; the main script's reset sets a different class's counter, so
-		// this one is not cleared here.
+		// Held at a maximum of 4; the main script clears it after a wrong full answer.
 		if(counter < 4){
 			counter++;
 		}

@@ -166,8 +166,7 @@ public class bgt5_15 : MonoBehaviour
 					  ltr[7].renderer.material.name.Substring (0,9) != "empty_box")) {
 
 				AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
-				// This resets bgt1_ltr_click's counter, not bgt5_15_ltr_click's.
-				bgt1_ltr_click.counter = 0;
+				bgt5_15_ltr_click.counter = 0;
 				for (int x = 0; x <= 7; x++) {
 					ltr_choices[x].renderer.enabled = true;
 					ltr_choices[x].collider.enabled = true;	

@@ -160,7 +160,7 @@ public class bgt5_16 : MonoBehaviour {
 
 		} else if ((audio_wrong == true) && (ltr[0].renderer.material.name.Substring(0,9) != "empty_box") && (ltr[1].renderer.material.name.Substring(0,9) != "empty_box") && (ltr[2].renderer.material.name.Substring(0,9) != "empty_box") && (ltr[3].renderer.material.name.Substring(0,9) != "empty_box") && (ltr[4].renderer.material.name.Substring(0,9) != "empty_box") && (ltr[5].renderer.material.name.Substring(0,9) != "empty_box")) {
 			AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
-			bgt1_ltr_click.counter = 0;
+			bgt5_16_ltr_click.counter = 0;
 
 			// Shows all eight choices again. Only boxes whose collider is still on are cleared, so
 			// hint-placed letters stay.

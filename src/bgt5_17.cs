@@ -147,7 +147,7 @@ public class bgt5_17 : MonoBehaviour {
 
 		} else if ((audio_wrong == true) && (ltr[0].renderer.material.name.Substring(0,9) != "empty_box") && (ltr[1].renderer.material.name.Substring(0,9) != "empty_box") && (ltr[2].renderer.material.name.Substring(0,9) != "empty_box") && (ltr[3].renderer.material.name.Substring(0,9) != "empty_box") && (ltr[4].renderer.material.name.Substring(0,9) != "empty_box") && (ltr[5].renderer.material.name.Substring(0,9) != "empty_box") && (ltr[6].renderer.material.name.Substring(0,9) != "empty_box") && (ltr[7].renderer.material.name.Substring(0,9) != "empty_box")) {
 			AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
-			bgt1_ltr_click.counter = 0;
+			bgt5_17_ltr_click.counter = 0;
 
 			for (var a = 0; a <= 7; a++) {
 				ltr_choices[a].renderer.enabled = true;

@@ -174,11 +174,9 @@ public class bgt5_18 : MonoBehaviour {
 		   ltr[8].renderer.material.name.Substring(0,9) != "empty_box")
 		{
 			AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
-			// Resets bgt1_ltr_click.counter; the counter that this scene's bgt5_18_ltr_click
-			// raises is a separate one.
-			bgt1_ltr_click.counter = 0;
-			// Re-shows nine choices, indices 0 to 8 of the ten-slot array.
-			for(int x = 0; x <= 8; x++)
+			bgt5_18_ltr_click.counter = 0;
+			// Re-shows all ten choices, indices 0 to 9.
+			for(int x = 0; x <= 9; x++)
 			{
 				ltr_choices[x].renderer.enabled = true;
 				ltr_choices[x].collider.enabled = true;

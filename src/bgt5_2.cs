@@ -155,7 +155,7 @@ public class bgt5_2 : MonoBehaviour
 							   ltr[3].renderer.material.name.Substring(0,9) != "empty_box")
 		{
 			AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
-			bgt1_ltr_click.counter = 0;
+			bgt5_2_ltr_click.counter = 0;
 			
 			for (int i = 0; i <= 7; i++)
 			{

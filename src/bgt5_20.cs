@@ -197,9 +197,7 @@ public class bgt5_20 : MonoBehaviour
                 {                
                     AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
                     
-                    // This resets bgt1_ltr_click.counter, while the click and hint scripts in this
-                    // riddle use bgt5_20_ltr_click.counter.
-                    bgt1_ltr_click.counter = 0;
+                    bgt5_20_ltr_click.counter = 0;
                     for (int x = 0; x <= 7; x++)
                     {
                         ltr_choices[x].renderer.enabled = true;

@@ -120,7 +120,7 @@ public class bgt5_21 : MonoBehaviour {
 
 			AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
 
-			bgt1_ltr_click.counter = 0;
+			bgt5_21_ltr_click.counter = 0;
 
 			for(int i = 0; i <= 7; i++){
 				ltr_choices[i].renderer.enabled = true;

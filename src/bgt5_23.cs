@@ -153,8 +153,7 @@ public class bgt5_23 : MonoBehaviour
 			&& ltr [9].renderer.material.name.Substring(0,9) != "empty_box") {
 			AudioSource.PlayClipAtPoint (wrong, Camera.main.transform.position);
 	
-			// The counter reset here belongs to bgt1_ltr_click, not bgt5_23_ltr_click.
-			bgt1_ltr_click.counter = 0;
+			bgt5_23_ltr_click.counter = 0;
 			// The loop bound of 9 assumes ltr_choices holds ten entries.
 			for (int i = 0; i <= 9; i++) {
 				ltr_choices [i].renderer.enabled = true;

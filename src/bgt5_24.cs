@@ -128,7 +128,7 @@ public class bgt5_24 : MonoBehaviour {
 
 				AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
 
-				bgt1_ltr_click.counter = 0;
+				bgt5_24_ltr_click.counter = 0;
 				for(int x=0; x<=7; x++){
 					ltr_choices[x].renderer.enabled = true;
 					ltr_choices[x].collider.enabled = true;

@@ -142,7 +142,7 @@ public class bgt5_26 : MonoBehaviour
 		{
 			AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
 			
-			bgt1_ltr_click.counter = 0;
+			bgt5_26_ltr_click.counter = 0;
 			for(int a = 0 ; a <= 7 ; a++)
 			{
 				ltr_choices[a].renderer.enabled = true;	

@@ -151,7 +151,7 @@ public class bgt5_27 : MonoBehaviour {
 			{
 				// may sound dapat na ipapatugtog dito para pag mali :3
 				AudioSource.PlayClipAtPoint(wrong,Camera.main.transform.position);
-				bgt1_ltr_click.counter = 0;
+				bgt5_27_ltr_click.counter = 0;
 				for(int x=0;x <= 7; x++){ 
 					ltr_choices[x].renderer.enabled = true;
 					ltr_choices[x].collider.enabled = true;

@@ -147,7 +147,7 @@ public class bgt5_29 : MonoBehaviour {
 				ltr[3].renderer.material.name.Substring(0, 9) != "empty_box")
 			{
 				AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
-				bgt1_ltr_click.counter = 0;
+				bgt5_29_ltr_click.counter = 0;
 
 				for (int i=0; i<=7; i++)
 				{

@@ -127,8 +127,8 @@ public class bgt5_3 : MonoBehaviour {
 			    	&& ltr[3].renderer.material.name.Substring (0, 9) != "empty_box" && ltr[4].renderer.material.name.Substring (0, 9) != "empty_box" && ltr[5].renderer.material.name.Substring (0, 9) != "empty_box" 
 			    	&& ltr[6].renderer.material.name.Substring (0, 9) != "empty_box" && ltr[7].renderer.material.name.Substring (0, 9) != "empty_box" && ltr[8].renderer.material.name.Substring (0, 9) != "empty_box"){
 				AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
-				bgt1_ltr_click.counter = 0;
-				for (int i = 0; i <= 8; i++) {
+				bgt5_3_ltr_click.counter = 0;
+				for (int i = 0; i <= 9; i++) {
 					ltr_choices[i].renderer.enabled = true;
 					ltr_choices[i].collider.enabled = true;
 				}

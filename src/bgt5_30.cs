@@ -208,8 +208,7 @@ public class bgt5_30 : MonoBehaviour {
 			
 			AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
 			
-			// This resets the letter counter of bgt1_ltr_click, not bgt5_30_ltr_click.
-			bgt1_ltr_click.counter = 0;
+			bgt5_30_ltr_click.counter = 0;
 			
 			//retrieve btns
 			for(int i = 0; i <= 9; i++){

@@ -176,8 +176,7 @@ public class bgt5_4 : MonoBehaviour {
 			
 			AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
 			
-			// Resets bgt1_ltr_click's counter, not this level's.
-			bgt1_ltr_click.counter = 0;
+			bgt5_4_ltr_click.counter = 0;
 			
 			//retrieve btns
 			for(int i = 0; i <= 7; i++){

@@ -110,8 +110,7 @@ public class bgt5_7 : MonoBehaviour {
 			if(ltr[0].renderer.material.name.Substring(0,9) != "empty_box" && ltr[1].renderer.material.name.Substring(0,9) != "empty_box" && ltr[2].renderer.material.name.Substring(0,9) != "empty_box" && ltr[3].renderer.material.name.Substring(0,9) != "empty_box" && ltr[4].renderer.material.name.Substring(0,9) != "empty_box" && ltr[5].renderer.material.name.Substring(0,9) != "empty_box" && ltr[6].renderer.material.name.Substring(0,9) != "empty_box" && ltr[7].renderer.material.name.Substring(0,9) != "empty_box")
 			{
 				AudioSource.PlayClipAtPoint (wrong, Camera.main.transform.position);
-				// This resets another class's counter.
-				bgt1_ltr_click.counter=0;
+				bgt5_7_ltr_click.counter=0;
 				for(int i = 0; i <= 7;i++)
 				{
 					ltr_choices[i].renderer.enabled = true;

@@ -123,7 +123,7 @@ public class bgt5_8 : MonoBehaviour {
 				ltr[5].renderer.material.name.Substring(0, 9) != "empty_box" &&
 				ltr[6].renderer.material.name.Substring(0, 9) != "empty_box"){
 			AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
-			bgt1_ltr_click.counter = 0;
+			bgt5_8_ltr_click.counter = 0;
 			for(int i=0; i<=7; i++){
 				ltr_choices[i].renderer.enabled = true;
 				ltr_choices[i].collider.enabled = true;

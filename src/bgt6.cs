@@ -146,8 +146,7 @@ public class bgt6 : MonoBehaviour
 				&& ltr[3].renderer.material.name.Substring(0, 9) != "empty_box"
 				&& ltr[4].renderer.material.name.Substring(0, 9) != "empty_box") {
 			AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
-			// This resets bgt1_ltr_click's counter.
-			bgt1_ltr_click.counter = 0;
+			bgt6_ltr_click.counter = 0;
 			for (int j = 0; j<=7;j++) {
 				ltr_choices[j].renderer.enabled = true;
 				ltr_choices[j].collider.enabled = true;

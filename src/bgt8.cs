@@ -157,8 +157,7 @@ public class bgt8 : MonoBehaviour {
         else if (audio_wrong && ltr[0].renderer.material.name.Substring(0, 9) != "empty_box" && ltr[1].renderer.material.name.Substring(0, 9) != "empty_box" && ltr[2].renderer.material.name.Substring(0, 9) != "empty_box" && ltr[3].renderer.material.name.Substring(0, 9) != "empty_box" && ltr[4].renderer.material.name.Substring(0, 9) != "empty_box" && ltr[5].renderer.material.name.Substring(0, 9) != "empty_box" && ltr[6].renderer.material.name.Substring(0, 9) != "empty_box"&& ltr[7].renderer.material.name.Substring(0, 9) != "empty_box"&& ltr[8].renderer.material.name.Substring(0, 9) != "empty_box"&& ltr[9].renderer.material.name.Substring(0, 9) != "empty_box")
         {
             AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
-            // Resets the counter of another scene's letter script, not bgt8_ltr_click.counter.
-            bgt1_ltr_click.counter = 0;
+            bgt8_ltr_click.counter = 0;
 
             for (int i = 0; i <= 9; i++)
             {

@@ -137,8 +137,7 @@ public class bgt9 : MonoBehaviour {
         else if (audio_wrong && ltr[0].renderer.material.name.Substring(0,9) != "empty_box" && ltr[1].renderer.material.name.Substring(0,9) != "empty_box" && ltr[2].renderer.material.name.Substring(0,9) != "empty_box" && ltr[3].renderer.material.name.Substring(0,9) != "empty_box" && ltr[4].renderer.material.name.Substring(0,9) != "empty_box" && ltr[5].renderer.material.name.Substring(0,9) != "empty_box")
         {
             AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
-            // Resets the counter of another scene's letter script.
-            bgt1_ltr_click.counter = 0;
+            bgt9_ltr_click.counter = 0;
 
             // Eight choices but only six tiles, hence the two loop bounds.
             for (int i = 0; i <= 7; i++)

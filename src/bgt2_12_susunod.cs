@@ -1,0 +1,19 @@
+using UnityEngine;
+
+/// <summary>
+/// Next button shown after a correct answer; it loads the riddle that sunod picked and prepared.
+/// </summary>
+public class bgt2_12_susunod : MonoBehaviour {
+	
+	public Texture clicked, unclicked;
+	private float bugtong_id;
+	
+	void OnMouseDown(){
+		renderer.material.mainTexture = clicked;
+	}	
+	void OnMouseUp(){
+		renderer.material.mainTexture = unclicked;
+		bgt2_12.audio_wrong = true;
+		Application.LoadLevel ("lvl" + bgt2_12.level + "_bugtong" + bgt2_12.bugtong_nxt);	
+	}
+}

@@ -1,0 +1,315 @@
+using UnityEngine;
+using System.Collections;
+
+/// <summary>
+/// Controller for one riddle scene with seven letter boxes. It loads the riddle text, the answer,
+/// the active profile's coins and the saved time for this riddle, counts down, checks the spelled
+/// answer each frame and records the result in the database.
+/// </summary>
+public class bgt2_7 : MonoBehaviour {
+
+	public TextMesh txtBugtong1;
+	public Material empty_box;
+	private string bugtong1;
+	private string word1;
+	private string ans;
+	public TextMesh txtCoins;
+	public TextMesh txtSeconds;
+	public TextMesh txtSec;
+	public GameObject[] ltr = new GameObject[7];
+	public GameObject[] coins = new GameObject[5];
+	public ParticleSystem[] conf = new ParticleSystem[3];
+	public GameObject[] ltr_choices = new GameObject[8];
+	public GameObject correct_bg;
+	/// <summary>
+	/// These fields are static, so the helper scripts for this scene read and change them directly.
+	/// </summary>
+	public static string profile_id;
+	public static int num_coin;
+	public static int bugtong_id;
+	public static int bugtong_nxt;
+	public static int level;
+	/// <summary>
+	/// Seconds left on the timer. Start replaces it with the time saved for this profile and
+	/// riddle, so leaving and coming back resumes the count.
+	/// </summary>
+	public static float myTimer = 300f;
+	public static bool audio_wrong = true;
+	private bool timer_start = true;
+	private bool anim_start = true;
+	public AudioClip narrator;
+	public AudioClip wrong;
+	public AudioClip correct;
+	
+	void Start () {
+		Screen.SetResolution(480, 800, true);
+		
+		txtCoins.renderer.material.color = Color.black;
+		txtSeconds.renderer.material.color = Color.black;
+		txtSec.renderer.material.color = Color.black;
+
+		level = 2;
+
+		// saan mang level bugtong_id = bugtong_id number nung level
+		bugtong_id = 7;
+
+		if (profile_check.narr_audio) {
+			AudioSource.PlayClipAtPoint(narrator,Camera.main.transform.position);
+		}
+		
+		dbAccess dbScript = GetComponent<dbAccess>();
+		dbScript.OpenDB("bugtong.db");
+		ArrayList list = dbScript.SingleSelectWhere("level" + level + "_bugtong","*","bugtong"+level+"_id","=",bugtong_id.ToString());
+		// The riddle row is read by column position: column 1 holds the riddle text and column 2
+		// the answer. In the text, "LINE" marks a line break.
+		bugtong1 = list[1].ToString();
+		txtBugtong1.text = bugtong1.Replace("LINE", "\n");
+		word1 = list[2].ToString();
+
+		// The profile marked 'Active' is read with column 0 as its id and column 3 as its coin
+		// count.
+		list = dbScript.SingleSelectWhere("player_profile","*","profile_status","=","'Active'");
+		num_coin= int.Parse(list[3].ToString());
+		profile_id = list[0].ToString();
+		
+		// A score row must already exist for this profile and riddle, or list[3] fails. Column 3
+		// holds the saved time.
+		list = dbScript.SingleSelectWhereTwo("level"+level+"_score","*","profile_id","=",profile_id,"bugtong"+level+"_id","=",bugtong_id.ToString());
+		myTimer = float.Parse(list[3].ToString());
+		
+		dbScript.CloseDB();
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+		txtCoins.text = num_coin.ToString();
+		
+		// Playing a clip with PlayClipAtPoint creates a temporary object named "One shot audio".
+		// The volume is set back to half only when no such clip is playing.
+		if(!GameObject.Find("One shot audio")){
+			audio.volume=0.5f;
+		}	
+
+		if (timer_start) {
+			if(myTimer > 0){ 
+				myTimer -= Time.deltaTime;
+				txtSeconds.text = myTimer.ToString("F0");
+			}
+			
+			if(myTimer <= 0) {
+				// LoadLevel does not take effect until the end of the frame, so the database
+				// writes below still run.
+				Application.LoadLevel("timesup");
+				dbAccess dbScript = GetComponent<dbAccess>();
+				dbScript.OpenDB("bugtong.db");
+				dbScript.BasicQuery("update level"+level+"_score set score"+level+"_time = (300) where (profile_id = "+profile_id+") and (bugtong"+level+"_id = "+bugtong_id+")");
+				dbScript.BasicQuery("update player_profile set profile_remain_points = levelscore1 where profile_id = "+profile_id);
+				dbScript.CloseDB();
+			}
+		}
+		
+		// Builds the spelled word from the first character of each box's material name. This means
+		// each letter material's name must begin with its letter, and the answer column must be
+		// stored in the same case.
+		ans = ltr[0].renderer.material.name.Substring(0,1)+
+			  ltr[1].renderer.material.name.Substring(0,1)+
+			  ltr[2].renderer.material.name.Substring(0,1)+
+			  ltr[3].renderer.material.name.Substring(0,1)+
+			  ltr[4].renderer.material.name.Substring(0,1)+
+			  ltr[5].renderer.material.name.Substring(0,1)+
+			  ltr[6].renderer.material.name.Substring(0,1)
+		;
+			
+		// This runs on every frame while the answer stays correct. The anim_start flag makes the
+		// database credit and the coin animation happen only once.
+		if (ans == word1) {
+			// The Lerp factor grows with Time.time, so the slide speeds up over time. Once
+			// Time.time reaches 200 seconds, the factor reaches 1 and the background jumps to its
+			// target.
+			correct_bg.transform.position = Vector3.Lerp (correct_bg.transform.position, new Vector3(-0.0000004832504F, -0.0000006589573F, -0.5258341F), Time.time * 0.005F);
+
+			timer_start = false;
+
+			if(anim_start) {
+				dbAccess dbScript = GetComponent<dbAccess>();
+				dbScript.OpenDB("bugtong.db");
+				// Adds 5 to both coin columns in the database, matching the 5 coins that anim6
+				// adds in memory.
+				dbScript.BasicQuery("update player_profile set profile_total_points = (profile_total_points + 5), profile_remain_points = (profile_remain_points + 5) where profile_id = "+profile_id+"");
+				// Saves the seconds left, rounded, and marks this riddle 'Deactive', which means
+				// solved. Both rand and chkBgtNum count on that status.
+				dbScript.BasicQuery("update level"+level+"_score set score"+level+"_time = "+myTimer.ToString("F0")
+				                    +", score"+level+"_status = 'Deactive' where (profile_id = "+profile_id+") and (bugtong"+level+"_id = "+bugtong_id+")");
+				dbScript.CloseDB();
+				// Picks the next riddle and creates its score row before the player presses next.
+				chkBgtNum();
+				Invoke("anim1",1);
+			}
+			
+			conf[0].enableEmission = true;
+			conf[1].enableEmission = true;
+			conf[2].enableEmission = true;
+			
+			if (audio_wrong) {
+				audio.Stop();
+				AudioSource.PlayClipAtPoint(correct,Camera.main.transform.position);
+				audio_wrong = false;
+			}
+
+			anim_start = false;
+		}
+		else if (audio_wrong == true) {
+			// Checks the first 9 characters of each material name, so every material name must be
+			// at least 9 characters long, or Substring throws.
+			if (ltr[0].renderer.material.name.Substring(0,9) != "empty_box" &&
+			    ltr[1].renderer.material.name.Substring(0,9) != "empty_box" &&
+			    ltr[2].renderer.material.name.Substring(0,9) != "empty_box" &&
+			    ltr[3].renderer.material.name.Substring(0,9) != "empty_box" &&
+			    ltr[4].renderer.material.name.Substring(0,9) != "empty_box" &&
+			    ltr[5].renderer.material.name.Substring(0,9) != "empty_box" &&
+			    ltr[6].renderer.material.name.Substring(0,9) != "empty_box" ) {
+				AudioSource.PlayClipAtPoint(wrong,Camera.main.transform.position);
+				bgt2_7_ltr_click.counter = 0;
+				// Runs from 0 to 7, which covers all 8 letter tiles.
+				for (int ctr=0; ctr<=7; ctr++) {
+					ltr_choices[ctr].renderer.enabled = true;
+					ltr_choices[ctr].collider.enabled = true;
+				}
+				for (int i=0; i<=6; i++) {
+					// Boxes whose collider was turned off were filled by a hint, so they keep
+					// their letter.
+					if (ltr[i].collider.enabled == true) {
+						ltr[i].renderer.material = empty_box;
+					}
+				}
+			}
+		}
+		
+		if (Input.GetKeyDown (KeyCode.Escape)) {
+			Application.LoadLevel("main");
+		}
+	}
+
+	/// <summary>
+	/// These methods play the five coins in a chain spaced half a second apart. anim6 adds the 5
+	/// coins to the in-memory count once the last animation ends.
+	/// </summary>
+	void anim1() {
+		coins[0].animation.Play();
+		Invoke("anim2",0.5f);
+	}
+	
+	void anim2() {
+		Destroy(coins[0]);
+		coins[1].animation.Play();
+		Invoke("anim3",0.5f);
+	}
+	
+	void anim3() {
+		Destroy(coins[1]);
+		coins[2].animation.Play();
+		Invoke("anim4",0.5f);
+	}
+	
+	void anim4() {
+		Destroy(coins[2]);
+		coins[3].animation.Play();
+		Invoke("anim5",0.5f);
+	}
+	
+	void anim5() {
+		Destroy(coins[3]);
+		coins[4].animation.Play();
+		Invoke("anim6",0.5f);
+	}
+	
+	void anim6() {
+		Destroy(coins[4]);
+		num_coin = num_coin + 5;
+	}
+
+	/// <summary>
+	/// Saves the remaining time and the coin count shown on screen when the app is paused, so both
+	/// can be resumed later.
+	/// </summary>
+	void OnApplicationPause () {
+		dbAccess dbscript = GetComponent<dbAccess>();
+		dbscript.OpenDB("bugtong.db");
+		dbscript.BasicQuery("update level"+level+"_score set score"+level+"_time = '"+myTimer.ToString("F0")+"' where (profile_id = "+profile_id+") and (bugtong"+level+"_id = "+bugtong_id+")");
+		dbscript.BasicQuery("update player_profile set profile_remain_points = "+txtCoins.text+" where profile_id = "+profile_id);
+		dbscript.CloseDB();
+	}
+	
+	void OnApplicationQuit () {
+		dbAccess dbscript = GetComponent<dbAccess>();
+		dbscript.OpenDB("bugtong.db");
+		dbscript.BasicQuery("update level"+level+"_score set score"+level+"_time = '"+myTimer.ToString("F0")+"' where (profile_id = "+profile_id+") and (bugtong"+level+"_id = "+bugtong_id+")");
+		dbscript.BasicQuery("update player_profile set profile_remain_points = "+txtCoins.text+" where profile_id = "+profile_id);
+		dbscript.CloseDB();
+	}
+
+
+	/// <summary>
+	/// Makes sure a score row exists for the next riddle, starting it at the current remaining
+	/// time, so that riddle's Start can read its time.
+	/// </summary>
+	void sunod() {
+		rand();
+		dbAccess dbscript = GetComponent<dbAccess>();
+		dbscript.OpenDB("bugtong.db");
+		ArrayList query_level = dbscript.SingleSelectWhereTwo("level"+level+"_score","*","profile_id","=",profile_check.user_id.ToString()
+	                                                      ,"bugtong"+level+"_id","=",bugtong_nxt.ToString());
+
+		if(query_level.Count < 1) {
+			dbscript.BasicQuery("insert into level"+level+"_score(profile_id,bugtong"+level+"_id,score"+level
+                                  +"_time,score"+level+"_status)"+"values("+profile_check.user_id+", "+bugtong_nxt+", '"+myTimer.ToString("F0")+"', 'Active')");
+			dbscript.CloseDB();
+		}
+		else {
+			dbscript.CloseDB();
+		}
+	}
+	
+	/// <summary>
+	/// Draws a riddle id from 1 up to bgtLast − 1, since the int overload of Random.Range excludes
+	/// its upper bound. It skips this riddle and any riddle the profile has already solved. Each
+	/// redraw is a recursive call.
+	/// </summary>
+	void rand() {
+		bugtong_nxt = Random.Range(1,btnMaglaro_click.bgtLast);
+		if(bugtong_nxt == bugtong_id) {
+			rand();
+		}
+		else {
+			dbAccess dbscript = GetComponent<dbAccess>();
+			dbscript.OpenDB("bugtong.db");
+			ArrayList query_level = dbscript.SingleSelectWhereThree("level"+level+"_score","*","profile_id","=",profile_check.user_id.ToString()
+		                                                      ,"score"+level+"_status","=","'Deactive'","bugtong"+level+"_id","="
+		                                                      ,bugtong_nxt.ToString());
+			dbscript.CloseDB();
+			
+			if(query_level.Count > 0) {
+				rand();
+			}
+		}
+	}
+
+	void chkBgtNum() {
+		dbAccess dbscript = GetComponent<dbAccess>();
+		dbscript.OpenDB("bugtong.db");
+
+		ArrayList query_bgt = dbscript.SingleSelectWhereTwo("level"+level+"_score","*","profile_id","=",profile_check.user_id.ToString()
+		                                                    ,"score"+level+"_status","=","'Deactive'");
+		dbscript.CloseDB();
+
+		// When 50 or more riddles are solved, the scene switches to "FindTheDiff". Because
+		// LoadLevel is deferred, sunod still runs first.
+		if (query_bgt.Count >= 50) {
+			Application.LoadLevel("FindTheDiff");
+		}
+
+		sunod();
+	}
+}
