@@ -143,11 +143,10 @@ public static class Scenes
 
     static string Answer(int level, int n)
     {
-        dbAccess db = new GameObject("db").AddComponent<dbAccess>();
+        dbAccess db = new dbAccess();
         db.OpenDB("bugtong.db");
         ArrayList row = db.SingleSelectWhere("level" + level + "_bugtong", "*", "bugtong" + level + "_id", "=", n.ToString());
         db.CloseDB();
-        UnityEngine.Object.Destroy(db.gameObject);
         return row.Count > 2 ? row[2].ToString() : "";
     }
 
