@@ -19,7 +19,6 @@ public sealed class Game : IDisposable
     readonly PropertyInfo quit;
     readonly StringWriter output = new StringWriter();
     public readonly string Folder;
-    public readonly string Started;
 
     class Fresh : AssemblyLoadContext
     {
@@ -40,7 +39,6 @@ public sealed class Game : IDisposable
         command = host.GetMethod("Command");
         quit = context.LoadFromAssemblyName(new AssemblyName("UnityEngine")).GetType("UnityEngine.Engine").GetProperty("HasQuit");
         host.GetMethod("Start").Invoke(null, new object[] { output });
-        Started = output.ToString();
     }
 
     /// <summary>Types the commands; returns what the game printed meanwhile.</summary>

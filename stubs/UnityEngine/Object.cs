@@ -30,8 +30,6 @@ namespace UnityEngine
 
         public override int GetHashCode() { return base.GetHashCode(); }
 
-        public override string ToString() { return name; }
-
         public static void Destroy(Object obj)
         {
             Engine.Destroy(obj);
@@ -174,11 +172,9 @@ namespace UnityEngine
 
     public class Animation : Behaviour
     {
-        internal string playing;
+        public bool Play() { return true; }
 
-        public bool Play() { playing = "default"; return true; }
-
-        public bool Play(string animation) { playing = animation; return true; }
+        public bool Play(string animation) { return true; }
     }
 
     public class AudioSource : Behaviour
