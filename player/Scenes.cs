@@ -5,6 +5,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
+using Microsoft.Data.Sqlite;
 using UnityEngine;
 
 public static class Scenes
@@ -123,7 +124,6 @@ public static class Scenes
     {
         Bonus(typeof(main_batopik), null, typeof(bato_bg_click));
         GameObject player = Obj("batoplayer", typeof(batoplayer_click));
-        Obj("comp");
         Obj("batomaglaro", typeof(batomaglaro_click)).GetComponent<batomaglaro_click>().player = player;
         Scene();
         player.renderer.material = player.GetComponent<batoplayer_click>().bato1;
@@ -143,11 +143,13 @@ public static class Scenes
 
     static string Answer(int level, int n)
     {
-        dbAccess db = new dbAccess();
-        db.OpenDB("bugtong.db");
-        ArrayList row = db.SingleSelectWhere("level" + level + "_bugtong", "*", "bugtong" + level + "_id", "=", n.ToString());
-        db.CloseDB();
-        return row.Count > 2 ? row[2].ToString() : "";
+        using (SqliteConnection db = new SqliteConnection("Data Source=bugtong.db;Pooling=False"))
+        using (SqliteCommand cmd = new SqliteCommand("select bugtong" + level + "_answer from level" + level + "_bugtong where bugtong" + level + "_id = $id", db))
+        {
+            db.Open();
+            cmd.Parameters.AddWithValue("$id", n);
+            return (cmd.ExecuteScalar() ?? "").ToString();
+        }
     }
 
     /// <summary>
@@ -171,14 +173,15 @@ public static class Scenes
         }
         List<GameObject> check = new List<GameObject>(), uncheck = new List<GameObject>(), tiles = new List<GameObject>();
         string letters = answer;
+        // No filler e: an empty slot reads as "e", and some retrieve scripts restore tile "e" for it.
         for (char c = 'a'; c <= 'z' && letters.Length < Math.Max(choices, answer.Length); c++)
             if (c != 'e' && answer.IndexOf(c) < 0) letters += c;
         for (int i = 0; i < letters.Length; i++)
         {
             int before = letters.Substring(0, i).Split(letters[i]).Length - 1;
             GameObject tile = Obj(letters[i] + (before == 0 ? "" : before.ToString()), game.GetType(name + "_ltr_click"));
-            // The l material is named "l1", so that it isn't taken for an i: riddles that end in l
-            // read two letters of it and compare with the answer and "1".
+            // The l material is named "l1", as riddles that end in l expect: they read two letters
+            // of the last slot and compare them with the answer and "1".
             tile.renderer.material = new Material { name = letters[i] == 'l' ? "l1" : letters[i].ToString() };
             (i < answer.Length ? check : uncheck).Add(tile);
             tiles.Add(tile);

@@ -1,5 +1,6 @@
 // Jobs 17 to 21: the tenth solved riddle of a level opens its bonus game, which pays into the
 // Active profile and returns to the map; level 5 ends on the finish screen.
+using System.Collections.Generic;
 using System.Linq;
 using Xunit;
 
@@ -22,18 +23,22 @@ public class BonusTests
     [Fact]
     public void RockPaperScissorsPaysTwentyForAWinAndTenForADraw()
     {
-        using (Game game = Finished(1, "BatoPik"))
-        {
-            game.Do("click bg", "wait 3", "click batoplayer");
-            Assert.Contains("material=BatoPik2", game.Shown("batoplayer"));
-            string played = game.Do("click batomaglaro", "wait 3");
-            string comp = game.Shown("comp");
-            long expected = comp.Contains("BatoPik2") ? 10 : comp.Contains("BatoPik3") ? 20 : 0;
-            Assert.Equal(expected, Points(game));
-            Assert.Contains(expected == 0 ? "sound: fail" : "sound: success", played);
-            Assert.DoesNotContain("off-screen", game.Shown("result_bg"));
-            Assert.Contains("scene: map", game.Do("click result_bg", "wait 3"));
-        }
+        HashSet<long> seen = new HashSet<long>();
+        for (int round = 0; round < 40 && seen.Count < 3; round++)
+            using (Game game = Finished(1, "BatoPik"))
+            {
+                game.Do("click bg", "wait 3", "click batoplayer");
+                Assert.Contains("material=BatoPik2", game.Shown("batoplayer"));
+                string played = game.Do("click batomaglaro", "wait 3");
+                string comp = game.Shown("comp");
+                long expected = comp.Contains("BatoPik2") ? 10 : comp.Contains("BatoPik3") ? 20 : 0;
+                Assert.Equal(expected, Points(game));
+                Assert.Contains(expected == 0 ? "sound: fail" : "sound: success", played);
+                Assert.DoesNotContain("off-screen", game.Shown("result_bg"));
+                Assert.Contains("scene: map", game.Do("click result_bg", "wait 3"));
+                seen.Add(expected);
+            }
+        Assert.Equal(3, seen.Count);
     }
 
     [Fact]
@@ -43,7 +48,7 @@ public class BonusTests
         {
             game.Do("click bg", "wait 3", "click box1", "click box2", "click box3", "wait 2");
             Assert.Equal(20L, Points(game));
-            Assert.Single(game.Do("show").Split('\n').Where(l => l.Contains("material=coin")));
+            Assert.Single(game.Do("show").Split('\n'), l => l.Contains("material=coin"));
             Assert.Contains("scene: map", game.Do("click result_bg", "wait 3"));
         }
     }

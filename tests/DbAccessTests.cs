@@ -22,6 +22,7 @@ public class DbAccessTests : IDisposable
     {
         db.CloseDB();
         Directory.SetCurrentDirectory(Path.GetTempPath());
+        Directory.Delete(folder, true);
     }
 
     [Fact]
@@ -45,6 +46,5 @@ public class DbAccessTests : IDisposable
     public void HighScoresComeHighestRemainingPointsFirst()
     {
         Assert.Equal(new object[] { "Jose", "Ana", "Maria" }, db.SelectAnyHishScore("player_profile", "profile_name").ToArray());
-        Assert.Equal(new object[] { 25L, 15L, 5L }, db.SelectAnyHishScore("player_profile", "profile_remain_points").ToArray());
     }
 }

@@ -67,11 +67,12 @@ public sealed class Game : IDisposable
         return this;
     }
 
-    public List<object[]> Rows(string sql)
+    /// <summary>The rows of a query; values go in as $0, $1 ...</summary>
+    public List<object[]> Rows(string sql, params object[] values)
     {
         List<object[]> rows = new List<object[]>();
         using (SqliteConnection db = Open())
-        using (SqliteCommand cmd = new SqliteCommand(sql, db))
+        using (SqliteCommand cmd = Command(sql, db, values))
         using (SqliteDataReader reader = cmd.ExecuteReader())
             while (reader.Read())
             {
@@ -82,20 +83,24 @@ public sealed class Game : IDisposable
         return rows;
     }
 
-    public object Value(string sql)
+    public object Value(string sql, params object[] values)
     {
-        List<object[]> rows = Rows(sql);
+        List<object[]> rows = Rows(sql, values);
         return rows.Count == 0 ? null : rows[0][0];
     }
 
     public void Sql(string sql, params object[] values)
     {
         using (SqliteConnection db = Open())
-        using (SqliteCommand cmd = new SqliteCommand(sql, db))
-        {
-            for (int i = 0; i < values.Length; i++) cmd.Parameters.AddWithValue("$" + i, values[i]);
+        using (SqliteCommand cmd = Command(sql, db, values))
             cmd.ExecuteNonQuery();
-        }
+    }
+
+    static SqliteCommand Command(string sql, SqliteConnection db, object[] values)
+    {
+        SqliteCommand cmd = new SqliteCommand(sql, db);
+        for (int i = 0; i < values.Length; i++) cmd.Parameters.AddWithValue("$" + i, values[i]);
+        return cmd;
     }
 
     SqliteConnection Open()
@@ -109,5 +114,6 @@ public sealed class Game : IDisposable
     {
         Directory.SetCurrentDirectory(Path.GetTempPath());
         context.Unload();
+        if (Directory.Exists(Folder)) Directory.Delete(Folder, true);
     }
 }

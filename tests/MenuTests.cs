@@ -59,7 +59,7 @@ public class MenuTests
             game.Do("click btnManlalaro", "button Maria");
             Assert.Contains("gui button: Jose", game.Do("show"));
             game.Do("button Jose", "click btnPiliin", "wait 1");
-            Assert.Equal("Jose", game.Value("select profile_name from player_profile where profile_status = 'Active'"));
+            Assert.Equal(new[] { "Jose" }, game.Rows("select profile_name from player_profile where profile_status = 'Active'").Select(r => (string)r[0]));
             Assert.Contains("text=\"Hi! Jose\"", game.Shown("txtUser"));
         }
     }

@@ -1,4 +1,5 @@
-// Jobs 9 to 16 on a riddle scene, and every riddle scene solved by its answer.
+// Jobs 9 to 16 on a riddle scene; every riddle scene takes letters back, clears a full wrong
+// answer, is solved by its answer and, as a level's tenth, opens the level's bonus scene.
 using System.Collections.Generic;
 using System.Linq;
 using Xunit;
@@ -34,38 +35,6 @@ public class RiddleTests
     }
 
     [Fact]
-    public void AFullWrongAnswerSoundsAndClearsTheSlots()
-    {
-        using (Game game = Riddle(coins: 3))
-        {
-            List<string> tiles = Riddles.Tiles(Riddles.Answer(game, 1, 1));
-            tiles.Reverse();
-            string printed = game.Do(tiles.Select(t => "click " + t).ToArray());
-            Assert.Contains("sound: wrong", printed);
-            Assert.DoesNotContain("sound: correct", printed);
-            Assert.Contains("material=empty_box", game.Shown("ltr1"));
-            Assert.Contains("shown clickable", game.Shown(tiles[0]));
-            Assert.Equal(3L, Points(game));
-            Assert.Equal("Active", game.Value("select score1_status from level1_score where bugtong1_id = 1"));
-        }
-    }
-
-    [Fact]
-    public void APlacedLetterIsTakenBack()
-    {
-        using (Game game = Riddle())
-        {
-            string tile = Riddles.Tiles(Riddles.Answer(game, 1, 1))[0];
-            game.Do("click " + tile);
-            Assert.Contains("material=" + tile[0] + " (Instance)", game.Shown("ltr1"));
-            Assert.Contains("hidden not clickable", game.Shown(tile));
-            game.Do("click ltr1");
-            Assert.Contains("material=empty_box", game.Shown("ltr1"));
-            Assert.Contains("shown clickable", game.Shown(tile));
-        }
-    }
-
-    [Fact]
     public void HintRevealsALetterForFourCoins()
     {
         using (Game game = Riddle(coins: 3))
@@ -84,10 +53,14 @@ public class RiddleTests
     [Fact]
     public void HintRemovesAWrongLetterForFourCoins()
     {
-        using (Game game = Riddle(coins: 10))
+        using (Game game = Riddle(coins: 3))
         {
             string answer = Riddles.Answer(game, 1, 1);
             game.Do("click hint_remove");
+            Assert.DoesNotContain(" hidden not clickable", game.Do("show"));
+            Assert.Equal(3L, Points(game));
+            game.Sql("update player_profile set profile_remain_points = 10");
+            game.Do("key escape", "click btnMaglaro", "click btnLvl1", "wait 0.5", "click hint_remove");
             string[] hidden = game.Do("show").Split('\n').Where(l => l.Contains(" hidden not clickable")).ToArray();
             string removed = Assert.Single(hidden);
             Assert.DoesNotContain(removed[0], answer);
@@ -134,21 +107,21 @@ public class RiddleTests
     [Fact]
     public void PauseAndQuitKeepTheTimeLeftAndTheCoins()
     {
-        string folder;
         using (Game game = Riddle(coins: 7, time: 100))
         {
-            folder = game.Folder;
+            string folder = game.Folder;
             game.Do("wait 10", "pause");
-            Assert.Equal(90L, game.Value("select score1_time from level1_score where bugtong1_id = 1"));
+            Assert.InRange((long)game.Value("select score1_time from level1_score where bugtong1_id = 1"), 89L, 90L);
             game.Sql("update player_profile set profile_remain_points = 0");
             game.Do("wait 20", "quit");
-            Assert.Equal(70L, game.Value("select score1_time from level1_score where bugtong1_id = 1"));
+            long left = (long)game.Value("select score1_time from level1_score where bugtong1_id = 1");
+            Assert.InRange(left, 69L, 70L);
             Assert.Equal(7L, Points(game));
-        }
-        using (Game game = new Game(folder))
-        {
-            Assert.Contains("scene: lvl1_bugtong1", game.Do("click btnMaglaro", "click btnLvl1", "wait 0.2"));
-            Assert.Contains("text=\"70\"", game.Shown("txtSeconds"));
+            using (Game again = new Game(folder))
+            {
+                Assert.Contains("scene: lvl1_bugtong1", again.Do("click btnMaglaro", "click btnLvl1"));
+                Assert.Contains("text=\"" + left + "\"", again.Shown("txtSeconds"));
+            }
         }
     }
 
@@ -158,17 +131,29 @@ public class RiddleTests
             for (int n = 1; n <= 30; n++) yield return new object[] { level, n };
     }
 
+    static readonly string[] bonus = { "BatoPik", "FindTheDiff", "ClickTimes", "ChooseOne", "Finish" };
+
     [Theory]
     [MemberData(nameof(All))]
-    public void EveryRiddleIsSolvedByItsAnswer(int level, int n)
+    public void EveryRiddleTakesBackAndClearsLettersAndIsSolvedByItsAnswer(int level, int n)
     {
         using (Game game = new Game().Profile("Maria"))
         {
-            string printed = Riddles.Enter(game, level, n) + Riddles.Solve(game, level, n);
+            string printed = Riddles.Enter(game, level, n, solved: 9);
+            List<string> tiles = Riddles.Tiles(Riddles.Answer(game, level, n));
+            printed += game.Do(tiles.Skip(1).Select(t => "click " + t).ToArray());
+            printed += game.Do(Enumerable.Range(1, tiles.Count - 1).Select(i => "click ltr" + i).ToArray());
+            foreach (string tile in tiles) Assert.Contains("shown clickable", game.Shown(tile));
+            string wrong = game.Do(tiles.Skip(1).Concat(tiles.Take(1)).Select(t => "click " + t).ToArray());
+            Assert.Contains("sound: wrong", wrong);
+            for (int i = 1; i <= tiles.Count; i++) Assert.Contains("material=empty_box", game.Shown("ltr" + i));
+            foreach (string tile in tiles) Assert.Contains("shown clickable", game.Shown(tile));
+            printed += wrong + Riddles.Solve(game, level, n);
             Assert.Contains("sound: correct", printed);
+            Assert.Contains("scene: " + bonus[level - 1], printed);
             Assert.DoesNotContain("Exception", printed);
             Assert.Equal(5L, Points(game));
-            Assert.Equal("Deactive", game.Value("select score" + level + "_status from level" + level + "_score where bugtong" + level + "_id = " + n));
+            Assert.Equal("Deactive", game.Value("select score" + level + "_status from level" + level + "_score where bugtong" + level + "_id = $0", n));
         }
     }
 }

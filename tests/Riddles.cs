@@ -30,7 +30,7 @@ public static class Riddles
 
     public static string Answer(Game game, int level, int n)
     {
-        return (string)game.Value("select bugtong" + level + "_answer from level" + level + "_bugtong where bugtong" + level + "_id = " + n);
+        return (string)game.Value("select bugtong" + level + "_answer from level" + level + "_bugtong where bugtong" + level + "_id = $0", n);
     }
 
     /// <summary>The tiles of the answer in order: a repeated letter's tiles are a, a1, a2.</summary>

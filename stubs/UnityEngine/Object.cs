@@ -103,7 +103,7 @@ namespace UnityEngine
 
         internal override bool Alive { get { return !destroyed && (object)gameObject != null && gameObject.Alive; } }
 
-        public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
+        public override string name { get { return gameObject.name; } }
         public Transform transform { get { return gameObject.transform; } }
         public Renderer renderer { get { return gameObject.renderer; } }
         public Collider collider { get { return gameObject.collider; } }
@@ -115,10 +115,7 @@ namespace UnityEngine
         public Component GetComponent(string type) { return gameObject.GetComponent(type); }
     }
 
-    public class Behaviour : Component
-    {
-        public bool enabled = true;
-    }
+    public class Behaviour : Component { }
 
     public class MonoBehaviour : Behaviour
     {
@@ -138,7 +135,6 @@ namespace UnityEngine
     public class Transform : Component
     {
         public Vector3 position;
-        public Transform parent;
     }
 
     public class Renderer : Component

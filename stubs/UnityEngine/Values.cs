@@ -48,7 +48,7 @@ namespace UnityEngine
     {
         public static float Pow(float f, float p) { return (float)Math.Pow(f, p); }
 
-        public static float Clamp01(float value) { return value < 0f ? 0f : value > 1f ? 1f : value; }
+        internal static float Clamp01(float value) { return value < 0f ? 0f : value > 1f ? 1f : value; }
     }
 
     public static class Random
@@ -57,8 +57,6 @@ namespace UnityEngine
 
         /// <summary>max is excluded.</summary>
         public static int Range(int min, int max) { return max <= min ? min : random.Next(min, max); }
-
-        public static float Range(float min, float max) { return min + (float)random.NextDouble() * (max - min); }
     }
 
     public static class Time
