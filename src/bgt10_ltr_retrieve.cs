@@ -12,9 +12,8 @@ public class bgt10_ltr_retrieve : MonoBehaviour {
 	
 	}
 	private void OnMouseDown() {
-		// Only one character is kept, so this comparison with a longer name is always unequal.
 		obj_mat = this.gameObject.renderer.material.name.Substring(0,1);
-		if (obj_mat != "empty_box") {
+		if (!this.gameObject.renderer.material.name.StartsWith("empty_box")) {
 			// The letter 'i' has two choice objects, named "i" and "i1"; the second is restored if
 			// the first is already shown.
 			if (obj_mat == "i") {

@@ -17,7 +17,7 @@ public class bgt17_ltr_retrieve : MonoBehaviour {
 		
 		obj_mat = (this.gameObject.renderer.material).name.Substring(0,1);
 		
-		if(obj_mat != "empty_box") {
+		if(!(this.gameObject.renderer.material).name.StartsWith("empty_box")) {
 		if(obj_mat == "a") {
 			if(GameObject.Find(obj_mat).renderer.enabled) {
 				if(GameObject.Find(obj_mat + "1").renderer.enabled) {

@@ -19,7 +19,7 @@ public class bgt23_ltr_retrieve : MonoBehaviour {
 	
 	void OnMouseDown(){
 		obj_mat = (this.gameObject.renderer.material.name).Substring(0,1);
-		if(obj_mat != "empty_box" )
+		if(!(this.gameObject.renderer.material.name).StartsWith("empty_box") )
 		{
 			
 			if(obj_mat == "a"){

@@ -17,7 +17,7 @@ public class bgt2_20_ltr_retrieve : MonoBehaviour {
 	/// </summary>
 	void OnMouseDown(){
 		obj_mat = renderer.material.name.Substring(0,1);
-		if(obj_mat != "empty_box"){
+		if(!renderer.material.name.StartsWith("empty_box")){
 			GameObject.Find(obj_mat).renderer.enabled = true;
 			GameObject.Find(obj_mat).collider.enabled = true;
 			renderer.material = emptybox;

@@ -24,7 +24,7 @@ public class bgt2_27_ltr_retrieve : MonoBehaviour {
 		// finds the choice to show again.
 		obj_mat = gameObject.renderer.material.name.Substring(0, 1);
 		
-		if (obj_mat != "empty_box")
+		if (!gameObject.renderer.material.name.StartsWith("empty_box"))
 		{
 			GameObject.Find(obj_mat).renderer.enabled = true;
 			GameObject.Find(obj_mat).collider.enabled = true;

@@ -15,10 +15,8 @@ public class bgt2_2_ltr_retrieve : MonoBehaviour {
 	}
 	
 	void OnMouseDown(){
-		// Only the first character of the material name is kept, so the comparison with
-		// "empty_box" below is never equal.
 		obj_mat = renderer.material.name.Substring(0,1);
-		if(obj_mat != "empty_box"){
+		if(!renderer.material.name.StartsWith("empty_box")){
 			if(obj_mat == "b"){
 				// For "b" and "i" there are two tiles; the one named by the letter alone is
 				// restored first, otherwise the one with "1" appended.

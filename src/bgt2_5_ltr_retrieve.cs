@@ -20,10 +20,8 @@ public class bgt2_5_ltr_retrieve : MonoBehaviour
 
     void OnMouseDown()
     {
-        // Only the first character is kept, so the comparison with empty_box below is always
-        // unequal.
         obj_mat = renderer.material.name.Substring(0, 1);
-        if (obj_mat != "empty_box")
+        if (!renderer.material.name.StartsWith("empty_box"))
         {
             // The letter i has two choice tiles, named i and i1; if i is showing, i1 is restored
             // instead.

@@ -23,7 +23,7 @@ public class bgt3_17_ltr_retrieve : MonoBehaviour
 		// Only the first character of the material name is kept, so the letter is looked up by the
 		// object named with that character.
 		obj_mat = gameObject.renderer.material.name.Substring(0,1);
-		if(obj_mat!="empty_box")
+		if(!gameObject.renderer.material.name.StartsWith("empty_box"))
 		{
 			if(obj_mat!="a")
 			{

@@ -22,7 +22,7 @@ public class bgt3_18_ltr_retrieve : MonoBehaviour
 	{
 		// Only the first character of the material name is used to find the letter tile by name.
 		obj_mat = gameObject.renderer.material.name.Substring(0,1);
-		if(obj_mat!="empty_box")
+		if(!gameObject.renderer.material.name.StartsWith("empty_box"))
 		{
 			if(obj_mat!="i")
 			{

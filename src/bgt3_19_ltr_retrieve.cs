@@ -21,7 +21,7 @@ public class bgt3_19_ltr_retrieve : MonoBehaviour {
 		// Only the first character is kept, so the choice tile is found by an object named after
 		// that letter.
 		obj_mat = gameObject.renderer.material.name.Substring(0,1);
-		if(obj_mat != "empty_box"){
+		if(!gameObject.renderer.material.name.StartsWith("empty_box")){
 			// "a" has two choice tiles, "a" and "a1"; if "a" is still showing, the other one is
 			// brought back.
 			if(obj_mat == "a"){

@@ -18,7 +18,7 @@ public class bgt4_3_ltr_retrieve : MonoBehaviour {
 		// Only the first character is kept, so tile objects must be named by their single letter
 		// for Find to locate them.
 		obj_mat=gameObject.renderer.material.name.Substring(0,1);
-		if(obj_mat != "empty_box"){
+		if(!gameObject.renderer.material.name.StartsWith("empty_box")){
 			GameObject.Find(obj_mat).renderer.enabled = true;
 			GameObject.Find(obj_mat).collider.enabled = true;
 			gameObject.renderer.material = emptybox;

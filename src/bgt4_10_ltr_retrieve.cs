@@ -18,11 +18,9 @@ public class bgt4_10_ltr_retrieve : MonoBehaviour {
 
 	void OnMouseDown()
 	{
-		// Only the first character is kept, so the comparison with "empty_box" below is always
-		// unequal.
 		obj_mat = gameObject.renderer.material.name.Substring(0,1);
 		
-		if(obj_mat != "empty_box")
+		if(!gameObject.renderer.material.name.StartsWith("empty_box"))
 		{
 			// Letters that appear more than once have extra choice objects named with suffixes 1
 			// and 2, found here by name.

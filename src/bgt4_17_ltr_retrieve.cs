@@ -20,10 +20,8 @@ public class bgt4_17_ltr_retrieve : MonoBehaviour {
 
 	void OnMouseDown()
 	{
-		// obj_mat holds one character, so it never equals "empty_box" and the check below always
-		// passes.
 		obj_mat = gameObject.renderer.material.name.Substring(0,1);
-		if(obj_mat != "empty_box")
+		if(!gameObject.renderer.material.name.StartsWith("empty_box"))
 		{
 			// Two tiles can carry "a": the first goes back to the object "a", and the second to
 			// "a1" when "a" is already shown.

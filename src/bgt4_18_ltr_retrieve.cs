@@ -20,10 +20,8 @@ public class bgt4_18_ltr_retrieve : MonoBehaviour {
 
 	void OnMouseDown()
 	{
-		// A one-character string never equals "empty_box", so an empty slot also goes through and
-		// looks up the tile "e".
 		obj_mat = gameObject.renderer.material.name.Substring(0,1);
-		if(obj_mat != "empty_box")
+		if(!gameObject.renderer.material.name.StartsWith("empty_box"))
 		{
 			// Each letter needs its own scene object with that name, since duplicates are not
 			// handled here.

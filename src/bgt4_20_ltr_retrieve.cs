@@ -22,7 +22,7 @@ public class bgt4_20_ltr_retrieve : MonoBehaviour {
 		// exactly that letter.
 		obj_mat = gameObject.renderer.material.name.Substring(0, 1);	
 		
-		if(obj_mat!="empty_box")
+		if(!gameObject.renderer.material.name.StartsWith("empty_box"))
 		{
 			
 				GameObject.Find(obj_mat).renderer.enabled = true;

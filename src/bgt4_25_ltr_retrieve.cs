@@ -20,7 +20,7 @@ public class bgt4_25_ltr_retrieve : MonoBehaviour {
 		// Only the first character of the slot's material name is kept, which is the letter.
 		obj_mat = gameObject.renderer.material.name.Substring(0,1);
 		
-		if(obj_mat != "empty_box")
+		if(!gameObject.renderer.material.name.StartsWith("empty_box"))
 		{
 			// The letter "a" has several choice tiles, named "a", "a1", "a2", "a3"; the first
 			// hidden one in that order is shown again.

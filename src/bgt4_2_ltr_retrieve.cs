@@ -22,7 +22,7 @@ public class bgt4_2_ltr_retrieve : MonoBehaviour {
 		// first character of its material name.
 		obj_mat = gameObject.renderer.material.name.Substring(0, 1);	
 		
-		if(obj_mat!="empty_box")
+		if(!gameObject.renderer.material.name.StartsWith("empty_box"))
 		{
 			// Letters that appear more than once among the choices have tiles named by the letter
 			// plus a digit; "p" has three copies, "a", "n" and "i" have two.

@@ -21,7 +21,7 @@ public class bgt4_9_ltr_retrieve : MonoBehaviour {
 		// The first character of the material name is used as the name of the choice object to
 		// show again.
 		obj_mat = renderer.material.name.Substring(0,1);
-		if(obj_mat != "empty_box")
+		if(!renderer.material.name.StartsWith("empty_box"))
 		{
 			// GameObject.Find runs on every call, so a choice object named after that character
 			// has to exist in the scene.

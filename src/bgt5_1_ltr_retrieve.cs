@@ -19,7 +19,7 @@ public class bgt5_1_ltr_retrieve : MonoBehaviour {
 	void OnMouseDown()
 	{
 		obj_mat = renderer.material.name.Substring(0,1);
-		if(obj_mat != "empty_box")
+		if(!renderer.material.name.StartsWith("empty_box"))
 		{
 			// This answer has two "o" choices, named "o" and "o1"; if "o" is already visible the
 			// second one is the one shown again.

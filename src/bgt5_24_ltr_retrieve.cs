@@ -18,9 +18,7 @@ public class bgt5_24_ltr_retrieve : MonoBehaviour {
 	/// </summary>
 	void OnMouseDown(){
         obj_mat = gameObject.renderer.material.name.Substring(0, 1);
-		// obj_mat is only one character long, so it never equals "empty_box", and an empty slot
-		// also goes through this branch under the name "e".
-		if(obj_mat!="empty_box"){
+		if(!gameObject.renderer.material.name.StartsWith("empty_box")){
             // The letters "k" and "a" each have two tiles, named "k"/"k1" and "a"/"a1". If the
             // first tile is already visible, the second one is restored instead.
             if (obj_mat == "k")

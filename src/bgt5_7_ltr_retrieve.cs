@@ -15,7 +15,7 @@ public class bgt5_7_ltr_retrieve : MonoBehaviour {
 	
 	void OnMouseDown(){
 		obj_mat = gameObject.renderer.material.name.Substring(0, 1);
-		if(obj_mat!="empty_box"){
+		if(!gameObject.renderer.material.name.StartsWith("empty_box")){
 			if(obj_mat=="a"){
 				if(GameObject.Find(obj_mat).renderer.enabled == true){
 					if(GameObject.Find(obj_mat+"1").renderer.enabled == true){

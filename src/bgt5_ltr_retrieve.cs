@@ -15,11 +15,9 @@ public class bgt5_ltr_retrieve : MonoBehaviour
 	{}
 	
 	void OnMouseDown() {
-		// Only one character is taken, so this can never equal "empty_box" and the outer check
-		// always passes.
 		obj_mat = gameObject.renderer.material.name.Substring(0, 1);	
 		
-		if (obj_mat != "empty_box") {
+		if (!gameObject.renderer.material.name.StartsWith("empty_box")) {
 			// "a" has three choice tiles (a, a1, a2) and "n" has two; the first hidden one is
 			// shown again.
 			if (obj_mat == "a") {
