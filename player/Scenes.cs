@@ -173,9 +173,8 @@ public static class Scenes
         }
         List<GameObject> check = new List<GameObject>(), uncheck = new List<GameObject>(), tiles = new List<GameObject>();
         string letters = answer;
-        // No filler e: an empty slot reads as "e", and some retrieve scripts restore tile "e" for it.
         for (char c = 'a'; c <= 'z' && letters.Length < Math.Max(choices, answer.Length); c++)
-            if (c != 'e' && answer.IndexOf(c) < 0) letters += c;
+            if (answer.IndexOf(c) < 0) letters += c;
         for (int i = 0; i < letters.Length; i++)
         {
             int before = letters.Substring(0, i).Split(letters[i]).Length - 1;
