@@ -102,6 +102,14 @@ public class RiddleTests
             Assert.Equal(350L, game.Value("select score1_time from level1_score where bugtong1_id = 1"));
             Assert.Contains("scene: map", game.Do("click btnEnd"));
         }
+        for (int level = 2; level <= 5; level++)
+            using (Game game = new Game().Profile("Maria"))
+            {
+                game.Sql("update player_profile set profile_remain_points = 12");
+                Riddles.Enter(game, level, 3, time: 2);
+                Assert.Contains("scene: timesup", game.Do("wait 3"));
+                Assert.Equal(0L, Points(game));
+            }
     }
 
     [Fact]
