@@ -1,5 +1,5 @@
 using UnityEngine;
-using disableDemand;
+using System.Data;
 using Mono.Data.SqliteClient;
 
 public class bgt17_hint_remove : MonoBehaviour {

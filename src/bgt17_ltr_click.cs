@@ -1,5 +1,5 @@
 using UnityEngine;
-using disableDemand;
+using System.Data;
 
 public class bgt17_ltr_click : MonoBehaviour {
 		

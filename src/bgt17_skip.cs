@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using System;
-using disableDemand;
+using System.Data;
 using Mono.Data.SqliteClient;
 
 public class bgt17_skip : MonoBehaviour {

@@ -1,5 +1,5 @@
 using UnityEngine;
-using disableDemand;
+using System.Data;
 using Mono.Data.SqliteClient;
 
 public class bgt18_hint_add : MonoBehaviour {

@@ -1,5 +1,5 @@
 using UnityEngine;
-using disableDemand;
+using System.Data;
 
 public class bgt18_ltr_retrieve : MonoBehaviour {
 		public Material emptybox;
