@@ -60,7 +60,7 @@ public class bgt10 : MonoBehaviour {
 	void Update () {
 		txtCoins.text = num_coin.ToString();
 		audio.volume = 0.5f;
-		if (!(bool)GameObject.Find("One shot audio")) {
+		if (!GameObject.Find("One shot audio")) {
 			audio.volume = 0.5f;
 		}
 		

@@ -10,11 +10,11 @@ public class bgt21_ltr_click : MonoBehaviour {
 
 	void Start()
 	{		
-		ltr[0] = (GameObject) GameObject.Find("ltr1");
-		ltr[1] = (GameObject) GameObject.Find ("ltr2");
-		ltr[2] = (GameObject) GameObject.Find ("ltr3");
-		ltr[3] = (GameObject) GameObject.Find ("ltr4");
-		ltr[4] = (GameObject) GameObject.Find ("ltr5");
+		ltr[0] = GameObject.Find("ltr1");
+		ltr[1] = GameObject.Find ("ltr2");
+		ltr[2] = GameObject.Find ("ltr3");
+		ltr[3] = GameObject.Find ("ltr4");
+		ltr[4] = GameObject.Find ("ltr5");
 	}
 
 	void Update()

@@ -22,7 +22,7 @@ public class bgt3_5_skip : MonoBehaviour {
     void skip(){
         
         //for random number generator
-        bugtong_id = (int)Random.Range(1,btnMaglaro_click.bgtLast);
+        bugtong_id = Random.Range(1,btnMaglaro_click.bgtLast);
         
         dbAccess db1 = GetComponent<dbAccess>();
         db1.OpenDB("bugtong.db");

@@ -259,7 +259,7 @@ public class bgt4_3 : MonoBehaviour {
 	/// other riddle is solved.
 	/// </summary>
 	void rand(){
-		bugtong_nxt = UnityEngine.Random.Range(1,(int)btnMaglaro_click.bgtLast);
+		bugtong_nxt = UnityEngine.Random.Range(1,btnMaglaro_click.bgtLast);
 		if(bugtong_nxt == bugtong_id){
 			rand ();
 		}

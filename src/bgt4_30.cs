@@ -245,7 +245,7 @@ public class bgt4_30 : MonoBehaviour {
 	/// triggers another draw, which never ends if every other riddle is solved.
 	/// </summary>
 	void rand(){
-		bugtong_nxt = UnityEngine.Random.Range(1,(int)btnMaglaro_click.bgtLast);
+		bugtong_nxt = UnityEngine.Random.Range(1,btnMaglaro_click.bgtLast);
 		if(bugtong_nxt == bugtong_id){
 			rand ();
 		}

@@ -23,7 +23,7 @@ public class bgt4_3_skip : MonoBehaviour {
 	void skip () {
 		// The id is a float but is drawn from an int range, so it always holds a whole number,
 		// from 1 to bgtLast minus 1.
-		bugtong_id = UnityEngine.Random.Range(1,(int)btnMaglaro_click.bgtLast);
+		bugtong_id = UnityEngine.Random.Range(1,btnMaglaro_click.bgtLast);
 		
 		dbAccess dbAccess = GetComponent<dbAccess>();
 		dbAccess.OpenDB("bugtong.db");

@@ -266,7 +266,7 @@ public class bgt5_23 : MonoBehaviour
 	/// one is found; with none left it never ends.
 	/// </summary>
 	void rand(){
-		bugtong_nxt = Random.Range ((int)1, (int)btnMaglaro_click.bgtLast);
+		bugtong_nxt = Random.Range (1, btnMaglaro_click.bgtLast);
 		
 		if (bugtong_nxt == bugtong_id) {
 			rand ();

@@ -20,7 +20,7 @@ public class bgt5_23_skip : MonoBehaviour {
 	
 	void skip(){
 		// Integer range excludes bgtLast; the value is stored in a float but holds a whole number.
-		bugtong_id = Random.Range((int)1,(int)btnMaglaro_click.bgtLast);
+		bugtong_id = Random.Range(1,btnMaglaro_click.bgtLast);
 		
 		dbAccess dbObj = this.GetComponent<dbAccess>();
 		dbObj.OpenDB("bugtong.db");
