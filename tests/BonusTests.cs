@@ -1,4 +1,4 @@
-// Jobs 17 to 21: the tenth solved riddle of a level opens its bonus game, which pays into the
+// The tenth solved riddle of a level opens its bonus game, which pays into the
 // Active profile and returns to the map; level 5 ends on the finish screen.
 using System.Collections.Generic;
 using System.Linq;

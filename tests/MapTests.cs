@@ -1,4 +1,4 @@
-// Jobs 8 and 22: the map opens levels in order and starts or resumes a riddle; Escape goes back
+// The map opens levels in order and starts or resumes a riddle; Escape goes back
 // to the menu from the map, a riddle and the high scores.
 using Xunit;
 

@@ -1,4 +1,4 @@
-// Jobs 1 to 7 of the main menu, typed into the player as a user would.
+// The main menu: profiles, settings, credits, exit and high scores, typed into the player as a user would.
 using System;
 using System.Linq;
 using Xunit;

@@ -1,4 +1,4 @@
-// Jobs 9 to 16 on a riddle scene; every riddle scene takes letters back, clears a full wrong
+// Playing a riddle scene; every riddle scene takes letters back, clears a full wrong
 // answer, is solved by its answer and, as a level's tenth, opens the level's bonus scene.
 using System.Collections.Generic;
 using System.Linq;
