@@ -501,8 +501,14 @@ public class bgt7 : MonoBehaviour {
 
 				for(int cnt = 0; cnt <= 7; cnt++)
 				{
-					ltr_choices[cnt].renderer.enabled = true;
-					ltr_choices[cnt].collider.enabled = true;
+					for(int s = 0; s <= 3; s++)
+					{
+						if(ltr[s].collider.enabled == true && ltr[s].renderer.material.name.Substring(0,1) == ltr_choices[cnt].renderer.material.name.Substring(0,1))
+						{
+							ltr_choices[cnt].renderer.enabled = true;
+							ltr_choices[cnt].collider.enabled = true;
+						}
+					}
 				}
 				
 				// Only slots whose collider is still enabled are cleared. Letters placed by a hint
