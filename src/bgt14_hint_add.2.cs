@@ -4,7 +4,7 @@ using UnityEngine;
 /// Hint button that fills the first empty box with its right letter for 4 coins.
 /// </summary>
 public class bgt14_hint_add : MonoBehaviour {
-	public static string[] hint= new string[5];
+	public static string[] hint= new string[6];
 
 	public Texture clicked;
 	public Texture unclicked;
