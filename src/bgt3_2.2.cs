@@ -157,7 +157,7 @@ public class bgt3_2 : MonoBehaviour {
 			}
 			for(int j = 0; j <= 5; j++)
 			{
-				if(ltr[j].collider.enabled == false)
+				if(ltr[j].collider.enabled == true)
 				{
 					ltr[j].renderer.material = empty_box;
 				}
