@@ -112,8 +112,12 @@ public class bgt11 : MonoBehaviour {
 			AudioSource.PlayClipAtPoint (wrong, Camera.main.transform.position);
 			bgt11_ltr_click.counter = 0;
 			for (int z = 0; z <= 7; z++) {
-				ltr_choices[z].renderer.enabled = true;
-				ltr_choices[z].collider.enabled = true;
+				for (int s = 0; s <= ltr.Length - 1; s++) {
+					if (ltr[s].collider.enabled == true && ltr[s].renderer.material.name.Substring(0,1) == ltr_choices[z].renderer.material.name.Substring(0,1)) {
+						ltr_choices[z].renderer.enabled = true;
+						ltr_choices[z].collider.enabled = true;
+					}
+				}
 			}
 			for (int b = 0; b <= 5; b++) {
 				if (ltr[b].collider.enabled == true) {

@@ -165,8 +165,12 @@ public class bgt12 : MonoBehaviour {
 			AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
 			bgt12_ltr_click.counter = 0;
 			for(int i =0; i<= 7; i++){
-				ltr_choices[i].renderer.enabled=true;
-				ltr_choices[i].collider.enabled= true;
+				for(int s = 0; s <= ltr.Length - 1; s++) {
+					if(ltr[s].collider.enabled == true && ltr[s].renderer.material.name.Substring(0,1) == ltr_choices[i].renderer.material.name.Substring(0,1)) {
+						ltr_choices[i].renderer.enabled=true;
+						ltr_choices[i].collider.enabled= true;
+					}
+				}
 			}
 			// Only slots with their collider on are cleared. Letters revealed by a hint keep
 			// theirs.

@@ -163,8 +163,12 @@ public class bgt16 : MonoBehaviour
 				bgt16_ltr_click.counter = 0;
 				
 				for (int h = 0; h <= 7; h++) {
-					ltr_choices [h].renderer.enabled = true;
-					ltr_choices [h].collider.enabled = true;
+					for (int s = 0; s <= ltr.Length - 1; s++) {
+						if (ltr[s].collider.enabled == true && ltr[s].renderer.material.name.Substring(0,1) == ltr_choices[h].renderer.material.name.Substring(0,1)) {
+							ltr_choices [h].renderer.enabled = true;
+							ltr_choices [h].collider.enabled = true;
+						}
+					}
 				}
 
 				// Slots filled by a hint have their collider disabled, so they keep their letter

@@ -162,8 +162,12 @@ public class bgt17 : MonoBehaviour
 				bgt17_ltr_click.counter = 0;
 				
 				for (int h = 0; h <= 9; h++) {
-					ltr_choices [h].renderer.enabled = true;
-					ltr_choices [h].collider.enabled = true;
+					for (int s = 0; s <= ltr.Length - 1; s++) {
+						if (ltr[s].collider.enabled == true && ltr[s].renderer.material.name.Substring(0,1) == ltr_choices[h].renderer.material.name.Substring(0,1)) {
+							ltr_choices [h].renderer.enabled = true;
+							ltr_choices [h].collider.enabled = true;
+						}
+					}
 				}
 				
 				// Hinted slots have their collider off and are kept; the rest are emptied.

@@ -172,7 +172,7 @@ public class bgt2 : MonoBehaviour
 		
 		else if (audio_wrong==true)
 		{
-			// All seven slots filled but wrong: the letters are cleared and every choice tile is
+			// All seven slots filled but wrong: the letters are cleared and every placed choice tile is
 			// shown again.
 			if ((ltr[0].renderer.material.name).Substring(0,9)!="empty_box" && 
 			(ltr[1].renderer.material.name).Substring(0,9)!="empty_box" &&
@@ -188,8 +188,14 @@ public class bgt2 : MonoBehaviour
 				// Loops over indices 0 to 7 and so needs all eight ltr_choices entries.
 				for (int y = 0; y <=7 ; y++ )
 				{
-					ltr_choices[y].renderer.enabled = true;
-					ltr_choices[y].collider.enabled = true;
+					for (int s = 0; s <= ltr.Length - 1; s++)
+					{
+						if(ltr[s].collider.enabled == true && ltr[s].renderer.material.name.Substring(0,1) == ltr_choices[y].renderer.material.name.Substring(0,1))
+						{
+							ltr_choices[y].renderer.enabled = true;
+							ltr_choices[y].collider.enabled = true;
+						}
+					}
 				}	
 		
 				for (int y = 0; y <=(ltr.Length-1) ; y++ )

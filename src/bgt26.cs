@@ -149,14 +149,18 @@ public class bgt26 : MonoBehaviour {
 		    		ltr [1].renderer.material.name.Substring (0, 9) != "empty_box" && 
 		   			ltr [2].renderer.material.name.Substring (0, 9) != "empty_box" &&
 		          ltr [3].renderer.material.name.Substring (0, 9) != "empty_box") {
-						// All four slots are filled but the answer is wrong. All eight choices
+						// All four slots are filled but the answer is wrong. The placed choices
 						// come back. Only slots with an enabled collider are cleared, so letters
 						// placed by a hint stay.
 						AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
 						bgt26_ltr_click.counter=0;
 						for(int i=0;i<=7;i++){
-							ltr_choices[i].renderer.enabled=true;
-							ltr_choices[i].collider.enabled=true;
+							for(int s = 0; s <= ltr.Length - 1; s++) {
+								if (ltr[s].collider.enabled == true && ltr[s].renderer.material.name.Substring(0,1) == ltr_choices[i].renderer.material.name.Substring(0,1)) {
+									ltr_choices[i].renderer.enabled=true;
+									ltr_choices[i].collider.enabled=true;
+								}
+							}
 						}
 						for(int i=0;i<=3;i++){
 							if(ltr[i].collider.enabled){

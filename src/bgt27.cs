@@ -167,8 +167,12 @@ public class bgt27 : MonoBehaviour {
 			bgt27_ltr_click.counter = 0;
 			
 			for(int a = 0;a <= 7;a ++){
-				ltr_choices[a].renderer.enabled = true;
-				ltr_choices[a].collider.enabled = true;
+				for(int s = 0; s <= ltr.Length - 1; s++) {
+					if(ltr[s].collider.enabled == true && ltr[s].renderer.material.name.Substring(0,1) == ltr_choices[a].renderer.material.name.Substring(0,1)) {
+						ltr_choices[a].renderer.enabled = true;
+						ltr_choices[a].collider.enabled = true;
+					}
+				}
 			}
 			
 			// Boxes with their collider turned off were filled by a hint and keep their letter;

@@ -127,8 +127,12 @@ public class bgt2_11 : MonoBehaviour {
 				AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
 				bgt2_11_ltr_click.counter = 0;
 				for (int i = 0; i<=7; i++){
-					ltr_choices[i].renderer.enabled = true;
-					ltr_choices[i].collider.enabled = true;				
+					for (int s = 0; s <= ltr.Length - 1; s++) {
+						if(ltr[s].collider.enabled == true && ltr[s].renderer.material.name.Substring(0,1) == ltr_choices[i].renderer.material.name.Substring(0,1)) {
+							ltr_choices[i].renderer.enabled = true;
+							ltr_choices[i].collider.enabled = true;
+						}
+					}
 				}
 				// Boxes filled by a hint have their collider off and keep their letter.
 				for (int i=0; i<=5; i++){

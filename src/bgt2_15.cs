@@ -204,13 +204,17 @@ public class bgt2_15 : MonoBehaviour {
 					//reset click counter
 					bgt2_15_ltr_click.counter = 0;
 					
-					// With all boxes full and wrong, every choice is shown again and each box
+					// With all boxes full and wrong, every placed choice is shown again and each box
 					// still clickable is emptied; hinted boxes keep their letter because hint_add
 					// disables their collider.
 					for(int a=0; a<=7; a++) {
 						//enable choices
-						ltr_choices[a].renderer.enabled = true;
-						ltr_choices[a].collider.enabled = true;
+						for(int s = 0; s <= ltr.Length - 1; s++) {
+							if(ltr[s].collider.enabled == true && ltr[s].renderer.material.name.Substring(0,1) == ltr_choices[a].renderer.material.name.Substring(0,1)) {
+								ltr_choices[a].renderer.enabled = true;
+								ltr_choices[a].collider.enabled = true;
+							}
+						}
 					}
 					
 					for(int i=0; i<=6; i++) {

@@ -132,8 +132,12 @@ public class bgt2_16 : MonoBehaviour {
 			AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
 			bgt2_16_ltr_click.counter = 0;
 			for(int x=0; x<=7; x++){
-				ltr_choices[x].renderer.enabled = true;
-				ltr_choices[x].collider.enabled = true;
+				for(int s = 0; s <= ltr.Length - 1; s++) {
+					if(ltr[s].collider.enabled == true && ltr[s].renderer.material.name.Substring(0,1) == ltr_choices[x].renderer.material.name.Substring(0,1)) {
+						ltr_choices[x].renderer.enabled = true;
+						ltr_choices[x].collider.enabled = true;
+					}
+				}
 			}
 			// Slots with disabled colliders hold hint letters and are kept; only player-placed
 			// letters are cleared.

@@ -159,11 +159,15 @@ public class bgt2_18 : MonoBehaviour {
 			//wrong sound effect
 			AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
 			bgt2_18_ltr_click.counter=0;
-			// All choices are shown again, and boxes whose collider is still on are emptied. Boxes
+			// The placed choices are shown again, and boxes whose collider is still on are emptied. Boxes
 			// filled by a hint have their collider off, so they keep their letter.
 			for (int x = 0; x <=7; x++){
-				ltr_choices[x].renderer.enabled = true;	
-				ltr_choices[x].collider.enabled = true;		
+				for (int s = 0; s <= ltr.Length - 1; s++) {
+					if(ltr[s].collider.enabled == true && ltr[s].renderer.material.name.Substring(0,1) == ltr_choices[x].renderer.material.name.Substring(0,1)) {
+						ltr_choices[x].renderer.enabled = true;
+						ltr_choices[x].collider.enabled = true;
+					}
+				}
 			}
 			
 			for (int x = 0; x <=7; x++){

@@ -145,10 +145,14 @@ public class bgt2_2 : MonoBehaviour {
             ){
             AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
             bgt2_2_ltr_click.counter = 0;
-            // Restores all eight choices, including ones hidden by the remove-letter hint.
+            // Restores the placed choices; ones hidden by the remove-letter hint stay hidden.
             for (int i=0;i<=7;i++){
-                ltr_choices[i].renderer.enabled = true;
-                ltr_choices[i].collider.enabled = true;
+                for (int s = 0; s <= ltr.Length - 1; s++) {
+                    if (ltr[s].collider.enabled == true && ltr[s].renderer.material.name.Substring(0,1) == ltr_choices[i].renderer.material.name.Substring(0,1)) {
+                        ltr_choices[i].renderer.enabled = true;
+                        ltr_choices[i].collider.enabled = true;
+                    }
+                }
             }
             for (int i = 0; i <= 4; i++)
             {

@@ -114,14 +114,18 @@ public class bgt2_21 : MonoBehaviour {
 		}else{
 			if(audio_wrong){
 				// Only when all seven boxes are filled and the word is still wrong: play the wrong
-				// sound, show all eight tiles again and empty every box the player filled. Boxes
+				// sound, show the placed tiles again and empty every box the player filled. Boxes
 				// with their collider off were filled by a hint and are kept.
 				if(ltr[0].renderer.material.name.Substring(0,9) != "empty_box" && ltr[1].renderer.material.name.Substring(0,9) != "empty_box" &&  ltr[2].renderer.material.name.Substring(0,9) != "empty_box" && ltr[3].renderer.material.name.Substring(0,9) != "empty_box" && ltr[4].renderer.material.name.Substring(0,9) != "empty_box" && ltr[5].renderer.material.name.Substring(0,9) != "empty_box" && ltr[6].renderer.material.name.Substring(0,9) != "empty_box"){
 					AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
 					bgt2_21_ltr_click.counter = 0;
 					for(int x = 0; x <= 7; x++){
-						ltr_choices[x].renderer.enabled = true;
-						ltr_choices[x].collider.enabled = true;
+						for(int s = 0; s <= ltr.Length - 1; s++) {
+							if(ltr[s].collider.enabled == true && ltr[s].renderer.material.name.Substring(0,1) == ltr_choices[x].renderer.material.name.Substring(0,1)) {
+								ltr_choices[x].renderer.enabled = true;
+								ltr_choices[x].collider.enabled = true;
+							}
+						}
 					}
 					for(int j = 0; j <= 6; j++){
 						if(ltr[j].collider.enabled){

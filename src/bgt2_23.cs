@@ -164,8 +164,12 @@ public class bgt2_23 : MonoBehaviour {
 			AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
 			bgt2_23_ltr_click.counter = 0;
 			for(int l = 0; l <= 7; l++){
-				ltr_choices[l].renderer.enabled = true;
-				ltr_choices[l].collider.enabled = true;
+				for(int s = 0; s <= ltr.Length - 1; s++) {
+					if(ltr[s].collider.enabled == true && ltr[s].renderer.material.name.Substring(0,1) == ltr_choices[l].renderer.material.name.Substring(0,1)) {
+						ltr_choices[l].renderer.enabled = true;
+						ltr_choices[l].collider.enabled = true;
+					}
+				}
 				
 			}
 			

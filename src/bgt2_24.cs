@@ -179,7 +179,7 @@ public class bgt2_24 : MonoBehaviour {
 		}
 		else {
 			if(audio_wrong == true) {
-				// Only when all four boxes are filled and wrong: every choice is shown again and
+				// Only when all four boxes are filled and wrong: every placed choice is shown again and
 				// the boxes still clickable are emptied, keeping hint letters, whose colliders are
 				// off.
 				if(ltr[0].renderer.material.name.Substring(0,9) != "empty_box" &&
@@ -190,8 +190,12 @@ public class bgt2_24 : MonoBehaviour {
 					bgt2_24_ltr_click.counter = 0;
 					
 					for(int x=0;x<=7;x++) {
-						ltr_choices[x].renderer.enabled=true;
-						ltr_choices[x].collider.enabled=true;
+						for(int s = 0; s <= ltr.Length - 1; s++) {
+							if(ltr[s].collider.enabled == true && ltr[s].renderer.material.name.Substring(0,1) == ltr_choices[x].renderer.material.name.Substring(0,1)) {
+								ltr_choices[x].renderer.enabled=true;
+								ltr_choices[x].collider.enabled=true;
+							}
+						}
 					}
 					
 					for(int ctr=0;ctr<=3;ctr++) {

@@ -158,8 +158,12 @@ public class bgt2_26 : MonoBehaviour {
 			AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
 			bgt2_26_ltr_click.counter = 0;
 			for(int y=0; y <= 7; y++){
-				ltr_choices[y].renderer.enabled = true;
-				ltr_choices[y].collider.enabled = true;
+				for(int s = 0; s <= ltr.Length - 1; s++) {
+					if(ltr[s].collider.enabled == true && ltr[s].renderer.material.name.Substring(0,1) == ltr_choices[y].renderer.material.name.Substring(0,1)) {
+						ltr_choices[y].renderer.enabled = true;
+						ltr_choices[y].collider.enabled = true;
+					}
+				}
 			}
 			// Only slots with an active collider are cleared, so letters placed by a hint stay in
 			// place.

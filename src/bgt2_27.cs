@@ -132,7 +132,7 @@ public class bgt2_27 : MonoBehaviour
 				} else {
 						if (audio_wrong) {
 								// All five tiles are filled and the word is wrong: play the wrong
-								// sound, show all eight choices again, and clear every tile that
+								// sound, show the placed choices again, and clear every tile that
 								// is still clickable. Hint tiles have their colliders off and keep
 								// their letters.
 								if (ltr [0].renderer.material.name.Substring (0, 9) != "empty_box" && ltr [1].renderer.material.name.Substring (0, 9) != "empty_box" && ltr [2].renderer.material.name.Substring (0, 9) != "empty_box" && ltr [3].renderer.material.name.Substring (0, 9) != "empty_box" && ltr [4].renderer.material.name.Substring (0, 9) != "empty_box") {
@@ -141,8 +141,12 @@ public class bgt2_27 : MonoBehaviour
 										bgt2_27_ltr_click.counter = 0;
 
 										for (int x = 0; x <= 7; x++) {
-												ltr_choices [x].renderer.enabled = true;
-												ltr_choices [x].collider.enabled = true;
+												for (int s = 0; s <= ltr.Length - 1; s++) {
+													if (ltr[s].collider.enabled == true && ltr[s].renderer.material.name.Substring(0,1) == ltr_choices[x].renderer.material.name.Substring(0,1)) {
+														ltr_choices [x].renderer.enabled = true;
+														ltr_choices [x].collider.enabled = true;
+													}
+												}
 										}
 
 										for (int x = 0; x <= 4; x++) {

@@ -204,8 +204,14 @@ public class bgt2_29 : MonoBehaviour {
 			
 			for(int j=0;j<=7;j++)
 			{
-				ltr_choices[j].renderer.enabled=true;
-				ltr_choices[j].collider.enabled=true;
+				for(int s = 0; s <= ltr.Length - 1; s++)
+				{
+					if(ltr[s].collider.enabled == true && ltr[s].renderer.material.name.Substring(0,1) == ltr_choices[j].renderer.material.name.Substring(0,1))
+					{
+						ltr_choices[j].renderer.enabled=true;
+						ltr_choices[j].collider.enabled=true;
+					}
+				}
 			}
 			
 			for(int k=0;k<=3;k++)

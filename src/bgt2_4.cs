@@ -161,7 +161,7 @@ public class bgt2_4 : MonoBehaviour {
 			 && ltr[4].renderer.material.name.Substring(0,9) != "empty_box" && ltr[5].renderer.material.name.Substring(0,9) != "empty_box"
 			 && ltr[6].renderer.material.name.Substring(0,9) != "empty_box" && ltr[7].renderer.material.name.Substring(0,9) != "empty_box")
 		{
-			// When all eight boxes are full and the answer is wrong, all tiles come back, and
+			// When all eight boxes are full and the answer is wrong, the placed tiles come back, and
 			// boxes whose collider is still on are emptied, so hint-placed letters stay.
 			if(audio_wrong == true)
 			{
@@ -169,8 +169,14 @@ public class bgt2_4 : MonoBehaviour {
 				bgt2_4_ltr_click.counter = 0;
 				for(int a = 0; a <= 7; a++)
 				{
-					ltr_choices[a].renderer.enabled = true;
-					ltr_choices[a].collider.enabled = true;
+					for(int s = 0; s <= ltr.Length - 1; s++)
+					{
+						if(ltr[s].collider.enabled == true && ltr[s].renderer.material.name.Substring(0,1) == ltr_choices[a].renderer.material.name.Substring(0,1))
+						{
+							ltr_choices[a].renderer.enabled = true;
+							ltr_choices[a].collider.enabled = true;
+						}
+					}
 				}
 				for(int i = 0; i <= 7; i++)
 				{

@@ -145,8 +145,14 @@ public class bgt2_5 : MonoBehaviour
             bgt2_5_ltr_click.counter = 0;
             for (int new_ltr = 0; new_ltr <= ltr.Length; new_ltr++)
             {
-                ltr_choices[new_ltr].renderer.enabled = true;
-                ltr_choices[new_ltr].collider.enabled = true;
+                for (int s = 0; s <= ltr.Length - 1; s++)
+                {
+                    if (ltr[s].collider.enabled == true && ltr[s].renderer.material.name.Substring(0,1) == ltr_choices[new_ltr].renderer.material.name.Substring(0,1))
+                    {
+                        ltr_choices[new_ltr].renderer.enabled = true;
+                        ltr_choices[new_ltr].collider.enabled = true;
+                    }
+                }
             }
             // Only tiles still clickable are cleared, so letters placed by a hint stay.
             for (int ltr_click = 0; ltr_click <= ltr.Length - 1; ltr_click++)

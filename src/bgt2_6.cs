@@ -130,8 +130,14 @@ public class bgt2_6 : MonoBehaviour
             AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
             for (int new_ltr = 0; new_ltr <= ltr_choices.Length - 1; new_ltr++)
             {
-                ltr_choices[new_ltr].renderer.enabled = true;
-                ltr_choices[new_ltr].collider.enabled = true;
+                for (int s = 0; s <= ltr.Length - 1; s++)
+                {
+                    if (ltr[s].collider.enabled == true && ltr[s].renderer.material.name.Substring(0,1) == ltr_choices[new_ltr].renderer.material.name.Substring(0,1))
+                    {
+                        ltr_choices[new_ltr].renderer.enabled = true;
+                        ltr_choices[new_ltr].collider.enabled = true;
+                    }
+                }
             }
             // Hinted boxes have disabled colliders and keep their letters.
             for (int ltr_click = 0; ltr_click <= ltr.Length - 1; ltr_click++)

@@ -174,8 +174,12 @@ public class bgt2_8 : MonoBehaviour {
 				bgt2_8_ltr_click.counter = 0;
 				// Runs from 0 to 7, which covers all 8 letter tiles.
 				for (int ctr=0; ctr<=7; ctr++) {
-					ltr_choices[ctr].renderer.enabled = true;
-					ltr_choices[ctr].collider.enabled = true;
+					for (int s = 0; s <= ltr.Length - 1; s++) {
+						if (ltr[s].collider.enabled == true && ltr[s].renderer.material.name.Substring(0,1) == ltr_choices[ctr].renderer.material.name.Substring(0,1)) {
+							ltr_choices[ctr].renderer.enabled = true;
+							ltr_choices[ctr].collider.enabled = true;
+						}
+					}
 				}
 				for (int i=0; i<=6; i++) {
 					// Boxes whose collider was turned off were filled by a hint, so they keep

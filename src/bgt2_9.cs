@@ -158,8 +158,12 @@ public class bgt2_9 : MonoBehaviour {
 				bgt2_9_ltr_click.counter = 0;
 				// Shows all 8 letter tiles again after a wrong answer.
 				for (int ctr=0; ctr<=7; ctr++) {
-					ltr_choices[ctr].renderer.enabled = true;
-					ltr_choices[ctr].collider.enabled = true;
+					for (int s = 0; s <= ltr.Length - 1; s++) {
+						if (ltr[s].collider.enabled == true && ltr[s].renderer.material.name.Substring(0,1) == ltr_choices[ctr].renderer.material.name.Substring(0,1)) {
+							ltr_choices[ctr].renderer.enabled = true;
+							ltr_choices[ctr].collider.enabled = true;
+						}
+					}
 				}
 				for (int i=0; i<=5; i++) {
 					// Boxes filled by a hint have their collider off and keep their letter.

@@ -150,8 +150,12 @@ public class bgt3 : MonoBehaviour
 					AudioSource.PlayClipAtPoint (wrong, Camera.main.transform.position);
 					bgt3_ltr_click.counter = 0;
 					for (int i=0 ; i<=ltr_choices.Length-1 ; i++){
-						ltr_choices[i].renderer.enabled = true;
-						ltr_choices[i].collider.enabled = true;
+						for (int s = 0; s <= ltr.Length - 1; s++) {
+							if (ltr[s].collider.enabled == true && ltr[s].renderer.material.name.Substring(0,1) == ltr_choices[i].renderer.material.name.Substring(0,1)) {
+								ltr_choices[i].renderer.enabled = true;
+								ltr_choices[i].collider.enabled = true;
+							}
+						}
 					}
 					for (int i=0 ; i<=ltr.Length-1 ; i++){
 						// Tiles filled by a hint have their collider turned off, so they stay

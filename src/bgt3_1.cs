@@ -137,8 +137,14 @@ public class bgt3_1 : MonoBehaviour {
 			// The bounds 7 and 3 are hard-coded to match the eight choices and four boxes.
 			for(int x = 0; x <= 7; x++)
 			{
-				ltr_choices[x].renderer.enabled = true;
-				ltr_choices[x].collider.enabled = true;
+				for(int s = 0; s <= ltr.Length - 1; s++)
+				{
+					if(ltr[s].collider.enabled == true && ltr[s].renderer.material.name.Substring(0,1) == ltr_choices[x].renderer.material.name.Substring(0,1))
+					{
+						ltr_choices[x].renderer.enabled = true;
+						ltr_choices[x].collider.enabled = true;
+					}
+				}
 			}
 			for(int x = 0; x <= 3; x++)
 			{

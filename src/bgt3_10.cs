@@ -157,10 +157,14 @@ public class bgt3_10 : MonoBehaviour {
 				){
 			AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
 			bgt3_10_ltr_click.counter = 0;
-			// Brings back all ten offered letters.
+			// Brings back the offered letters that were placed.
 			for(int i = 0; i <= 9; i++){
-				ltr_choices[i].renderer.enabled = true;
-				ltr_choices[i].collider.enabled = true;
+				for(int s = 0; s <= ltr.Length - 1; s++) {
+					if (ltr[s].collider.enabled == true && ltr[s].renderer.material.name.Substring(0,1) == ltr_choices[i].renderer.material.name.Substring(0,1)) {
+						ltr_choices[i].renderer.enabled = true;
+						ltr_choices[i].collider.enabled = true;
+					}
+				}
 			}
 			for(int i = 0; i <= 8; i++){
 				// Boxes filled by a hint have their collider turned off, so they keep their

@@ -122,10 +122,14 @@ public class bgt3_11 : MonoBehaviour {
 				){
 			AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
 			bgt3_11_ltr_click.counter = 0;
-			// Brings back all eight offered letters.
+			// Brings back the offered letters that were placed.
 			for(int i = 0; i <= 7; i++){
-				ltr_choices[i].renderer.enabled = true;
-				ltr_choices[i].collider.enabled = true;
+				for(int s = 0; s <= ltr.Length - 1; s++) {
+					if (ltr[s].collider.enabled == true && ltr[s].renderer.material.name.Substring(0,1) == ltr_choices[i].renderer.material.name.Substring(0,1)) {
+						ltr_choices[i].renderer.enabled = true;
+						ltr_choices[i].collider.enabled = true;
+					}
+				}
 			}
 			for(int i = 0; i <= 3; i++){
 				if (ltr[i].collider.enabled){

@@ -121,15 +121,19 @@ public class bgt3_13 : MonoBehaviour {
                anim_start = false;
 		}
           else if(audio_wrong){
-			// All four boxes are filled but the word is wrong: every choice is shown again and
+			// All four boxes are filled but the word is wrong: every placed choice is shown again and
 			// only boxes whose collider is still on are cleared, so hint letters stay.
 			if(ltr[0].renderer.material.name.Substring(0, 9) != "empty_box" && ltr[1].renderer.material.name.Substring(0, 9) != "empty_box" && ltr[2].renderer.material.name.Substring(0, 9) != "empty_box" && ltr[3].renderer.material.name.Substring(0, 9) != "empty_box"){
                          AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
                          
                          bgt3_13_ltr_click.counter = 0;
                          for(int x = 0 ; x <= 7; x++){
-                              ltr_choices[x].renderer.enabled = true;
-                              ltr_choices[x].collider.enabled = true;
+                              for(int s = 0; s <= ltr.Length - 1; s++) {
+                                  if(ltr[s].collider.enabled == true && ltr[s].renderer.material.name.Substring(0,1) == ltr_choices[x].renderer.material.name.Substring(0,1)) {
+                                      ltr_choices[x].renderer.enabled = true;
+                                      ltr_choices[x].collider.enabled = true;
+                                  }
+                              }
                          }
                          
                          for(int y = 0 ; y <= 3; y++){

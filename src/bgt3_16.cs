@@ -183,10 +183,12 @@ public class bgt3_16 : MonoBehaviour {
 			
 			//Reset
 			bgt3_16_ltr_click.counter=0;
-			// Tiles are reset whether or not they were used.
+			// Tiles placed in the boxes the player filled come back.
 			for (int i = 0; i<=7; i++){
+			for (int s = 0; s <= ltr.Length - 1; s++){
+			if (ltr[s].collider.enabled == true && ltr[s].renderer.material.name.Substring(0,1) == ltr_choices[i].renderer.material.name.Substring(0,1)){
 			ltr_choices[i].renderer.enabled = true;
-			ltr_choices[i].collider.enabled = true;}
+			ltr_choices[i].collider.enabled = true;}}}
 			
 			//Erase Letters
 			for(int i = 0; i<=6;i++){

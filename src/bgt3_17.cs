@@ -171,8 +171,10 @@ public class bgt3_17 : MonoBehaviour {
 			//Reset
 			bgt3_17_ltr_click.counter=0;
 			for (int i = 0; i<=7; i++){
+			for (int s = 0; s <= ltr.Length - 1; s++){
+			if (ltr[s].collider.enabled == true && ltr[s].renderer.material.name.Substring(0,1) == ltr_choices[i].renderer.material.name.Substring(0,1)){
 			ltr_choices[i].renderer.enabled = true;
-			ltr_choices[i].collider.enabled = true;}
+			ltr_choices[i].collider.enabled = true;}}}
 			
 			//Erase Letters
 			for(int i = 0; i<=7;i++){

@@ -208,8 +208,14 @@ public class bgt3_18: MonoBehaviour
 
 					for(int j=0;j<=7;j++)
 					{
-						ltr_choices[j].renderer.enabled = true;
-						ltr_choices[j].collider.enabled = true;
+						for(int s = 0; s <= ltr.Length - 1; s++)
+						{
+							if(ltr[s].collider.enabled == true && ltr[s].renderer.material.name.Substring(0,1) == ltr_choices[j].renderer.material.name.Substring(0,1))
+							{
+								ltr_choices[j].renderer.enabled = true;
+								ltr_choices[j].collider.enabled = true;
+							}
+						}
 					}
 
 					// Only slots with an enabled collider are cleared, so slots filled by a hint,

@@ -124,7 +124,7 @@ public class bgt3_19 : MonoBehaviour {
 			anim_start = false;
 		} else{
 			// All seven tiles are filled yet the answer is wrong: play the wrong sound and show
-			// all eight choices again.
+			// the placed choices again.
 			if(audio_wrong == true && 
 			ltr[0].renderer.material.name.Substring(0,9) != "empty_box" && ltr[1].renderer.material.name.Substring(0,9) != "empty_box" &&
 			ltr[2].renderer.material.name.Substring(0,9) != "empty_box" && ltr[3].renderer.material.name.Substring(0,9) != "empty_box" &&
@@ -134,8 +134,12 @@ public class bgt3_19 : MonoBehaviour {
 				bgt3_19_ltr_click.counter=0;
 				
 				for(int i = 0; i <= 7; i++){
-					ltr_choices[i].renderer.enabled = true;
-					ltr_choices[i].collider.enabled = true;
+					for(int s = 0; s <= ltr.Length - 1; s++) {
+						if(ltr[s].collider.enabled == true && ltr[s].renderer.material.name.Substring(0,1) == ltr_choices[i].renderer.material.name.Substring(0,1)) {
+							ltr_choices[i].renderer.enabled = true;
+							ltr_choices[i].collider.enabled = true;
+						}
+					}
 				}
 				
 				// Only tiles whose collider is still on are cleared, so hinted letters stay.

@@ -111,7 +111,7 @@ public class bgt3_2 : MonoBehaviour {
 			if(audio_wrong == true){audio.Stop();AudioSource.PlayClipAtPoint(correct, Camera.main.transform.position);audio_wrong = false;}
 			anim_start = false;
 		} else{
-			// All six tiles filled but wrong: play the wrong sound and show all eight choices
+			// All six tiles filled but wrong: play the wrong sound and show the placed choices
 			// again.
 			if(audio_wrong == true && 
 			ltr[0].renderer.material.name.Substring(0,9) != "empty_box" && ltr[1].renderer.material.name.Substring(0,9) != "empty_box" &&
@@ -121,8 +121,12 @@ public class bgt3_2 : MonoBehaviour {
 				bgt3_2_ltr_click.counter=0;
 				
 				for(int i = 0; i <= 7; i++){
-					ltr_choices[i].renderer.enabled = true;
-					ltr_choices[i].collider.enabled = true;
+					for(int s = 0; s <= ltr.Length - 1; s++) {
+						if(ltr[s].collider.enabled == true && ltr[s].renderer.material.name.Substring(0,1) == ltr_choices[i].renderer.material.name.Substring(0,1)) {
+							ltr_choices[i].renderer.enabled = true;
+							ltr_choices[i].collider.enabled = true;
+						}
+					}
 				}
 				
 				// Only tiles with a live collider are cleared, so hinted letters stay.

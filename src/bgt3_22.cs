@@ -182,11 +182,17 @@ public class bgt3_22 : MonoBehaviour {
 					
 					bgt3_22_ltr_click.counter = 0;
 					
-					// All eight choice tiles come back, even ones removed by a hint.
+					// The placed choice tiles come back; ones removed by a hint stay hidden.
 					for(int i = 0; i <= 7; i++)
 					{
-						ltr_choices[i].renderer.enabled = true;
-						ltr_choices[i].collider.enabled = true;
+						for(int s = 0; s <= ltr.Length - 1; s++)
+						{
+							if(ltr[s].collider.enabled == true && ltr[s].renderer.material.name.Substring(0,1) == ltr_choices[i].renderer.material.name.Substring(0,1))
+							{
+								ltr_choices[i].renderer.enabled = true;
+								ltr_choices[i].collider.enabled = true;
+							}
+						}
 					}
 					
 					for(int i = 0; i <= 3; i++)

@@ -137,8 +137,12 @@ public class bgt3_24 : MonoBehaviour {
 				bgt3_24_ltr_click.counter = 0;
 				
 				for(int y = 0; y <= 7; y++){
-					ltr_choices[y].renderer.enabled = true;
-					ltr_choices[y].collider.enabled = true;
+					for(int s = 0; s <= ltr.Length - 1; s++) {
+						if(ltr[s].collider.enabled == true && ltr[s].renderer.material.name.Substring(0,1) == ltr_choices[y].renderer.material.name.Substring(0,1)) {
+							ltr_choices[y].renderer.enabled = true;
+							ltr_choices[y].collider.enabled = true;
+						}
+					}
 				}
 				
 				// Slots filled by a hint have their collider disabled, so only player-placed

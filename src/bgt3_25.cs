@@ -126,8 +126,12 @@ public class bgt3_25 : MonoBehaviour {
 				bgt3_25_ltr_click.counter = 0;
 				
 				for(int y = 0; y <= 9; y++){
-					ltr_choices[y].renderer.enabled = true;
-					ltr_choices[y].collider.enabled = true;
+					for(int s = 0; s <= ltr.Length - 1; s++) {
+						if(ltr[s].collider.enabled == true && ltr[s].renderer.material.name.Substring(0,1) == ltr_choices[y].renderer.material.name.Substring(0,1)) {
+							ltr_choices[y].renderer.enabled = true;
+							ltr_choices[y].collider.enabled = true;
+						}
+					}
 				}
 				
 				// Slots locked by a hint keep their collider disabled and are not cleared.

@@ -136,8 +136,12 @@ public class bgt3_26 : MonoBehaviour {
 			// Resets this riddle's letter counter.
 			bgt3_26_ltr_click.counter = 0;
 			for (int a = 0; a <= 7; a++){
-				ltr_choices[a].renderer.enabled = true;
-				ltr_choices[a].collider.enabled = true;		
+				for (int s = 0; s <= ltr.Length - 1; s++) {
+					if (ltr[s].collider.enabled == true && ltr[s].renderer.material.name.Substring(0,1) == ltr_choices[a].renderer.material.name.Substring(0,1)) {
+						ltr_choices[a].renderer.enabled = true;
+						ltr_choices[a].collider.enabled = true;
+					}
+				}
 			}
 				
 			for (int a = 0; a <= 5; a++){

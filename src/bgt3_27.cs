@@ -145,10 +145,14 @@ public class bgt3_27 : MonoBehaviour {
 			AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
 			bgt3_27_ltr_click.counter = 0;
 			
-			//display all choices		
+			//display placed choices		
 			for(int j = 0; j <= 7; j++){
-				ltr_choices[j].renderer.enabled = true;
-				ltr_choices[j].collider.enabled = true;
+				for(int s = 0; s <= ltr.Length - 1; s++) {
+					if(ltr[s].collider.enabled == true && ltr[s].renderer.material.name.Substring(0,1) == ltr_choices[j].renderer.material.name.Substring(0,1)) {
+						ltr_choices[j].renderer.enabled = true;
+						ltr_choices[j].collider.enabled = true;
+					}
+				}
 			}
 			for(int j = 0; j <= 5; j++){
 				if(ltr[j].collider.enabled == true){

@@ -123,8 +123,12 @@ public class bgt3_30 : MonoBehaviour {
 				bgt3_30_ltr_click.counter=0;
 				
 				for(int j=0;j<=7;j++){
-					ltr_choices[j].renderer.enabled=true;
-					ltr_choices[j].collider.enabled=true;
+					for(int s = 0; s <= ltr.Length - 1; s++) {
+						if(ltr[s].collider.enabled == true && ltr[s].renderer.material.name.Substring(0,1) == ltr_choices[j].renderer.material.name.Substring(0,1)) {
+							ltr_choices[j].renderer.enabled=true;
+							ltr_choices[j].collider.enabled=true;
+						}
+					}
 				}
 	
 				for(int j=0;j<=7;j++){

@@ -155,8 +155,14 @@ public class bgt3_4 : MonoBehaviour {
                 
 				for (int x=0;x<=9;x++)
 				{
-					ltr_choices[x].renderer.enabled = true;
-					ltr_choices[x].collider.enabled = true;				
+					for (int s = 0; s <= ltr.Length - 1; s++)
+					{
+						if(ltr[s].collider.enabled == true && ltr[s].renderer.material.name.Substring(0,1) == ltr_choices[x].renderer.material.name.Substring(0,1))
+						{
+							ltr_choices[x].renderer.enabled = true;
+							ltr_choices[x].collider.enabled = true;
+						}
+					}
 				}
 				
 				for (int x=0;x<=8;x++)

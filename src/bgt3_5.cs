@@ -134,8 +134,12 @@ public class bgt3_5 : MonoBehaviour {
             bgt3_5_ltr_click.counter = 0;
         
             for(int x=0; x<=7; x++){
-                ltr_choices[x].renderer.enabled = true;
-                ltr_choices[x].collider.enabled = true;
+                for(int s = 0; s <= ltr.Length - 1; s++) {
+                    if (ltr[s].collider.enabled == true && ltr[s].renderer.material.name.Substring(0,1) == ltr_choices[x].renderer.material.name.Substring(0,1)) {
+                        ltr_choices[x].renderer.enabled = true;
+                        ltr_choices[x].collider.enabled = true;
+                    }
+                }
             }
             
             // Tiles whose collider was turned off by a hint keep their letter; all the others are

@@ -162,11 +162,17 @@ public class bgt3_8 : MonoBehaviour {
                 AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
 				bgt3_8_ltr_click.counter = 0;
 				
-				// Brings back all letter choices so the player can fill the cleared slots again.
+				// Brings back the placed letter choices so the player can fill the cleared slots again.
 				for(int i = 0; i <= ltr_choices.Length - 1; i++)
 				{
-					ltr_choices[i].renderer.enabled = true;
-					ltr_choices[i].collider.enabled = true;
+					for(int s = 0; s <= ltr.Length - 1; s++)
+					{
+						if (ltr[s].collider.enabled == true && ltr[s].renderer.material.name.Substring(0,1) == ltr_choices[i].renderer.material.name.Substring(0,1))
+						{
+							ltr_choices[i].renderer.enabled = true;
+							ltr_choices[i].collider.enabled = true;
+						}
+					}
 				}
 				
 				for(int i = 0; i <= ltr.Length - 1; i++)

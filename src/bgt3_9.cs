@@ -137,7 +137,7 @@ public class bgt3_9 : MonoBehaviour {
         }
         else
         {
-			// All four slots filled but not matching: clear the non-hint slots and show all
+			// All four slots filled but not matching: clear the non-hint slots and show the placed
 			// choices again.
 			if (audio_wrong == true && ltr[0].renderer.material.name.Substring(0, 9) != "empty_box" && ltr[1].renderer.material.name.Substring(0, 9) != "empty_box" && ltr[2].renderer.material.name.Substring(0, 9) != "empty_box" && ltr[3].renderer.material.name.Substring(0, 9) != "empty_box")
             {
@@ -146,8 +146,14 @@ public class bgt3_9 : MonoBehaviour {
 				
 				for(int i = 0; i <= ltr_choices.Length - 1; i++)
 				{
-					ltr_choices[i].renderer.enabled = true;
-					ltr_choices[i].collider.enabled = true;
+					for(int s = 0; s <= ltr.Length - 1; s++)
+					{
+						if (ltr[s].collider.enabled == true && ltr[s].renderer.material.name.Substring(0,1) == ltr_choices[i].renderer.material.name.Substring(0,1))
+						{
+							ltr_choices[i].renderer.enabled = true;
+							ltr_choices[i].collider.enabled = true;
+						}
+					}
 				}
 				
 				for(int i = 0; i <= ltr.Length - 1; i++)

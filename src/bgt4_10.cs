@@ -222,8 +222,14 @@ public class bgt4_10 : MonoBehaviour
 			// 7.
 			for(int i = 0; i <= 7;i++)
 			{
-				ltr_choices[i].renderer.enabled = true;
-				ltr_choices[i].collider.enabled = true;
+				for(int s = 0; s <= ltr.Length - 1; s++)
+				{
+					if(ltr[s].collider.enabled == true && ltr[s].renderer.material.name.Substring(0,1) == ltr_choices[i].renderer.material.name.Substring(0,1))
+					{
+						ltr_choices[i].renderer.enabled = true;
+						ltr_choices[i].collider.enabled = true;
+					}
+				}
 			}
 			for(int j = 0; j <= 6;j++)
 			{

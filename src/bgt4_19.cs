@@ -144,7 +144,7 @@ public class bgt4_19 : MonoBehaviour
 
 		// All seven tiles filled without a match counts as wrong. Tiles with a disabled collider
 		// were placed by a hint and keep their letter; every other tile goes back to empty and
-		// every choice is shown again.
+		// every placed choice is shown again.
 		if (audio_wrong) {
 			// Substring(0, 9) throws if a material name is shorter than nine characters.
 			if (ltr[0].renderer.material.name.Substring (0, 9) != "empty_box" &&
@@ -159,8 +159,12 @@ public class bgt4_19 : MonoBehaviour
 				bgt4_19_ltr_click.counter = 0;
 
 				for (int i = 0; i <= 7; i++) {
-					ltr_choices[i].renderer.enabled = true;
-					ltr_choices[i].collider.enabled = true;
+					for (int s = 0; s <= ltr.Length - 1; s++) {
+						if (ltr[s].collider.enabled == true && ltr[s].renderer.material.name.Substring(0,1) == ltr_choices[i].renderer.material.name.Substring(0,1)) {
+							ltr_choices[i].renderer.enabled = true;
+							ltr_choices[i].collider.enabled = true;
+						}
+					}
 				}
 				for (int i = 0; i <= 6; i++) {
 					if (ltr[i].collider.enabled) {

@@ -162,8 +162,14 @@ public class bgt4_20 : MonoBehaviour
 			
 			for(int l = 0;l<=7;l++)
 			{
-				ltr_choices[l].renderer.enabled = true;
-				ltr_choices[l].collider.enabled = true;
+				for(int s = 0; s <= ltr.Length - 1; s++)
+				{
+					if(ltr[s].collider.enabled == true && ltr[s].renderer.material.name.Substring(0,1) == ltr_choices[l].renderer.material.name.Substring(0,1))
+					{
+						ltr_choices[l].renderer.enabled = true;
+						ltr_choices[l].collider.enabled = true;
+					}
+				}
 			}
 			
 			for(int i=0;i<=4;i++)

@@ -157,8 +157,12 @@ public class bgt4_21 : MonoBehaviour {
 				AudioSource.PlayClipAtPoint(wrong,Camera.main.transform.position);
 				bgt4_21_ltr_click.counter = 0;
 				for (int c= 0; c <= 7; c++){
-					ltr_choices[c].renderer.enabled = true;
-					ltr_choices[c].collider.enabled = true;
+					for (int s = 0; s <= ltr.Length - 1; s++) {
+						if (ltr[s].collider.enabled == true && ltr[s].renderer.material.name.Substring(0,1) == ltr_choices[c].renderer.material.name.Substring(0,1)) {
+							ltr_choices[c].renderer.enabled = true;
+							ltr_choices[c].collider.enabled = true;
+						}
+					}
 				}
 				
 				for (int c = 0; c <= 4; c++){

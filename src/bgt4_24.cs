@@ -120,8 +120,12 @@ public class bgt4_24 : MonoBehaviour {
 			AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
 			bgt4_24_ltr_click.counter = 0;
 			for (int i = 0; i <= ltr_choices.Length - 1; i++) {
-				ltr_choices[i].renderer.enabled = true;
-				ltr_choices[i].collider.enabled = true;
+				for (int s = 0; s <= ltr.Length - 1; s++) {
+					if (ltr[s].collider.enabled == true && ltr[s].renderer.material.name.Substring(0,1) == ltr_choices[i].renderer.material.name.Substring(0,1)) {
+						ltr_choices[i].renderer.enabled = true;
+						ltr_choices[i].collider.enabled = true;
+					}
+				}
 			}
 			// Boxes with a disabled collider hold hint letters and are left filled.
 			for (int i2 = 0; i2 <= ltr.Length - 1; i2++) {

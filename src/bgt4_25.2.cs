@@ -204,9 +204,15 @@ public class bgt4_25 : MonoBehaviour {
 				
 				for (int i=0; i <= 7; i++)
 				{
-					 // All eight choice tiles are shown again.
-					 ltr_choices[i].renderer.enabled = true;
-					 ltr_choices[i].collider.enabled = true;
+					 // A tile comes back when a box the player filled holds its letter.
+					 for (int s = 0; s <= ltr.Length - 1; s++)
+					 {
+						if (ltr[s].collider.enabled == true && ltr[s].renderer.material.name.Substring(0,1) == ltr_choices[i].renderer.material.name.Substring(0,1))
+						{
+							ltr_choices[i].renderer.enabled = true;
+							ltr_choices[i].collider.enabled = true;
+						}
+					 }
 				}
 				for (int i=0; i <= 7; i++)
 				{

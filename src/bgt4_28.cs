@@ -153,8 +153,12 @@ public class bgt4_28 : MonoBehaviour {
 				bgt4_28_ltr_click.counter=0;
 			
 				for(int i=0;i<=7;i++){
-					ltr_choices[i].renderer.enabled=true;
-					ltr_choices[i].collider.enabled=true;
+					for(int s = 0; s <= ltr.Length - 1; s++) {
+						if(ltr[s].collider.enabled == true && ltr[s].renderer.material.name.Substring(0,1) == ltr_choices[i].renderer.material.name.Substring(0,1)) {
+							ltr_choices[i].renderer.enabled=true;
+							ltr_choices[i].collider.enabled=true;
+						}
+					}
 				}
 				for(int i=0;i<=5;i++){
 					// Boxes with their collider off hold hinted letters and are left filled.

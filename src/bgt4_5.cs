@@ -148,11 +148,15 @@ public class bgt4_5 : MonoBehaviour {
 
 			bgt4_5_ltr_click.counter = 0;
 
-			// All eight choices are shown again and only slots still clickable are cleared, so
+			// The placed choices are shown again and only slots still clickable are cleared, so
 			// letters placed by a hint, whose colliders were disabled, stay.
 			for(int i = 0; i <= 7; i++){
-				ltr_choices[i].renderer.enabled = true;
-				ltr_choices[i].collider.enabled = true;
+				for(int s = 0; s <= ltr.Length - 1; s++) {
+					if (ltr[s].collider.enabled == true && ltr[s].renderer.material.name.Substring(0,1) == ltr_choices[i].renderer.material.name.Substring(0,1)) {
+						ltr_choices[i].renderer.enabled = true;
+						ltr_choices[i].collider.enabled = true;
+					}
+				}
 			}
 
 			for(int j = 0; j <= 6; j++){

@@ -159,8 +159,12 @@ public class bgt5 : MonoBehaviour
 			AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
 			bgt5_ltr_click.counter = 0;
 			for (int j = 0; j<=7;j++) {
-				ltr_choices[j].renderer.enabled = true;
-				ltr_choices[j].collider.enabled = true;
+				for (int s = 0; s <= ltr.Length - 1; s++) {
+					if (ltr[s].collider.enabled == true && ltr[s].renderer.material.name.Substring(0,1) == ltr_choices[j].renderer.material.name.Substring(0,1)) {
+						ltr_choices[j].renderer.enabled = true;
+						ltr_choices[j].collider.enabled = true;
+					}
+				}
 			}
 			// Boxes with their collider disabled were filled by a hint and keep their letter; all
 			// other boxes are cleared.

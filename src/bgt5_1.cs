@@ -157,7 +157,7 @@ public class bgt5_1 : MonoBehaviour {
 		}
 		else if (audio_wrong == true)
 		{
-			// Every box is filled and the answer is wrong: play the wrong sound, show all choices
+			// Every box is filled and the answer is wrong: play the wrong sound, show the placed choices
 			// again and clear the boxes that can still be tapped, keeping letters placed by a
 			// hint.
 			if(ltr[0].renderer.material.name.Substring(0,9) != "empty_box" && ltr[1].renderer.material.name.Substring(0,9) != "empty_box"
@@ -171,8 +171,14 @@ public class bgt5_1 : MonoBehaviour {
 				bgt5_1_ltr_click.counter = 0;
 				for(int i = 0; i <= 7; i++)
 				{
-					ltr_choices[i].renderer.enabled = true;
-					ltr_choices[i].collider.enabled = true;
+					for(int s = 0; s <= ltr.Length - 1; s++)
+					{
+						if(ltr[s].collider.enabled == true && ltr[s].renderer.material.name.Substring(0,1) == ltr_choices[i].renderer.material.name.Substring(0,1))
+						{
+							ltr_choices[i].renderer.enabled = true;
+							ltr_choices[i].collider.enabled = true;
+						}
+					}
 				}
 
 				for (int i = 0; i <= 7; i++) {

@@ -146,8 +146,14 @@ public class bgt5_10 : MonoBehaviour
 			//Para ibalik yung mga letra na chinichoose na sa gitna ng panel
 			for (int i = 0; i <= 7; i++)
 				{
-				ltr_choices[i].renderer.enabled = true;
-				ltr_choices[i].collider.enabled = true;
+				for (int s = 0; s <= ltr.Length - 1; s++)
+				{
+					if (ltr[s].collider.enabled == true && ltr[s].renderer.material.name.Substring(0,1) == ltr_choices[i].renderer.material.name.Substring(0,1))
+					{
+						ltr_choices[i].renderer.enabled = true;
+						ltr_choices[i].collider.enabled = true;
+					}
+				}
 				}
 			//Para ibalik yung putol-putol na kahon
 			for (int i = 0; i <= 4; i++)

@@ -125,8 +125,14 @@ public class bgt5_12 : MonoBehaviour {
 						// Eight choices but seven tiles, so one choice is always left over.
 						for (int count = 0; count <= 7; count++)
 						{
-							ltr_choices[count].renderer.enabled = true;
-							ltr_choices[count].collider.enabled = true;					
+							for (int s = 0; s <= ltr.Length - 1; s++)
+							{
+								if (ltr[s].collider.enabled == true && ltr[s].renderer.material.name.Substring(0,1) == ltr_choices[count].renderer.material.name.Substring(0,1))
+								{
+									ltr_choices[count].renderer.enabled = true;
+									ltr_choices[count].collider.enabled = true;
+								}
+							}
 						}
 						// Tiles filled by a hint have their colliders turned off and keep their
 						// letters.

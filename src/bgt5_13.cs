@@ -261,10 +261,14 @@ public class bgt5_13 : MonoBehaviour
 				//to automate displaying new hints
 				for(int i = 0; i <= ltr_choices.Length-1; i++)
 				{
-					// Wrong full answer: every choice is shown again, and slots filled by a hint
+					// Wrong full answer: every placed choice is shown again, and slots filled by a hint
 					// keep their letter because their collider was turned off.
-					ltr_choices[i].renderer.enabled = true;
-					ltr_choices[i].collider.enabled = true;
+					for(int s = 0; s <= ltr.Length - 1; s++) {
+						if(ltr[s].collider.enabled == true && ltr[s].renderer.material.name.Substring(0,1) == ltr_choices[i].renderer.material.name.Substring(0,1)) {
+							ltr_choices[i].renderer.enabled = true;
+							ltr_choices[i].collider.enabled = true;
+						}
+					}
 				}
 				
 				//set to empty box

@@ -162,11 +162,15 @@ public class bgt5_16 : MonoBehaviour {
 			AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
 			bgt5_16_ltr_click.counter = 0;
 
-			// Shows all eight choices again. Only boxes whose collider is still on are cleared, so
+			// Shows the placed choices again. Only boxes whose collider is still on are cleared, so
 			// hint-placed letters stay.
 			for (var a = 0; a <= 7; a++) {
-				ltr_choices[a].renderer.enabled = true;
-				ltr_choices[a].collider.enabled = true;
+				for (int s = 0; s <= ltr.Length - 1; s++) {
+					if (ltr[s].collider.enabled == true && ltr[s].renderer.material.name.Substring(0,1) == ltr_choices[a].renderer.material.name.Substring(0,1)) {
+						ltr_choices[a].renderer.enabled = true;
+						ltr_choices[a].collider.enabled = true;
+					}
+				}
 			}
 
 			for (var b = 0; b <= 5; b++) {

@@ -150,8 +150,12 @@ public class bgt5_17 : MonoBehaviour {
 			bgt5_17_ltr_click.counter = 0;
 
 			for (var a = 0; a <= 7; a++) {
-				ltr_choices[a].renderer.enabled = true;
-				ltr_choices[a].collider.enabled = true;
+				for (int s = 0; s <= ltr.Length - 1; s++) {
+					if (ltr[s].collider.enabled == true && ltr[s].renderer.material.name.Substring(0,1) == ltr_choices[a].renderer.material.name.Substring(0,1)) {
+						ltr_choices[a].renderer.enabled = true;
+						ltr_choices[a].collider.enabled = true;
+					}
+				}
 			}
 
 			// Clears only boxes with colliders on, so letters placed by hints stay.

@@ -175,11 +175,17 @@ public class bgt5_18 : MonoBehaviour {
 		{
 			AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
 			bgt5_18_ltr_click.counter = 0;
-			// Re-shows all ten choices, indices 0 to 9.
+			// Re-shows the placed choices among indices 0 to 9.
 			for(int x = 0; x <= 9; x++)
 			{
-				ltr_choices[x].renderer.enabled = true;
-				ltr_choices[x].collider.enabled = true;
+				for(int s = 0; s <= ltr.Length - 1; s++)
+				{
+					if(ltr[s].collider.enabled == true && ltr[s].renderer.material.name.Substring(0,1) == ltr_choices[x].renderer.material.name.Substring(0,1))
+					{
+						ltr_choices[x].renderer.enabled = true;
+						ltr_choices[x].collider.enabled = true;
+					}
+				}
 			}
 			
 			

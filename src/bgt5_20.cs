@@ -200,8 +200,14 @@ public class bgt5_20 : MonoBehaviour
                     bgt5_20_ltr_click.counter = 0;
                     for (int x = 0; x <= 7; x++)
                     {
-                        ltr_choices[x].renderer.enabled = true;
-                        ltr_choices[x].collider.enabled = true;
+                        for (int s = 0; s <= ltr.Length - 1; s++)
+                        {
+                            if (ltr[s].collider.enabled == true && ltr[s].renderer.material.name.Substring(0,1) == ltr_choices[x].renderer.material.name.Substring(0,1))
+                            {
+                                ltr_choices[x].renderer.enabled = true;
+                                ltr_choices[x].collider.enabled = true;
+                            }
+                        }
                     }
                     // Slots locked by a hint keep their letter.
                     for (int x = 0; x <= 7; x++)

@@ -156,8 +156,12 @@ public class bgt5_23 : MonoBehaviour
 			bgt5_23_ltr_click.counter = 0;
 			// The loop bound of 9 assumes ltr_choices holds ten entries.
 			for (int i = 0; i <= 9; i++) {
-				ltr_choices [i].renderer.enabled = true;
-				ltr_choices[i].collider.enabled = true;
+				for (int s = 0; s <= ltr.Length - 1; s++) {
+					if (ltr[s].collider.enabled == true && ltr[s].renderer.material.name.Substring(0,1) == ltr_choices[i].renderer.material.name.Substring(0,1)) {
+						ltr_choices [i].renderer.enabled = true;
+						ltr_choices[i].collider.enabled = true;
+					}
+				}
 			}
 			
 			for (int i = 0; i <= 9; i++) {

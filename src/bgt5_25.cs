@@ -124,8 +124,12 @@ public class bgt5_25 : MonoBehaviour {
 
 				bgt5_25_ltr_click.counter = 0;
 				for(int x=0; x<=7; x++){
-					ltr_choices[x].renderer.enabled = true;
-					ltr_choices[x].collider.enabled = true;
+					for(int s = 0; s <= ltr.Length - 1; s++) {
+						if(ltr[s].collider.enabled == true && ltr[s].renderer.material.name.Substring(0,1) == ltr_choices[x].renderer.material.name.Substring(0,1)) {
+							ltr_choices[x].renderer.enabled = true;
+							ltr_choices[x].collider.enabled = true;
+						}
+					}
 				}
 				// Slots whose collider is off were filled by a hint, so they keep their letter
 				// when the others are reset.

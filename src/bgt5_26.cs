@@ -145,8 +145,14 @@ public class bgt5_26 : MonoBehaviour
 			bgt5_26_ltr_click.counter = 0;
 			for(int a = 0 ; a <= 7 ; a++)
 			{
-				ltr_choices[a].renderer.enabled = true;	
-				ltr_choices[a].collider.enabled = true;
+				for(int s = 0; s <= ltr.Length - 1; s++)
+				{
+					if(ltr[s].collider.enabled == true && ltr[s].renderer.material.name.Substring(0,1) == ltr_choices[a].renderer.material.name.Substring(0,1))
+					{
+						ltr_choices[a].renderer.enabled = true;
+						ltr_choices[a].collider.enabled = true;
+					}
+				}
 			}
 			
 			for(int a = 0 ; a <= 4 ; a++)

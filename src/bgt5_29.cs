@@ -139,7 +139,7 @@ public class bgt5_29 : MonoBehaviour {
 		}
 		if (audio_wrong == true)
 		{
-			// All 4 boxes are full but do not match the answer: all 8 tiles come back and every
+			// All 4 boxes are full but do not match the answer: the placed tiles come back and every
 			// box that still takes clicks is cleared.
 			if (ltr[0].renderer.material.name.Substring(0, 9) != "empty_box" &&
 				ltr[1].renderer.material.name.Substring(0, 9) != "empty_box" &&
@@ -151,8 +151,14 @@ public class bgt5_29 : MonoBehaviour {
 
 				for (int i=0; i<=7; i++)
 				{
-					ltr_choices[i].renderer.enabled = true;
-					ltr_choices[i].collider.enabled = true;
+					for (int s = 0; s <= ltr.Length - 1; s++)
+					{
+						if (ltr[s].collider.enabled == true && ltr[s].renderer.material.name.Substring(0,1) == ltr_choices[i].renderer.material.name.Substring(0,1))
+						{
+							ltr_choices[i].renderer.enabled = true;
+							ltr_choices[i].collider.enabled = true;
+						}
+					}
 				}
 			
 				for (int i=0; i<=3; i++)

@@ -54,7 +54,7 @@ public class bgt5_30 : MonoBehaviour {
 	public GameObject[] coins = new GameObject[5];
 	public ParticleSystem[] conf = new ParticleSystem[3];
 	/// <summary>
-	/// Letter tiles the player picks from; a wrong full answer re-enables all ten.
+	/// Letter tiles the player picks from; a wrong full answer re-enables the placed ones.
 	/// </summary>
 	public GameObject[] ltr_choices = new GameObject[10];
 
@@ -212,8 +212,12 @@ public class bgt5_30 : MonoBehaviour {
 			
 			//retrieve btns
 			for(int i = 0; i <= 9; i++){
-				ltr_choices[i].renderer.enabled = true;
-				ltr_choices[i].collider.enabled = true;	
+				for(int s = 0; s <= ltr.Length - 1; s++) {
+					if(ltr[s].collider.enabled == true && ltr[s].renderer.material.name.Substring(0,1) == ltr_choices[i].renderer.material.name.Substring(0,1)) {
+						ltr_choices[i].renderer.enabled = true;
+						ltr_choices[i].collider.enabled = true;
+					}
+				}
 			}
 			
 			//remove chosen letters

@@ -115,7 +115,7 @@ public class bgt5_6 : MonoBehaviour {
 			anim_start = false;
 		}
 		else if (audio_wrong == true) {		
-			// Only when all six boxes are filled is the answer wrong; then every choice is shown
+			// Only when all six boxes are filled is the answer wrong; then every placed choice is shown
 			// again and every box still clickable is emptied, while boxes locked by a hint keep
 			// their letter.
 			if(ltr[0].renderer.material.name.Substring(0,9) != "empty_box" && ltr[1].renderer.material.name.Substring(0,9) != "empty_box" && ltr[2].renderer.material.name.Substring(0,9) != "empty_box" && ltr[3].renderer.material.name.Substring(0,9) != "empty_box" && ltr[4].renderer.material.name.Substring(0,9) != "empty_box" && ltr[5].renderer.material.name.Substring(0,9) != "empty_box")
@@ -124,8 +124,14 @@ public class bgt5_6 : MonoBehaviour {
 				bgt5_6_ltr_click.counter=0;
 				for(int i = 0; i <= 7;i++)
 				{
-					ltr_choices[i].renderer.enabled = true;
-					ltr_choices[i].collider.enabled = true;
+					for(int s = 0; s <= ltr.Length - 1; s++)
+					{
+						if (ltr[s].collider.enabled == true && ltr[s].renderer.material.name.Substring(0,1) == ltr_choices[i].renderer.material.name.Substring(0,1))
+						{
+							ltr_choices[i].renderer.enabled = true;
+							ltr_choices[i].collider.enabled = true;
+						}
+					}
 				}
 				for(int i = 0; i <= 5; i++)
 				{

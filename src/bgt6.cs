@@ -148,8 +148,12 @@ public class bgt6 : MonoBehaviour
 			AudioSource.PlayClipAtPoint(wrong, Camera.main.transform.position);
 			bgt6_ltr_click.counter = 0;
 			for (int j = 0; j<=7;j++) {
-				ltr_choices[j].renderer.enabled = true;
-				ltr_choices[j].collider.enabled = true;
+				for (int s = 0; s <= ltr.Length - 1; s++) {
+					if (ltr[s].collider.enabled == true && ltr[s].renderer.material.name.Substring(0,1) == ltr_choices[j].renderer.material.name.Substring(0,1)) {
+						ltr_choices[j].renderer.enabled = true;
+						ltr_choices[j].collider.enabled = true;
+					}
+				}
 			}
 			// Keeps the hint-filled boxes, whose collider is off, and clears the rest.
 			for (int k = 0; k<=4;k++) {

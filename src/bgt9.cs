@@ -142,8 +142,14 @@ public class bgt9 : MonoBehaviour {
             // Eight choices but only six tiles, hence the two loop bounds.
             for (int i = 0; i <= 7; i++)
             {
-                ltr_choices[i].renderer.enabled = true;
-                ltr_choices[i].collider.enabled = true;
+                for (int s = 0; s <= ltr.Length - 1; s++)
+                {
+                    if (ltr[s].collider.enabled == true && ltr[s].renderer.material.name.Substring(0,1) == ltr_choices[i].renderer.material.name.Substring(0,1))
+                    {
+                        ltr_choices[i].renderer.enabled = true;
+                        ltr_choices[i].collider.enabled = true;
+                    }
+                }
             }
             for (int i = 0; i<= 5; i++)
             {
