@@ -65,6 +65,9 @@ public class RiddleTests
             string removed = Assert.Single(hidden);
             Assert.DoesNotContain(removed[0], answer);
             Assert.Equal(6L, Points(game));
+            List<string> tiles = Riddles.Tiles(answer);
+            Assert.Contains("sound: wrong", game.Do(tiles.Skip(1).Concat(tiles.Take(1)).Select(t => "click " + t).ToArray()));
+            Assert.Contains(" hidden not clickable", game.Shown(removed.Split(' ')[0]));
         }
     }
 
@@ -137,6 +140,23 @@ public class RiddleTests
     {
         for (int level = 1; level <= 5; level++)
             for (int n = 1; n <= 30; n++) yield return new object[] { level, n };
+    }
+
+    [Theory]
+    [MemberData(nameof(All))]
+    public void EveryRiddleKeepsTheLetterAHintRemovedOffAfterAWrongAnswer(int level, int n)
+    {
+        using (Game game = new Game().Profile("Maria"))
+        {
+            game.Sql("update player_profile set profile_remain_points = 4");
+            Riddles.Enter(game, level, n);
+            game.Do("click hint_remove");
+            string removed = game.Do("show").Split('\n').FirstOrDefault(l => l.Contains(" hidden not clickable"));
+            if (removed == null) return; // the answer uses every tile
+            List<string> tiles = Riddles.Tiles(Riddles.Answer(game, level, n));
+            Assert.Contains("sound: wrong", game.Do(tiles.Skip(1).Concat(tiles.Take(1)).Select(t => "click " + t).ToArray()));
+            Assert.Contains(" hidden not clickable", game.Shown(removed.Split(' ')[0]));
+        }
     }
 
     static readonly string[] bonus = { "BatoPik", "FindTheDiff", "ClickTimes", "ChooseOne", "Finish" };
