@@ -9,9 +9,12 @@ public class box_click : MonoBehaviour {
 
 	public TextMesh txtResult;
 	public GameObject result;
+
+	static bool picked;
 	
 	// Use this for initialization
 	void Start () {
+		picked = false;
 	
 	}
 	
@@ -21,6 +24,10 @@ public class box_click : MonoBehaviour {
 	}
 
 	void OnMouseDown () {
+		if (picked) {
+			return;
+		}
+		picked = true;
 
 
 		// Any object name other than box1 or box2 is treated as box3. The winning box comes from
