@@ -87,13 +87,17 @@ public class profile_check : MonoBehaviour {
 		// read user_id.
 		ArrayList activeId = db.SingleSelectWhere("player_profile","*","profile_status" , "=", "\'Active\'");
 		
-		user = activeId[1].ToString();
-		user_id = activeId[0].ToString ();
+		if(activeId.Count > 1){
+			user = activeId[1].ToString();
+			user_id = activeId[0].ToString ();
+		}
 		
 		txtUser.text = "Hi! "+user;
 		
-		ArrayList qry2 = db.SingleSelectWhereTwo ("level1_score", "*", "profile_id", "=", user_id.ToString(),"score1_status", "=", "'Deactive'");
-		Debug.Log (qry2.Count);
+		if(user_id != null){
+			ArrayList qry2 = db.SingleSelectWhereTwo ("level1_score", "*", "profile_id", "=", user_id.ToString(),"score1_status", "=", "'Deactive'");
+			Debug.Log (qry2.Count);
+		}
 		
 		db.CloseDB();
 	}
