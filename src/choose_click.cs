@@ -9,9 +9,12 @@ public class choose_click : MonoBehaviour {
 	
 	public TextMesh txtResult;
 	public GameObject result;
+
+	static bool picked;
 	
 	// Use this for initialization
 	void Start () {
+		picked = false;
 		
 	}
 	
@@ -25,6 +28,10 @@ public class choose_click : MonoBehaviour {
 	/// main_chooseone's static flags.
 	/// </summary>
 	void OnMouseDown () {
+		if (picked) {
+			return;
+		}
+		picked = true;
 
 		if (this.gameObject.name == "box1") {
 			if(main_chooseone.box1) {
