@@ -41,16 +41,31 @@ public class BonusTests
         Assert.Equal(3, seen.Count);
     }
 
+    /// <summary>
+    /// Picks box3 twice, then the others: only the first pick counts, and it pays 20 if it was
+    /// the right box. Rounds go on until both a win and a loss are seen.
+    /// </summary>
+    static void PickOneBox(int level, string scene)
+    {
+        HashSet<long> seen = new HashSet<long>();
+        for (int round = 0; round < 40 && seen.Count < 2; round++)
+            using (Game game = Finished(level, scene))
+            {
+                string played = game.Do("click bg", "wait 3", "click box3", "click box3", "click box1", "click box2", "wait 2");
+                long expected = game.Shown("box3").Contains("material=coin") ? 20 : 0;
+                Assert.Equal(expected, Points(game));
+                Assert.Equal(expected / 20, game.Do("show").Split('\n').Count(l => l.Contains("material=coin")));
+                Assert.Single(played.Split('\n'), l => l.StartsWith("sound:"));
+                Assert.Contains("scene: map", game.Do("click result_bg", "wait 3"));
+                seen.Add(expected);
+            }
+        Assert.Equal(2, seen.Count);
+    }
+
     [Fact]
     public void PickABoxAfterLevelTwoPaysTwentyForTheRightBox()
     {
-        using (Game game = Finished(2, "FindTheDiff"))
-        {
-            game.Do("click bg", "wait 3", "click box1", "click box2", "click box3", "wait 2");
-            Assert.Equal(20L, Points(game));
-            Assert.Single(game.Do("show").Split('\n'), l => l.Contains("material=coin"));
-            Assert.Contains("scene: map", game.Do("click result_bg", "wait 3"));
-        }
+        PickOneBox(2, "FindTheDiff");
     }
 
     [Fact]
@@ -70,12 +85,7 @@ public class BonusTests
     [Fact]
     public void PickABoxAfterLevelFourPaysTwentyForTheRightBox()
     {
-        using (Game game = Finished(4, "ChooseOne"))
-        {
-            game.Do("click bg", "wait 3", "click box1", "click box2", "click box3", "wait 2");
-            Assert.Equal(20L, Points(game));
-            Assert.Contains("scene: map", game.Do("click result_bg", "wait 3"));
-        }
+        PickOneBox(4, "ChooseOne");
     }
 
     [Fact]

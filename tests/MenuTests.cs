@@ -11,6 +11,7 @@ public class MenuTests
         using (Game game = new Game())
         {
             Assert.Contains("gui text field: Manlalaro", game.Do("show"));
+            Assert.Contains("text=\"Hi! \"", game.Shown("txtUser"));
             Assert.Contains("(-0.00, -3.24, -0.43)", game.Shown("new_profile_bg"));
             game.Do("type Maria", "click btnGumawa", "wait 1");
             Assert.Contains("text=\"Hi! Maria\"", game.Shown("txtUser"));
